@@ -1,0 +1,29 @@
+using DalbedexCommon;
+
+namespace EvdaVo.Contrlers.DealContrls
+{
+    /// <summary>
+    /// Shared view state: data source, display mode, and whether the QueryStr filter is active.
+    /// </summary>
+    public class SyncPackbase
+    {
+        public DalbedexType dalbedexType = DalbedexType.LOCAL;
+        public DalbedexShowType dalbedexSType = DalbedexShowType.NONE;
+        public bool isQuery = false;
+        public string QueryStr = "";
+    }
+    /// <summary>
+    /// Lesson-list operation message, carrying the item id and the page it applies to.
+    /// </summary>
+    public class MyLkSyncPack : Packbase
+    {
+        public DalbedexOptEnum dalbedexOptEnum;
+        public string DalbedexID;
+        public int CurrentPage;
+
+    }
+    public class ChgSyncShowType : Packbase
+    {
+        public int Num;
+    }
+}

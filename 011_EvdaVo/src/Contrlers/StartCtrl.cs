@@ -1,0 +1,12 @@
+namespace EvdaVo.Contrlers
+{
+    /// <summary>
+    /// Holds no state or behaviour.
+    /// </summary>
+    public class StartCtrl
+    {
+        public StartCtrl()
+        {
+        }
+    }
+}

@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+namespace PririTia
+{
+    public partial class FrmUpdate : Form
+    {
+        
+    }
+}

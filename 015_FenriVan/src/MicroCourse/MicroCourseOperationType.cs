@@ -1,0 +1,19 @@
+namespace FenriVan.MicroCourse
+{
+    public enum MicroCourseOperationType
+    {
+        /// <summary>
+        /// Zero is the default value for any unset field.
+        /// </summary>
+        None = 0,
+        Save = 1,
+        Synthesis = 2,
+        Sync = 3,
+        Delete = 4,
+        Download = 5,
+        EditInfo = 6,
+        EditSubtitle = 7,
+        Share = 8,
+        PlayVideo = 9
+    }
+}
