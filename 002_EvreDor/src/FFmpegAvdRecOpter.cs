@@ -251,7 +251,7 @@ namespace EvreDor
                             IsErrShow = true;
                             MessageBox.Show("视频未创建成功，请重新开始录制！");
                         }
-                    Logger.SysWriteLog(e.Message + "Here!");
+                    Logger.SystemInfoLog(e.Message + "Here!");
                 }
             }
         }

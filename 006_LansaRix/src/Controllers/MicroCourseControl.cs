@@ -131,7 +131,7 @@ namespace LansaRix.Controllers
         /// <summary>
         /// 当前微课类型
         /// </summary>
-        public FenriVan.MicroCourse.MicroCourseType McType { get; set; } = FenriVan.MicroCourse.MicroCourseType.Local;
+        public FenriVan.MicroCourse.MicroCourseType McType { get; set; } = FenriVan.MicroCourse.MicroCourseType.MicroCourseLocalContent;
         #endregion
 
         #region【预览视频数据】
@@ -383,7 +383,7 @@ namespace LansaRix.Controllers
 
                 switch (this.McType)
                 {
-                    case MicroCourseType.Local:
+                    case MicroCourseType.MicroCourseLocalContent:
                         // Local lists hold every record, so only one page is taken. For example,
                         // page 3 with 8 per page takes indexes 16 to 23. CurPageNum must be at
                         // least 1.
@@ -403,7 +403,7 @@ namespace LansaRix.Controllers
                         break;
                     // Cloud lists come one page at a time, so every record is shown without
                     // slicing.
-                    case MicroCourseType.Cloud:
+                    case MicroCourseType.MicroCourseCloudContent:
                         {
                             foreach (var item in lstItemModel)
                             {

@@ -424,7 +424,7 @@ namespace EvdaVo.LukeHelper
                     else
                     {
                         num++;
-                        Logger.SysWriteLog("num:  " + num);
+                        Logger.SystemInfoLog("num:  " + num);
                     }
                 }
                 catch (Exception)

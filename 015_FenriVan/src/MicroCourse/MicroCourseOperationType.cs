@@ -7,13 +7,14 @@ namespace FenriVan.MicroCourse
         /// </summary>
         None = 0,
         Save = 1,
-        Synthesis = 2,
-        Sync = 3,
+        VideoMerging = 2,
+        MicroCourseUpload = 3,
         Delete = 4,
         Download = 5,
         EditInfo = 6,
         EditSubtitle = 7,
         Share = 8,
-        PlayVideo = 9
+        PlayVideo = 9,
+        Actived = 10
     }
 }

@@ -5,7 +5,7 @@ namespace FenriVan.MicroCourse
         /// <summary>
         /// Zero, so unset values count as local.
         /// </summary>
-        MicroCouseLocal = 0,
-        MicroCouseCloud = 1
+        MicroCourseLocalContent = 0,
+        MicroCourseCloudContent = 1
     }
 }

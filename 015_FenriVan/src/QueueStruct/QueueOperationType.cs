@@ -6,12 +6,12 @@ namespace FenriVan.QueueStruct
         /// Zero, the default value of an unset field.
         /// </summary>
         None = 0,
-        Inital = 1,
-        StartTask = 2,
-        WaitTask = 3,
-        DisposeTask = 4,
-        Enqueue = 5,
-        Dequeue = 6,
-        SeachData = 7
+        Init = 1,
+        Start = 2,
+        Wait = 3,
+        Dispose = 4,
+        AddItem = 5,
+        RemoveHead = 6,
+        SearchItem = 7
     }
 }

@@ -6,7 +6,7 @@ namespace FenriVan.QueueStruct
         /// Zero, the default value of an unset field.
         /// </summary>
         None = 0,
-        MicroCourseOperation = 1,
+        MicroCourse = 1,
         MicroCourseUpload = 2,
         AliYunASR = 3
     }
