@@ -51,9 +51,11 @@ namespace ZenreZo.Factory
                 case "odbc":
                     CurDatabase = new OdbcFactory();
                     break; 
+#if ORACLE
                 case "oracle":
                     CurDatabase = new OracleFactory();
                     break;
+#endif
                 #endregion
             }
             return CurDatabase;
@@ -128,6 +130,8 @@ namespace ZenreZo.Factory
         internal string GetConnectionString(string strProvider, string strDataSource) { return "Provider = " + strProvider + ";Data Source = " + strDataSource + ";"; }
     }
 
+    // Oracle's ODP.NET for .NET Framework is not served here: build with ORACLE defined and it referenced.
+#if ORACLE
     /// <summary>
     /// 用于Oracle的数据库工厂类，继承AbstractDatabaseFactory抽象类
     /// </summary>
@@ -147,7 +151,7 @@ namespace ZenreZo.Factory
 
         internal override object GetOutputValue(IDbCommand concreteDbCommand, string OutputName) { return (concreteDbCommand as Oracle.ManagedDataAccess.Client.OracleCommand).Parameters[OutputName].Value; }
     }
-
+#endif
 
     /// <summary>
     /// 用于SQLServer的数据库工厂类，继承AbstractDatabaseFactory抽象类

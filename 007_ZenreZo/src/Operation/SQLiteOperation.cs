@@ -4,6 +4,7 @@ using System;
 using System.Data;
 using System.Data.SQLite;
 using System.IO;
+using SQLiteFactory = ZenreZo.Factory.SQLiteFactory;
 
 namespace ZenreZo.Operation
 {

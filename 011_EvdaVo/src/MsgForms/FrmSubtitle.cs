@@ -33,7 +33,7 @@ namespace EvdaVo.MsgForms
             set;
         }
 
-        private E_LANSHOWSTYLE languageShow = E_LANSHOWSTYLE.SINGLE_LANSHOW;
+        private E_LANSHOWSTYLE languageShow = E_LANSHOWSTYLE.SINGLE_LAN;
         /// <summary>
         /// Only a real change relays the labels out. Two-line mode gives each label 20 px;
         /// single-line mode stretches the caption label to the full form height.
@@ -51,11 +51,11 @@ namespace EvdaVo.MsgForms
                     languageShow = value;
                     switch (languageShow)
                     {
-                        case E_LANSHOWSTYLE.SINGLE_LANSHOW:
+                        case E_LANSHOWSTYLE.SINGLE_LAN:
                             LblSubtitle.Height = this.Height;
                             LblTranslateSubtitle.Visible = false;
                             break;
-                        case E_LANSHOWSTYLE.BILASHOW:
+                        case E_LANSHOWSTYLE.DOUBLE_LAN:
                             LblSubtitle.Height = 20;
                             LblTranslateSubtitle.Height = 20;
                             if (IsSubtitleShow) LblTranslateSubtitle.Visible = true;
@@ -226,7 +226,7 @@ namespace EvdaVo.MsgForms
                 }
                 // In two-line mode the translation is requested on a pool thread, and the result
                 // comes back through Etrans.
-                if (languageShow == E_LANSHOWSTYLE.BILASHOW)
+                if (languageShow == E_LANSHOWSTYLE.DOUBLE_LAN)
                 {
                     new Action(() => {
                         EvvoZa.alivideo.AliYunSpeechRecgHelper.GetTran(str, srtModel.IsSentence, srtModel.Index, SytaRo.RecordConfig.Current.language);
@@ -281,7 +281,7 @@ namespace EvdaVo.MsgForms
             {
                 LblSubtitleSwitch.BackgroundImage = EvdaVo.Properties.Resources.E_word;
                 LblSubtitle.Visible = true;
-                if (languageShow == E_LANSHOWSTYLE.BILASHOW)
+                if (languageShow == E_LANSHOWSTYLE.DOUBLE_LAN)
                 {
                     LblTranslateSubtitle.Visible = true;
 
@@ -420,7 +420,7 @@ namespace EvdaVo.MsgForms
 
             // Two-line layout uses two 30 px labels in a 60 px form. Single-line uses a 40 px
             // label, with a 60 px form for screen recording and 40 px otherwise.
-            if (languageShow == E_LANSHOWSTYLE.BILASHOW)
+            if (languageShow == E_LANSHOWSTYLE.DOUBLE_LAN)
             {
                 LblSubtitle.Font = new Font(LblSubtitle.Font.Name, 14);
                 LblSubtitle.Height = 30;

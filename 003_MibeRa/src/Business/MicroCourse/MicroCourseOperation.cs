@@ -357,7 +357,7 @@ namespace MibeRa.Business.MicroCourse
             //保存位置（与操作盘符保持一致）
             dicMicroCourseField["IniDir"] = workSpace;
             //判断单双语
-            if (ProjectConfig.Instance.LanShowStyle == E_LANSHOWSTYLE.Single)
+            if (ProjectConfig.Instance.LanShowStyle == E_LANSHOWSTYLE.SINGLE_LAN)
             {
                 dicMicroCourseField["fyyy"] = string.Empty;
                 // Single language: "Ch" maps to "zh" and any other value is lowercased, e.g. "En"

@@ -283,7 +283,7 @@ namespace EvdaVo.Cotrols.MainFCtrls
                         EvdaVo.Contrlers.CenterCtrl.Current._fmain.HideUserInf();
                         // In tray mode, the form is hidden but stays alive, and the tray icon
                         // becomes the way back.
-                        if (SytaRo.NormalConfig.Current.IsNotify)
+                        if (SytaRo.NormalConfig.Current.IsMinimizeToNotify)
                         {
                             Global.Global.IsNotify = true;
                             this.notifyIcon.Visible = true;
@@ -296,7 +296,7 @@ namespace EvdaVo.Cotrols.MainFCtrls
                         {
                             //程序完全退出后，不显示notifyicon图标
                             this.notifyIcon.Visible = false;
-                            if (SytaRo.NormalConfig.Current.IsExitShowMsg)   //提示关闭框
+                            if (SytaRo.NormalConfig.Current.IsExitShowBox)   //提示关闭框
                             {
                                 MsgForms.Msgctrls.MsgIsCloseForm sfm = new MsgForms.Msgctrls.MsgIsCloseForm();
                                 EvdaVo.Contrlers.MsgCtrl.Current.IsMicRecClose = false;

@@ -89,7 +89,7 @@ namespace EvdaVo.MsgForms.Msgctrls
                     break;
                 case "09":  //表示：保存到本地
                     CenterCtrl.Instance.Timesps = DateTime.Now; //保存微课的时间提示
-                    ProjectConfig.Instance.LuKeName = this.TInput.Text;
+                    ProjectConfig.Instance.DalbeDexName = this.TInput.Text;
                     this.GetResult(DialogResult.OK);
                     break;
             }
@@ -120,12 +120,12 @@ namespace EvdaVo.MsgForms.Msgctrls
                     break;
                 case E_PEN_ACTION.STORE_LOCAL_OK:
                     CenterCtrl.Instance.Timesps = DateTime.Now; //保存微课的时间提示
-                    ProjectConfig.Instance.LuKeName = this.TInput.Text;
+                    ProjectConfig.Instance.DalbeDexName = this.TInput.Text;
                     GetResult(DialogResult.OK);
                     break;
                 case E_PEN_ACTION.STORE_CLOUD_OK:
                     CenterCtrl.Instance.Timesps = DateTime.Now; //保存微课的时间提示
-                    ProjectConfig.Instance.LuKeName = this.TInput.Text;
+                    ProjectConfig.Instance.DalbeDexName = this.TInput.Text;
                     GLobalRecord.IsSaveUpload = true;
                     GetResult(DialogResult.OK);
                     break;
@@ -202,7 +202,7 @@ namespace EvdaVo.MsgForms.Msgctrls
         {
             if (!string.IsNullOrEmpty(this.TInput.Text))
             {
-                ProjectConfig.Instance.LuKeName = this.TInput.Text; ;
+                ProjectConfig.Instance.DalbeDexName = this.TInput.Text; ;
                 this.GetResult(DialogResult.OK);
             }
         }
@@ -231,7 +231,7 @@ namespace EvdaVo.MsgForms.Msgctrls
             if (CountDown == 0)
             {
                 CountDownTimer.Stop();
-                ProjectConfig.Instance.LuKeName = this.TInput.Text;
+                ProjectConfig.Instance.DalbeDexName = this.TInput.Text;
                 this.GetResult(DialogResult.OK);
             }
             else

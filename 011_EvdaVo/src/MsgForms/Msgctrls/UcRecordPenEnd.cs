@@ -34,7 +34,7 @@ namespace EvdaVo.MsgForms.Msgctrls
         {
             GLobalRecord.IsSaveUpload = true;
             CenterCtrl.Instance.Timesps = DateTime.Now;
-            ProjectConfig.Instance.LuKeName = TInput.Text;
+            ProjectConfig.Instance.DalbeDexName = TInput.Text;
             GetResult(DialogResult.OK);
         }
 
@@ -46,7 +46,7 @@ namespace EvdaVo.MsgForms.Msgctrls
             if (CountDown == 0)
             {
                 CountDownTimer.Stop();
-                ProjectConfig.Instance.LuKeName = TInput.Text;
+                ProjectConfig.Instance.DalbeDexName = TInput.Text;
                 this.GetResult(DialogResult.OK);
                 return;
             }

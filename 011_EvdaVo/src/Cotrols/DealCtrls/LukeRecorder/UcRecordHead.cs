@@ -1914,7 +1914,7 @@ namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder
 
         private void StartRecording()
         {
-            SytaRo.ProjectConfig.Instance.LuKeName = string.Empty;
+            SytaRo.ProjectConfig.Instance.DalbeDexName = string.Empty;
             GLobalRecord.IsSaveUpload = false;
             GLobalRecord.IsOutRecordTm = false;
             // This blocks further start, quit and language clicks until StartRecord finishes

@@ -33,15 +33,15 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
                     isChooseTime = false;
                     // The subtitle window and the project config are set together so the on-screen
                     // mode and the saved setting stay in step.
-                    EvdaVo.MsgForms.FrmSubtitle.Instance.LanguageShow = SytaRo.E_LANSHOWSTYLE.Single;
-                    SytaRo.ProjectConfig.Instance.LanShowStyle = SytaRo.E_LANSHOWSTYLE.Single;
+                    EvdaVo.MsgForms.FrmSubtitle.Instance.LanguageShow = SytaRo.E_LANSHOWSTYLE.SINGLE_LAN;
+                    SytaRo.ProjectConfig.Instance.LanShowStyle = SytaRo.E_LANSHOWSTYLE.SINGLE_LAN;
                 }
                 else
                 {
                     this.BackgroundImage = EvdaVo.Properties.Resources.M_sel;
                     isChooseTime = true;
-                    EvdaVo.MsgForms.FrmSubtitle.Instance.LanguageShow = SytaRo.E_LANSHOWSTYLE.Double;
-                    SytaRo.ProjectConfig.Instance.LanShowStyle = SytaRo.E_LANSHOWSTYLE.Double;
+                    EvdaVo.MsgForms.FrmSubtitle.Instance.LanguageShow = SytaRo.E_LANSHOWSTYLE.DOUBLE_LAN;
+                    SytaRo.ProjectConfig.Instance.LanShowStyle = SytaRo.E_LANSHOWSTYLE.DOUBLE_LAN;
                 }
             }
         }
