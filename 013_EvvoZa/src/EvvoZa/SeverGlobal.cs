@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Configuration;
 
 namespace EvvoZa
 {
@@ -34,6 +35,24 @@ namespace EvvoZa
             Urls.Add("bucketOther", BUCKETOTHER);
             Urls.Add("cdnVideo", "file.example");
             Urls.Add("teacherWeb", "https://teacher.example/");
+            // The program's config file (appSettings "BackendServer") may point the client at another server.
+            string server = ConfigurationManager.AppSettings["BackendServer"];
+            if (!string.IsNullOrEmpty(server))
+            {
+                UseServer(server);
+            }
+        }
+
+        /// <summary>
+        /// Points every address the client calls (API, backstage, teacher web pages, video CDN) at one server.
+        /// </summary>
+        public void UseServer(string server)
+        {
+            server = server.TrimEnd('/');
+            Urls["host"] = server;
+            Urls["backstage"] = server;
+            Urls["teacherWeb"] = server + "/";
+            Urls["cdnVideo"] = new System.Uri(server).Authority; // read as "http://" + cdnVideo
         }
         public string this[string str]
         {

@@ -1,4 +1,4 @@
-using LukeUtility;
+using DalbedexUtility;
 using Foundation;
 
 namespace EvvoZa
@@ -19,7 +19,7 @@ namespace EvvoZa
                     action(null, error);
                     return;
                 }
-                LogUpload_OutParam outParam = LukeUtility.JsonString.Deserialize<LogUpload_OutParam>(result);
+                LogUpload_OutParam outParam = DalbedexUtility.JsonString.Deserialize<LogUpload_OutParam>(result);
 
                 action(outParam, null);
             }, "POST");
