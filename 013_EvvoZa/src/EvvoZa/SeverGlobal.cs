@@ -29,6 +29,7 @@ namespace EvvoZa
             Urls.Add("backstage", "http://teacher.example");
             Urls.Add("host", "https://mgate.example");
             Urls.Add("shared", "https://mgate.example");
+            Urls.Add("hostkafka", "https://mgate.example"); // read by HttpRequest.execute<T, M>
             Urls.Add("text", "生产环境");
             Urls.Add("bucketVideo", BUCKETVIDEO);
             Urls.Add("bucketDoc", BUCKETDOC);
@@ -50,6 +51,7 @@ namespace EvvoZa
         {
             server = server.TrimEnd('/');
             Urls["host"] = server;
+            Urls["hostkafka"] = server;
             Urls["backstage"] = server;
             Urls["teacherWeb"] = server + "/";
             Urls["cdnVideo"] = new System.Uri(server).Authority; // read as "http://" + cdnVideo
