@@ -34,7 +34,10 @@ namespace Tests
         }
     }
 
-    [CollectionDefinition("Backend")]
+    /// <summary>
+    /// Runs alone: HttpRequest's busy flag, ProjectConfig's token and SeverGlobal are process-wide.
+    /// </summary>
+    [CollectionDefinition("Backend", DisableParallelization = true)]
     public class BackendCollection : ICollectionFixture<BackendServerFixture>
     {
     }
@@ -87,6 +90,15 @@ namespace Tests
             Assert.Equal("13900000001", signedIn.data.phonenum);
             Assert.Equal(10, signedIn.data.loginid.Length);
             Assert.NotEqual(string.Empty, ProjectConfig.Instance.Token); // from the reply's token header
+        }
+
+        [Fact]
+        public void SignInRefusalsMapToMessageKeys()
+        {
+            Assert.Equal("Src_Login_0001", SeverResult.Current["login_0001-4"]);
+            Assert.Equal("Src_Login_0010_5", SeverResult.Current["login_0001-5"]); // the fifth failed try
+            Assert.Equal("Src_Login_0010", SeverResult.Current["login_0010-30"]);
+            Assert.Equal(string.Empty, SeverResult.Current["no_such_code"]);
         }
 
         [Fact]
