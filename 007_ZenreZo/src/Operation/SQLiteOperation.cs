@@ -1,6 +1,7 @@
 using ZenreZo.Factory;
 using ObleFen;
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SQLite;
 using System.IO;
@@ -130,6 +131,91 @@ namespace ZenreZo.Operation
                 myDbCommand.Dispose(); 
             }
             return ds;
+        }
+
+        /// <summary>
+        /// 事物执行一条带参数的非查询SQL语句。
+        /// </summary>
+        /// <param name="sSQL">操作语句（参数写作 @名称）</param>
+        /// <param name="parameters">参数名与值</param>
+        /// <returns>返回空字符串表示成功，否则返回差错信息</returns>
+        public string SQLiteCommitByTrans(string sSQL, IDictionary<string, object> parameters)
+        {
+            string So = string.Empty;
+            IDbConnection cn = CurDatabaseFactory.CreateConnection(CurConnection);
+            cn.Open();
+            IDbTransaction trans = cn.BeginTransaction();
+            IDbCommand myDbCommand = CurDatabaseFactory.CreateCommand();
+            try
+            {
+                myDbCommand.Connection = cn;
+                myDbCommand.Transaction = trans;
+                myDbCommand.CommandText = sSQL;
+                AddParameters(myDbCommand, parameters);
+                myDbCommand.ExecuteNonQuery();
+                trans.Commit();
+            }
+            catch (Exception ex)
+            {
+                trans.Rollback();
+                So = ex.Message;
+            }
+            finally
+            {
+                cn.Close();
+                cn.Dispose();
+                myDbCommand.Dispose();
+            }
+            return So;
+        }
+
+        /// <summary>
+        /// 执行一条带参数的查询语句，返回数据集DataSet，出错时包含Error差错信息表
+        /// </summary>
+        /// <param name="sSQL">查询语句（参数写作 @名称）</param>
+        /// <param name="parameters">参数名与值</param>
+        public DataSet SQLiteRequire(string sSQL, IDictionary<string, object> parameters)
+        {
+            DataSet ds = new DataSet();
+            IDbConnection cn = CurDatabaseFactory.CreateConnection(CurConnection);
+            IDbCommand myDbCommand = CurDatabaseFactory.CreateCommand();
+            myDbCommand.Connection = cn;
+            myDbCommand.CommandText = sSQL;
+            try
+            {
+                AddParameters(myDbCommand, parameters);
+                DataTable _dt = new DataTable();
+                SQLiteDataAdapter sda = (SQLiteDataAdapter)CurDatabaseFactory.CreateDataAdapter();
+                sda.SelectCommand = (SQLiteCommand)myDbCommand;
+                sda.Fill(_dt);
+                ds.Tables.Add(_dt);
+                sda.Dispose();
+            }
+            catch (Exception ex)
+            {
+                DataTable dtbError = new DataTable("Error");
+                dtbError.Columns.Add("ErrorMessage", typeof(string));
+                dtbError.Rows.Add(ex.Message);
+                ds.Tables.Add(dtbError);
+            }
+            finally
+            {
+                cn.Close();
+                cn.Dispose();
+                myDbCommand.Dispose();
+            }
+            return ds;
+        }
+
+        private static void AddParameters(IDbCommand command, IDictionary<string, object> parameters)
+        {
+            foreach (var item in parameters)
+            {
+                IDbDataParameter parameter = command.CreateParameter();
+                parameter.ParameterName = item.Key;
+                parameter.Value = item.Value ?? DBNull.Value;
+                command.Parameters.Add(parameter);
+            }
         }
 
         /// <summary>
