@@ -8,6 +8,7 @@ using MibeRa.CoreHelper;
 using MibeRa.CoreHelper.SoftwareHelper;
 using SytaRo;
 using Xunit;
+using ZenreZo.Operation;
 
 namespace Tests
 {
@@ -48,6 +49,14 @@ namespace Tests
             DataTable languages = db.GetLanguageCode();
             Assert.Equal(new[] { "zh", "en" }, new[] { languages.Rows[0]["Code"], languages.Rows[1]["Code"] });
             Assert.Equal("中国", db.GetDistrictCode().Rows[0]["Content"]);
+
+            // An application database older than its shipped script (a program update) is built again.
+            string file = folder + "Dalbedex_Appliction.db";
+            SQLiteOperation.Instance.VerificationSQLiteDatabase(file);
+            SQLiteOperation.Instance.SQLiteCommitByTrans(new[] { "UPDATE tbLanguage_UI_Message SET Content='old' WHERE Code='UcTitle_Record'" });
+            Assert.Equal("old", db.GetUILanguage("UcTitle_Record", "zh"));
+            File.SetLastWriteTimeUtc(file, new DateTime(2000, 1, 1));
+            Assert.Equal("录制", db.GetUILanguage("UcTitle_Record", "zh"));
         }
 
         [Fact]

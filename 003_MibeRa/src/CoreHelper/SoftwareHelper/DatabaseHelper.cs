@@ -203,10 +203,13 @@ namespace MibeRa.CoreHelper.SoftwareHelper
             try
             {
                 Directory.CreateDirectory(Path.GetDirectoryName(path));
+                string script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database", Path.ChangeExtension(database, ".sql"));
+                // 应用数据库只含随程序发布的数据：程序更新了其 .sql 时重建
+                if (isApplication && File.Exists(path) && File.Exists(script) && File.GetLastWriteTimeUtc(script) > File.GetLastWriteTimeUtc(path))
+                    File.Delete(path);
                 bool valid = SQLiteOperation.Instance.VerificationSQLiteDatabase(path);
                 if (!valid)
                 {
-                    string script = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Database", Path.ChangeExtension(database, ".sql"));
                     string error = File.Exists(script)
                         ? SQLiteOperation.Instance.SQLiteCommitByTrans(new[] { File.ReadAllText(script) })
                         : "Missing " + script;
