@@ -44,7 +44,7 @@ namespace Tests
             Assert.Null(db.GetUILanguage("No_Such_Key", "zh"));
             Assert.Null(db.GetUILanguage("UcTitle_Record", "fr"));
             Assert.Equal("", db.GetMessageCodeLanguage("No_Such_Code", "zh"));
-            Assert.Equal("Wrong password; 3 attempts left", db.GetMessageCodeLanguage("Src_Login_0010", "en").Replace("{0}", "3"));
+            Assert.Equal("The account is locked; try again in 3 minutes", db.GetMessageCodeLanguage("Src_Login_0010", "en").Replace("{0}", "3"));
 
             DataTable languages = db.GetLanguageCode();
             Assert.Equal(new[] { "zh", "en" }, new[] { languages.Rows[0]["Code"], languages.Rows[1]["Code"] });
@@ -114,7 +114,7 @@ namespace Tests
             Assert.Equal("/slides", NormalConfig.Current.PowerPointPath);
             Assert.True(NormalConfig.Current.IsAutoUpdate);
 
-            config.SetCodeTable("{\"isSuccess\":\"true\",\"msgCode\":\"\",\"data\":[{\"code\":\"01\",\"codeclass\":\"NJ\",\"codedesc\":\"一年级\"},{\"code\":\"03\",\"codeclass\":\"KMDM\",\"codedesc\":\"英语\"}]}");
+            config.SetCodeTable("{\"isSuccess\":true,\"msgCode\":\"\",\"data\":{\"NJDM\":[{\"code\":\"01\",\"codedesc\":\"一年级\"}],\"KMDM\":[{\"code\":\"03\",\"codedesc\":\"英语\"}],\"QYDM\":[{\"code\":\"01\",\"codedesc\":\"东北大区\"}]}}");
             var codes = CodeTableHelper.Instance;
             Assert.Equal("一年级", codes.GetLabel(CodeTableKey.Grade.ToString(), "01"));
             Assert.Equal("一年级", codes.GetLabel(CodeTableKey.NJ.ToString(), "01"));

@@ -43,8 +43,13 @@ INSERT INTO tbLanguage_Code_Message (Code, Language, Content) VALUES
 ('Src_Login_PhoneCodeError_2', 'zh', '验证码错误'), ('Src_Login_PhoneCodeError_2', 'en', 'The verification code is wrong'),
 ('Src_E_1004_1', 'zh', '网络连接失败，请检查网络'), ('Src_E_1004_1', 'en', 'Network error; please check your connection'),
 ('Src_Login_0001', 'zh', '账号或密码错误'), ('Src_Login_0001', 'en', 'Wrong account or password'),
-('Src_Login_0010', 'zh', '密码错误，还可尝试{0}次'), ('Src_Login_0010', 'en', 'Wrong password; {0} attempts left'),
-('Src_Login_0010_5', 'zh', '密码错误次数过多，请稍后再试'), ('Src_Login_0010_5', 'en', 'Too many wrong passwords; please try again later');
+('Src_Login_0002', 'zh', '验证码错误或未发送'), ('Src_Login_0002', 'en', 'The verification code is wrong or was not sent'),
+('Src_Login_0003', 'zh', '登录已失效，请重新登录'), ('Src_Login_0003', 'en', 'Your login has expired; please log in again'),
+('Src_Login_0010', 'zh', '账号已锁定，请{0}分钟后再试'), ('Src_Login_0010', 'en', 'The account is locked; try again in {0} minutes'),
+('Src_Login_0010_5', 'zh', '密码错误次数过多，账号已锁定'), ('Src_Login_0010_5', 'en', 'Too many wrong passwords; the account is locked'),
+('Src_User_0001', 'zh', '用户未激活'), ('Src_User_0001', 'en', 'The user is not activated'),
+('Src_User_0002', 'zh', '用户不存在'), ('Src_User_0002', 'en', 'The user does not exist'),
+('Src_Wk_0001', 'zh', '微课不存在'), ('Src_Wk_0001', 'en', 'The micro-course does not exist');
 
 INSERT INTO tbLanguage_UI_Message (Code, Language, Content) VALUES
 ('Font_Microsoft_Yahei', 'zh', '微软雅黑'), ('Font_Microsoft_Yahei', 'en', 'Microsoft YaHei'),

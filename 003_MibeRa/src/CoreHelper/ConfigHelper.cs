@@ -72,26 +72,27 @@ namespace MibeRa.CoreHelper
 
         /// <summary>
         /// 写入常用码表。result 为码表接口的应答：
-        /// {"isSuccess":"true","msgCode":"","data":[{"code":"01","codeclass":"KMDM","codedesc":"语文"},...]}，
-        /// codeclass 为码表名称（CodeTableKey 的名称）。
+        /// {"isSuccess":"true","msgCode":"","data":{"KMDM":[{"code":"01","codedesc":"语文"},...],"NJDM":[...],...}}，
+        /// data 的键为码表名称（服务器的 MB_* 码表名，或 CodeTableKey 的其他名称）。
         /// </summary>
         public void SetCodeTable(string result)
         {
             try
             {
                 JObject reply = JObject.Parse(result);
-                if (!string.Equals((string)reply["isSuccess"], "true", StringComparison.OrdinalIgnoreCase) || !(reply["data"] is JArray data))
+                if (!string.Equals((string)reply["isSuccess"], "true", StringComparison.OrdinalIgnoreCase) || !(reply["data"] is JObject data))
                     return;
                 var tables = new Dictionary<string, Dictionary<string, string>>();
-                foreach (JToken item in data)
+                foreach (var table in data)
                 {
-                    string codeClass = (string)item["codeclass"];
-                    string code = (string)item["code"];
-                    if (string.IsNullOrEmpty(codeClass) || code == null)
-                        continue;
-                    if (!tables.ContainsKey(codeClass))
-                        tables[codeClass] = new Dictionary<string, string>();
-                    tables[codeClass][code] = (string)item["codedesc"];
+                    var codes = new Dictionary<string, string>();
+                    foreach (JToken item in table.Value)
+                    {
+                        string code = (string)item["code"];
+                        if (code != null)
+                            codes[code] = (string)item["codedesc"];
+                    }
+                    tables[table.Key] = codes;
                 }
                 CodeTableHelper.Instance.SetTables(tables);
             }

@@ -1,21 +1,23 @@
 namespace MibeRa.Core.Model.CodeTable
 {
     /// <summary>
-    /// 常用码表名称。同一码表的几个名称取同一个值（学段、年级、科目），按值查表。
+    /// 常用码表名称。同一码表的几个名称（界面用名与服务器码表名 EvvoZa.MB_*）取同一个值，按值查表。
     /// </summary>
     public enum CodeTableKey
     {
         /// <summary>
         /// 学段
         /// </summary>
-        XD = 1,
-        Grade_String = XD,
+        XDDM = 1,
+        XD = XDDM,
+        Grade_String = XDDM,
 
         /// <summary>
         /// 年级
         /// </summary>
-        NJ = 2,
-        Grade = NJ,
+        NJDM = 2,
+        NJ = NJDM,
+        Grade = NJDM,
 
         /// <summary>
         /// 科目
@@ -27,11 +29,13 @@ namespace MibeRa.Core.Model.CodeTable
         /// <summary>
         /// 公开范围
         /// </summary>
-        Permission = 4,
+        GKFWDM = 4,
+        Permission = GKFWDM,
 
         /// <summary>
         /// 审核状态
         /// </summary>
-        Permissionshzt = 5
+        SHZTDM = 5,
+        Permissionshzt = SHZTDM
     }
 }
