@@ -31,6 +31,7 @@ INSERT INTO tbLanguage_Code (Code, Content) VALUES
 
 INSERT INTO tbDistrict_Code (Code, Content) VALUES
 ('CN', '中国'),
+('HK', '中国香港'),
 ('US', 'United States');
 
 INSERT INTO tbLanguage_Code_Message (Code, Language, Content) VALUES
