@@ -64,7 +64,7 @@ namespace DalbedexUtility
         }
 
         /// <summary>
-        /// A string field takes any JSON value as its text; a bool as "True"/"False" (callers compare with
+        /// A string field takes a JSON value as its text; a bool as "True"/"False" (callers compare with
         /// ToLower() == "true" and with != "False").
         /// </summary>
         class TextConverter : JsonConverter
@@ -78,6 +78,10 @@ namespace DalbedexUtility
 
             public override object ReadJson(JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer)
             {
+                if (reader.TokenType == JsonToken.StartObject || reader.TokenType == JsonToken.StartArray)
+                {
+                    throw new JsonSerializationException("Unexpected " + reader.TokenType + " for the text at " + reader.Path);
+                }
                 return reader.Value == null ? null : Convert.ToString(reader.Value, CultureInfo.InvariantCulture);
             }
 
