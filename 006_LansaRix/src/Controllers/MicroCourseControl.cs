@@ -505,12 +505,12 @@ namespace LansaRix.Controllers
             for (int j = 0; j < itemModel.ItemData.PermissionItems.Count; j++)
             {
                 // Entries after the first start with " | ", so a row reads "A | B | C". Full-width
-                // brackets are turned into ASCII ones.
+                // brackets are turned into ASCII ones. A code with no label gives an empty entry.
                 string flag = j == 0 ? string.Empty : " | ";//要求非正常的装饰符
                 Model.MicroCourse.PermissionItem permission = itemModel.ItemData.PermissionItems[j];
                 ContentItemPermissionViewModel permissionItem = new ContentItemPermissionViewModel()
                 {
-                    PermissionContent = $"{flag}{permission.PermissionContent.Replace('（', '(').Replace('）', ')')}",
+                    PermissionContent = $"{flag}{permission.PermissionContent?.Replace('（', '(').Replace('）', ')')}",
                     PermissionState = permission.PermissionState,
                     PermissionStateForecolor = permission.PermissionStateForecolor,
                     PermissionVisible = permission.PermissionVisible,

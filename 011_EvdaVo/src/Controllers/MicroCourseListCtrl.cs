@@ -147,8 +147,8 @@ namespace EvdaVo.Controllers
         {
             switch (cmd)
             {
-                case MicroCourseEnum.MicroCourseCommand.SendCmdTypeCloudMicroCourseFromView: /* - tips - 在线 - 命令 */
-                case MicroCourseEnum.MicroCourseCommand.SendCmdTypeLocalMicroCourseFromView: /* - tips - 本地 - 命令 */
+                case MicroCourseEnum.MicroCourseCommand.MicroCourseCloudContent: /* - tips - 在线 - 命令 */
+                case MicroCourseEnum.MicroCourseCommand.MicroCourseLocalContent: /* - tips - 本地 - 命令 */
                     // The enum is parsed by name, so MicroCourseType must have members named
                     // exactly like these two commands. Renaming either side throws
                     // ArgumentException here at run time.
@@ -217,15 +217,15 @@ namespace EvdaVo.Controllers
             int curModelNum = -1;
             switch (type)
             {
-                case DatabaseOperationType.AddOperTion:
+                case DatabaseOperationType.Inserte:
                     curModelNum = 1;
                     break;
-                case DatabaseOperationType.DeleteOperTion:
+                case DatabaseOperationType.Delete:
                     // For deletes, obj must be a boxed int holding the row's 1-based position, or
                     // the cast throws.
                     curModelNum = (int)obj;
                     break;
-                case DatabaseOperationType.UploadOperTion:
+                case DatabaseOperationType.Update:
                     var microCourseId = (string)obj;
                     // LocalModels is the whole filtered local list, so i + 1 is the row's position
                     // across all pages.
@@ -355,7 +355,7 @@ namespace EvdaVo.Controllers
                     };
 
                     MicroCourseControl.Instance.MicroCourseContentModelLoad(mccModel);
-                    MicroCourseControl.Instance.SendCommand(MicroCourseEnum.MicroCourseCommand.SendCmdMicroCourseCommandToMain);
+                    MicroCourseControl.Instance.SendCommand(MicroCourseEnum.MicroCourseCommand.ReCalculatePage);
                     MicroCourseControl.Instance.MicroCourseLoading(false);
                 }, TaskScheduler.Default);
 
@@ -516,7 +516,7 @@ namespace EvdaVo.Controllers
                         PageKeepCount = PageKeepCount
                     };
                     MicroCourseControl.Instance.MicroCourseContentModelLoad(mccModel);
-                    MicroCourseControl.Instance.SendCommand(MicroCourseEnum.MicroCourseCommand.SendCmdMicroCourseCommandToMain);
+                    MicroCourseControl.Instance.SendCommand(MicroCourseEnum.MicroCourseCommand.ReCalculatePage);
                     MicroCourseControl.Instance.MicroCourseLoading(false);
                 }, TaskScheduler.Current);
 

@@ -3,8 +3,6 @@ using LansaRix.Model.MicroCourse;
 using LansaRix.Properties;
 using LansaRix.View.MicroCourse.SubCtrls;
 using LansaRix.ViewModel.MicroCourse;
-using VeldaVo.Record;
-using FenriVan.Enums;
 using DalbedexUtility.CoreHelper;
 using System;
 using System.Threading;
@@ -55,7 +53,7 @@ namespace LansaRix.View.MicroCourse
         {
             // The text binding updates on every keystroke, so the view model holds the current
             // text when search is sent.
-            SendCommand?.Invoke(MicroCourseEnum.MicroCourseCommand.MicroCouseSearch, ViewModel.SeachMicroCourseText);
+            SendCommand?.Invoke(MicroCourseEnum.MicroCourseCommand.SendCmdFilterMicroCourseFromView, ViewModel.SeachMicroCourseText);
         }
 
         private void TextBox_TextChanged(object sender, TextChangedEventArgs e)
@@ -69,7 +67,7 @@ namespace LansaRix.View.MicroCourse
         private void TextBox_PreviewKeyDown(object sender, KeyEventArgs e)
         {
             if (e.Key == Key.Return)
-                SendCommand?.Invoke(MicroCourseEnum.MicroCourseCommand.MicroCouseSearch, ViewModel.SeachMicroCourseText);
+                SendCommand?.Invoke(MicroCourseEnum.MicroCourseCommand.SendCmdFilterMicroCourseFromView, ViewModel.SeachMicroCourseText);
         }
 
         #endregion

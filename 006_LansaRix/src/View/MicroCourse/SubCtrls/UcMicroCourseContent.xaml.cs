@@ -1,6 +1,5 @@
 using LansaRix.Controllers;
 using LansaRix.Model.MicroCourse;
-using LansaRix.Tool;
 using LansaRix.View.CommonSubCtrls;
 using LansaRix.ViewModel.MicroCourse;
 using System;
@@ -110,7 +109,7 @@ namespace LansaRix.View.MicroCourse.SubCtrls
 
             // The ID is passed as the command argument to the controller subscribed in the
             // constructor.
-            SendCommand?.Invoke(MicroCourseEnum.MicroCourseCommand.PlayVideo, microCourseId);
+            SendCommand?.Invoke(MicroCourseEnum.MicroCourseCommand.SendCmdPlayMicroCourseFromView, microCourseId);
         }
 
         private void TxtEditInfo_MouseDown(object sender, MouseButtonEventArgs e)
@@ -119,7 +118,7 @@ namespace LansaRix.View.MicroCourse.SubCtrls
             if (string.IsNullOrEmpty(microCourseId))
                 return;
 
-            SendCommand?.Invoke(MicroCourseEnum.MicroCourseCommand.EditInfo, microCourseId);
+            SendCommand?.Invoke(MicroCourseEnum.MicroCourseCommand.SendCmdEditInfoFromView, microCourseId);
         }
 
         private void TxtEditSubtitle_MouseDown(object sender, MouseButtonEventArgs e)
@@ -128,7 +127,7 @@ namespace LansaRix.View.MicroCourse.SubCtrls
             if (string.IsNullOrEmpty(microCourseId))
                 return;
 
-            SendCommand?.Invoke(MicroCourseEnum.MicroCourseCommand.EditSubtitle, microCourseId);
+            SendCommand?.Invoke(MicroCourseEnum.MicroCourseCommand.SendCmdEditSubtitleFromView, microCourseId);
         }
 
         private void UcImgLblSync_MouseDown(object sender, MouseButtonEventArgs e)
@@ -137,7 +136,7 @@ namespace LansaRix.View.MicroCourse.SubCtrls
             if (string.IsNullOrEmpty(microCourseId))
                 return;
 
-            SendCommand?.Invoke(MicroCourseEnum.MicroCourseCommand.Sync, microCourseId);
+            SendCommand?.Invoke(MicroCourseEnum.MicroCourseCommand.SendCmdSyncFromView, microCourseId);
         }
 
         private void UcImgLblShare_MouseDown(object sender, MouseButtonEventArgs e)
@@ -146,7 +145,7 @@ namespace LansaRix.View.MicroCourse.SubCtrls
             if (string.IsNullOrEmpty(microCourseId))
                 return;
 
-            SendCommand?.Invoke(MicroCourseEnum.MicroCourseCommand.Share, microCourseId);
+            SendCommand?.Invoke(MicroCourseEnum.MicroCourseCommand.SendCmdShareFromView, microCourseId);
         }
 
         private void UcImgLblDelete_MouseDown(object sender, MouseButtonEventArgs e)
@@ -155,7 +154,7 @@ namespace LansaRix.View.MicroCourse.SubCtrls
             if (string.IsNullOrEmpty(microCourseId))
                 return;
 
-            SendCommand?.Invoke(MicroCourseEnum.MicroCourseCommand.Delete, microCourseId);
+            SendCommand?.Invoke(MicroCourseEnum.MicroCourseCommand.SendCmdDeleteFromView, microCourseId);
         }
 
         private void UcImgLblDownload_MouseDown(object sender, MouseButtonEventArgs e)
@@ -164,7 +163,7 @@ namespace LansaRix.View.MicroCourse.SubCtrls
             if (string.IsNullOrEmpty(microCourseId))
                 return;
 
-            SendCommand?.Invoke(MicroCourseEnum.MicroCourseCommand.Download, microCourseId);
+            SendCommand?.Invoke(MicroCourseEnum.MicroCourseCommand.SendCmdDownloadFromView, microCourseId);
         }
 
         private void Grid_MouseEnter(object sender, MouseEventArgs e)

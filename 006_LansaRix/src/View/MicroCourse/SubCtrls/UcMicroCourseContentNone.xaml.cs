@@ -1,6 +1,5 @@
 using LansaRix.Controllers;
 using LansaRix.Model.MicroCourse;
-using LansaRix.Tool;
 using LansaRix.ViewModel.MicroCourse;
 using System;
 using System.Windows;
@@ -29,7 +28,7 @@ namespace LansaRix.View.MicroCourse.SubCtrls
         private void Label_MouseDown(object sender, MouseButtonEventArgs e)
         {
             // Returning to recording needs no argument, so null is sent.
-            SendCommand?.Invoke(MicroCourseEnum.MicroCourseCommand.ReturnRecordMainView, null);
+            SendCommand?.Invoke(MicroCourseEnum.MicroCourseCommand.SendCmdRecordMicroCourseFromView, null);
         }
     }
 }
