@@ -173,7 +173,7 @@ namespace EvdaVo.Controllers
                     // A filter change always goes back to page 1.
                     Instance.RefreshMcList(MicroCourseControl.Instance.McType, 1, PageEachCount);
                     break;
-                case MicroCourseEnum.MicroCourseCommand.SendCmdRecordMicroCourseFromView: /* - tips - （暂时没有使用） - 命令 */
+                case MicroCourseEnum.MicroCourseCommand.SendCmdRecordMicroCourseFromView: /* - tips - 返回录制（空列表按钮） - 命令 */
                     Contrlers.CenterCtrl.Instance.TitleController(EvdaVo.Core.Model.EnumObject.ViewBusinessModel.RecordMainView);
                     Contrlers.CenterCtrl.Instance.ViewController(EvdaVo.Core.Model.EnumObject.ViewBusinessModel.RecordMainView, EvdaVo.Core.Model.EnumObject.SubViewModel_Operation.SubView_DrawingPalette_Initial);
                     break;

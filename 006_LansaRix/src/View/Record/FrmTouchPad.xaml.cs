@@ -76,7 +76,7 @@ namespace LansaRix.View.Record
             {
                 TouchPad.CaptureMouse();
                 Point point = e.GetPosition(TouchPad);
-                SendPoint?.Invoke(GetModel(point, TouchAction.Down));
+                SendPoint?.Invoke(GetModel(point, System.Windows.Input.TouchAction.Down));
             }
         }
 
@@ -86,7 +86,7 @@ namespace LansaRix.View.Record
             {
                 TouchPad.ReleaseMouseCapture();
                 Point point = e.GetPosition(TouchPad);
-                SendPoint?.Invoke(GetModel(point, TouchAction.Up));
+                SendPoint?.Invoke(GetModel(point, System.Windows.Input.TouchAction.Up));
             }
         }
 
@@ -96,7 +96,7 @@ namespace LansaRix.View.Record
             if(e.LeftButton == MouseButtonState.Pressed && !IsTouching)
             {
                 Point point = e.GetPosition(TouchPad);
-                SendPoint?.Invoke(GetModel(point, TouchAction.Move));
+                SendPoint?.Invoke(GetModel(point, System.Windows.Input.TouchAction.Move));
             }
         }
 
@@ -127,7 +127,7 @@ namespace LansaRix.View.Record
         /// </summary>
         /// <param name="point"></param>
         /// <returns></returns>
-        private TouchModel GetModel(Point point, TouchAction touchAction)
+        private TouchModel GetModel(Point point, System.Windows.Input.TouchAction touchAction)
         {
             // A mouse has no contact size or touch id. A fixed 2 by 14 area and device -2 stand in
             // for them. PointState uses the same TouchAction names as touch, so the receiver sees
