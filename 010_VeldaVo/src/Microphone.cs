@@ -51,12 +51,15 @@ namespace VeldaVo
 
         }
 
+        public int Open() => Open(string.Empty);
+
         /// <summary>
-        /// Return codes: 1 opened, -1 open failed, -2 no serial port present.
+        /// Return codes: 1 opened, -1 open failed, -2 no serial port present. A named port is the
+        /// only one looked at.
         /// </summary>
         public override int Open(string devname)
         {
-            List<string> provList = SerialPort.GetPortNames().ToList();
+            List<string> provList = string.IsNullOrEmpty(devname) ? SerialPort.GetPortNames().ToList() : new List<string> { devname };
             int ret = 0;
             if (provList.Count > 0)
             {
@@ -129,10 +132,10 @@ namespace VeldaVo
                     }
                     MchAction command = new MchAction() { type = MachineType.Microphone, in_type = type, battery = battery };
                     if ("00".Equals(type)) command.volume = packages[9];
+                    packages.RemoveRange(0, 28);
 
                     isRegisterEvent = RecieveHandlerG != null ? true : false;
                     RecieveHandlerG?.Invoke(command);
-                    packages.RemoveRange(0, 28);
                     Console.WriteLine(string.Format("类型:{0} 电量:{1} 音量:{2}", command.in_type, command.battery, command.volume));
 
                     // The battery level is scaled by 20, so a value of 5 is shown as 100.
@@ -151,7 +154,16 @@ namespace VeldaVo
         {
             string ret = string.Empty;
             
-            var subList = MulGetHardwareInfo(HardwareEnum.Win32_PnPEntity, "Name");
+            List<string> subList;
+            try
+            {
+                subList = MulGetHardwareInfo(HardwareEnum.Win32_PnPEntity, "Name");
+            }
+            catch (NotImplementedException)
+            {
+                // WMI is absent under Mono: no port is known by its device name there.
+                subList = new List<string>();
+            }
             foreach (string sl in subList)
             {
                 if (sl.Contains("Prolific USB-to-Serial Comm Port"))

@@ -33,6 +33,8 @@ namespace VeldaVo
 
         }
 
+        public int Open() => Open(string.Empty);
+
         public override int Open(string devname)
         {
             ObleFen.Logger.MachineInfoLog("Smart Pen Open");

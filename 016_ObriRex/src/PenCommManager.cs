@@ -90,10 +90,6 @@ namespace ObriRex
             }
             else
             {
-                // The handle is reset before the status callbacks. HIDClose then returns at once
-                // without closing the native device, because it checks for -1.
-                g_hUSBDevice = -1;
-
                 if (DongleConnect)
                 {
                     // The receiver is reported as not ready before the connection loss, and only

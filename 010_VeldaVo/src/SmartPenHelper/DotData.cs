@@ -2,9 +2,9 @@ namespace VeldaVo.SmartPenHelper
 {
     /// <summary>
     /// Ribbon means a point on the button strip that hits no button. Draw means a point on the
-    /// drawing area.
+    /// drawing area. Fail means a point on the paper outside both.
     /// </summary>
-    public enum E_PEN_ACTION { None = 0, Start, Pause, Stop, SaveUpload, Pointer, Draw, Ribbon, PenRed, PenYellow};
+    public enum E_PEN_ACTION { None = 0, Start, Pause, Stop, SaveUpload, Pointer, Draw, Ribbon, PenRed, PenYellow, Fail};
     /// <summary>
     /// 筆的筆觸資料
     /// </summary>

@@ -61,8 +61,8 @@ namespace VeldaVo.VideoHelper
 
                 // The size is a request to the driver; the camera may keep a different frame size,
                 // so read the size from the returned frames.
-                VideoCapture_OS.Set(CaptureProperty.FrameWidth, FrameWidth);
-                VideoCapture_OS.Set(CaptureProperty.FrameHeight, FrameHeight);
+                VideoCapture_OS.Set(VideoCaptureProperties.FrameWidth, FrameWidth);
+                VideoCapture_OS.Set(VideoCaptureProperties.FrameHeight, FrameHeight);
             }
             return VideoCapture_OS;
         }

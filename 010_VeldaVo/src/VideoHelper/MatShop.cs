@@ -69,11 +69,11 @@ namespace VeldaVo.VideoHelper
             Cv2.BilateralFilter(src, dest, r, sigma, sigma, BorderTypes.Default);
             // Adding 128 centres the difference, so darker and lighter changes both stay inside
             // 0..255 before saturation.
-            diff = dest - src + 128;
+            diff = dest - src + new Scalar(128);
             Cv2.GaussianBlur(diff, ddiff, new Size(2 * dy - 1, 2 * dy - 1), 0, 0, BorderTypes.Default);
             // 2*(diff+128)-255 cancels the offset: a pixel with no change comes out about equal to
             // src.
-            res = src + 2 * ddiff - 255;
+            res = src + 2 * ddiff - new Scalar(255);
             Mat result = (src * (100 - alpha) + res * alpha) / 100;
             // The result is copied into src and src is then disposed, so the caller's input Mat is
             // no longer usable after this call.
@@ -119,7 +119,7 @@ namespace VeldaVo.VideoHelper
             Mat next = new Mat();
             // Identity plus the negative Laplacian; the weights sum to 1, so flat areas keep their
             // brightness.
-            Mat kersharpen = new Mat(3, 3, MatType.CV_32FC1, new float[,] { { 0, -1, 0 }, { -1, 5, -1 }, { 0, -1, 0 } });
+            Mat kersharpen = Mat.FromPixelData(3, 3, MatType.CV_32FC1, new float[,] { { 0, -1, 0 }, { -1, 5, -1 }, { 0, -1, 0 } });
             Cv2.Filter2D(src, next, MatType.CV_32FC1, kersharpen);
             // Converts the float result back to 8 bits: it takes the absolute value and saturates
             // at 255. Unlike the other filters, src is not disposed here.

@@ -29,6 +29,11 @@ namespace ZalroLio.Office
 		/// <summary>
 		/// 幻灯片结束
 		/// </summary>
-		End
+		End,
+
+		/// <summary>
+		/// A slide is showing: the state a show is in between its slide changes.
+		/// </summary>
+		InShow = Slide
     }
 }

@@ -1,0 +1,4 @@
+namespace VeldaVo
+{
+    public delegate void Del_Recive(MchAction action);
+}

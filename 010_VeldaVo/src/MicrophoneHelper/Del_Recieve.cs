@@ -1,0 +1,4 @@
+namespace VeldaVo.MicrophoneHelper
+{
+    public delegate void Del_Recieve(string code);
+}

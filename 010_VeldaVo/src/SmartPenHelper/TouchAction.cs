@@ -1,0 +1,10 @@
+namespace VeldaVo.SmartPenHelper
+{
+    public enum TouchAction
+    {
+        None,
+        Down,
+        Move,
+        Up
+    }
+}
