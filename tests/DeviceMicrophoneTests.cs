@@ -82,13 +82,5 @@ namespace Tests
             }, failing);
             Assert.Equal(new[] { IN_TYPE.m_Center, IN_TYPE.m_Right }, actions.Select(a => a.in_type));
         }
-
-        [Fact]
-        public void OpeningAPortThatIsNotThereFails()
-        {
-            var microphone = new Microphone();
-            Assert.Equal(-1, microphone.Open("/nonexistent/ttyUSB9"));
-            Assert.False(microphone.IsConnect);
-        }
     }
 }

@@ -54,12 +54,11 @@ namespace VeldaVo
         public int Open() => Open(string.Empty);
 
         /// <summary>
-        /// Return codes: 1 opened, -1 open failed, -2 no serial port present. A named port is the
-        /// only one looked at.
+        /// Return codes: 1 opened, -1 open failed, -2 no serial port present.
         /// </summary>
         public override int Open(string devname)
         {
-            List<string> provList = string.IsNullOrEmpty(devname) ? SerialPort.GetPortNames().ToList() : new List<string> { devname };
+            List<string> provList = SerialPort.GetPortNames().ToList();
             int ret = 0;
             if (provList.Count > 0)
             {

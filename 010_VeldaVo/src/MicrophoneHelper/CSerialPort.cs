@@ -33,9 +33,9 @@ namespace VeldaVo.MicrophoneHelper
 
         public void ClosePort()
         {
+            // The reading thread ends by itself once the port is closed.
             if (port.IsOpen)
                 port.Close();
-            reader?.Join(1000);
             reader = null;
         }
 
