@@ -33,5 +33,26 @@ namespace Tests
             }
             scaled.Dispose();
         }
+
+        [Fact]
+        public void ClosingACameraThatSentNoFrameSendsTheEndOfTheStream()
+        {
+            if (RuntimeInformation.ProcessArchitecture != Architecture.X64 || DirectShowLib.DsDevice.GetDevicesOfCat(DirectShowLib.FilterCategory.VideoInputDevice).Length != 0)
+                return;
+            VeldaVo.VideoCamera camera = VeldaVo.VideoCamera.Instance;
+            var sent = new System.Collections.Generic.List<Bitmap>();
+            camera.SendLayDst = sent.Add;
+            try
+            {
+                camera.Open(string.Empty);
+                camera.Close();
+            }
+            finally
+            {
+                camera.SendLayDst = null;
+            }
+            Assert.Equal(new Bitmap[] { null }, sent);
+            Assert.False(camera.IsConnect);
+        }
     }
 }

@@ -188,7 +188,7 @@ namespace VeldaVo
 
             TaskBeautify.Dispose();
             TaskBeautify = null;
-            LayDst.Dispose();
+            LayDst?.Dispose();
             LayDst = null;
             Camera.TerminateVideoCapture();
 
