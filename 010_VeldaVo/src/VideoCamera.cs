@@ -176,11 +176,11 @@ namespace VeldaVo
             if (TaskBeautify == null) return;
             Cts.Cancel();
 
-            // Close waits in 200 ms steps until the loop task stops running, so capture is not
-            // shut down while a frame is in progress.
+            // Close waits in 200 ms steps until the loop task has ended (one not yet started
+            // included), so capture is not shut down while a frame is in progress.
             for (; ; )
             {
-                if (TaskBeautify.Status != TaskStatus.Running)
+                if (TaskBeautify.IsCompleted)
                     break;
                 Thread.Sleep(200);
             }
