@@ -22,6 +22,38 @@ namespace EvreDor
         }
         public event GetRst RecgResEvent;
 
+        /// <summary>
+        /// Recognises the whole wave file and writes its finished sentences to SubtitleFile.
+        /// </summary>
+        public LKSubttileCreateModelRst SpeechSyncRecognizer(string wkid, string wavFile, string SubtitleFile, ELANG elang)
+        {
+            SubtitleSrtHelper subtitle = new SubtitleSrtHelper(SubtitleFile);
+            GetRst collect = (rest, beginTime, endTime, midOrEnd) =>
+            {
+                if (midOrEnd == 1)
+                    subtitle.AddWord(new SrtModel(rest, beginTime, endTime) { IsSentenceEnd = true });
+                return 1;
+            };
+            DataManager syncManager = new DataManager();
+            syncManager.Reslt = collect;
+            syncManager.SetToken(SytaRo.ProjectConfig.Instance.AliToken);
+            using (NAudio.Wave.WaveFileReader reader = new NAudio.Wave.WaveFileReader(wavFile))
+            {
+                syncManager.StartSever(new RegDataFormat(elang, reader.WaveFormat.SampleRate) { channel = reader.WaveFormat.Channels });
+                byte[] buffer = new byte[reader.WaveFormat.AverageBytesPerSecond / 10];
+                int read;
+                while ((read = reader.Read(buffer, 0, buffer.Length)) > 0)
+                {
+                    IntPtr intptr = Marshal.AllocHGlobal(read);
+                    Marshal.Copy(buffer, 0, intptr, read);
+                    syncManager.Enqueue(new RegData() { data = intptr, status = 1, Length = read });
+                }
+            }
+            syncManager.StopSever();
+            subtitle.SaveFile();
+            return new LKSubttileCreateModelRst();
+        }
+
 
         /// <summary>
         /// Each call replaces the DataManager. When isTime is false, no token is set and the server
@@ -34,7 +66,7 @@ namespace EvreDor
             manager.Reslt = reslt;
             if (isTime)
             {
-                manager.SetToken(SytaRo.Config.Current.AliToken);
+                manager.SetToken(SytaRo.ProjectConfig.Instance.AliToken);
                 manager.StartSever(format);
             }
         }
@@ -120,11 +152,11 @@ namespace EvreDor
 
             if (elang == ELANG.CHINESE)
             {
-                appkey = AliData.appkey;
+                appkey = AliData.appKey;
             }
             else
             {
-                appkey = AliData.appkey_EN;
+                appkey = AliData.appKey_EN;
             }
              g_akSecret1 = AliData.accessKeySecret;
              g_akId1 = AliData.accessKeyId;

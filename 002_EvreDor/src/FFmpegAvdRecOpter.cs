@@ -12,7 +12,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using SytaRo;
 using NAudio.Wave;
-using DalbedexUtility.VoiceRecorder.Audio;
 using ObleFen;
 using Accord.Video.FFMPEG;
 namespace EvreDor

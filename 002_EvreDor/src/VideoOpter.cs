@@ -2,6 +2,9 @@ using System;
 using System.Text;
 using System.Diagnostics;
 using System.Runtime.InteropServices;
+using System.Drawing;
+using System.IO;
+using System.Windows.Forms;
 
 namespace EvreDor
 {
@@ -70,6 +73,46 @@ namespace EvreDor
                 return name;
             }
             return buffer.ToString();
+        }
+
+        /// <summary>
+        /// The first frame of the video, grabbed with ffmpeg.
+        /// </summary>
+        public static Image GetVideoImg(string movieName)
+        {
+            return GrabFrame("-i \"" + movieName + "\" -frames:v 1");
+        }
+
+        /// <summary>
+        /// The last frame of the video, grabbed with ffmpeg.
+        /// </summary>
+        public static Image GetVideoLastImg(string movieName)
+        {
+            return GrabFrame("-sseof -1 -i \"" + movieName + "\" -update 1");
+        }
+
+        private static Image GrabFrame(string input)
+        {
+            string png = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".png");
+            try
+            {
+                using (Process p = new Process())
+                {
+                    p.StartInfo.FileName = Path.Combine(Application.StartupPath, "ffmpeg.exe");
+                    p.StartInfo.Arguments = "-y -loglevel error " + input + " \"" + png + "\"";
+                    p.StartInfo.UseShellExecute = false;
+                    p.StartInfo.CreateNoWindow = true;
+                    p.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
+                    p.Start();
+                    p.WaitForExit();
+                }
+                // Read into memory so the temporary file can go at once.
+                return Image.FromStream(new MemoryStream(File.ReadAllBytes(png)));
+            }
+            finally
+            {
+                File.Delete(png);
+            }
         }
 
     }

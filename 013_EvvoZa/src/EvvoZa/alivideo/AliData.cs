@@ -1,8 +1,7 @@
-using Aliyun.OSS.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using LukeUtility;
+using DalbedexUtility;
 
 namespace EvvoZa.alivideo
 {
