@@ -116,14 +116,24 @@ namespace Tests
             Capture(3700);
             Recorder.E_ReciveHandler -= toAsr;
             asr.ASRTerminate();
-            Recorder.UpdateSubtitle(0, "translated");
+            // A finished sentence's translation replaces its line, as the recording toolbar does.
+            EventHandler trans = (sender, e) =>
+            {
+                var res = (AliTransRes)sender;
+                if (res.IsSentenceEnd)
+                    Recorder.UpdateSubtitle(res.Index, res.TransRes);
+            };
+            AliYunSpeechRecgHelper.ETRANS += trans;
+            AliYunSpeechRecgHelper.GetTran(lines[0].SubtitleText[0], lines[0].IsSentence, lines[0].Index, "Ch");
+            AliYunSpeechRecgHelper.ETRANS -= trans;
             Recorder.SaveSubtitleFile();
             Recorder.EndRecording();
 
             Assert.Equal(2, lines.Count);
+            Assert.Equal(new[] { 0, 1 }, new[] { lines[0].Index, lines[1].Index });
             string[] file = File.ReadAllText(Recorder.MicroCourseSubtitlePathFile).Split('\n');
             Assert.Equal(2, file.Length);
-            Assert.Matches(@"^00:00:00:\d{3}\|00:00:01:\d{3}\|translated$", file[0]);
+            Assert.Matches(@"^00:00:00:\d{3}\|00:00:01:\d{3}\|\(en\) 440 Hz 1\.\d s$", file[0]);
             Assert.Matches(@"^00:00:0[12]:\d{3}\|00:00:0[34]:\d{3}\|440 Hz 1\.\d s$", file[1]);
         }
     }
