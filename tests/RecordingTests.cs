@@ -5,6 +5,7 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Threading;
+using EvreDor;
 using EvreDor.Aliyun.Client;
 using EvreDor.Core.Model;
 using EvreDor.RecorderOperation;
@@ -82,6 +83,11 @@ namespace Tests
             Assert.InRange(Duration(audio), recorded - 0.05, recorded + 0.05);
             // The last frame comes up to one capture interval (80 ms) and one audio buffer (100 ms) before the end.
             Assert.InRange(Duration(video), recorded - 0.35, recorded + 0.1);
+
+            // The length the course list then reads from the video (whole seconds, in ms), through the
+            // ffmpeg.exe name beside the binaries (the test host's StartupPath is the SDK's folder).
+            long shown = VideoOpter.GetShowTime(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ffmpeg.exe"), video);
+            Assert.Equal((long)Duration(video) * 1000, shown);
         }
 
         [Fact]
