@@ -3,6 +3,8 @@ namespace PririTia
     using System;
     using System.Runtime.InteropServices;
     using System.Windows.Forms;
+    using EvvoZa;
+    using Foundation;
     public partial class FrmStart
     {
         public FrmStart()
