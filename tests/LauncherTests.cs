@@ -4,11 +4,9 @@ using System.IO;
 using System.IO.Compression;
 using System.Linq;
 using System.Net;
-using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using EvvoZa;
-using Foundation;
 using PririTia;
 using Xunit;
 
@@ -98,7 +96,7 @@ namespace Tests
         }
 
         [Fact]
-        public void FailedDownloadPutsNothingInPlace()
+        public void FailedDownloadReachesTheCallerUnfinished()
         {
             var ctrl = new StartCtrl { UpdateInfo = new Update_OutParam { status = "992", exeDownload = fixture.Server.Url + "/missing.zip" } };
             bool done = false;
