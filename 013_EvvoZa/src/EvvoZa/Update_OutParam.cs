@@ -1,16 +1,10 @@
-using Foundation;
 namespace EvvoZa
 {
     /// <summary>
-    /// 最新版本 (/dalbedex/common/getCZuiXinBanBen): status "991" forced / "992" optional update,
-    /// data the title, exeDownload the download, configDownload the notes ("Align;text").
+    /// 最新版本 (/dalbedex/common/getCZuiXinBanBen) under the name the launcher (012) and EvdaVo's
+    /// MsgFormCtrl read the reply with; the fields are COGetCZuiXinBanBen_OutParam's.
     /// </summary>
-    public class Update_OutParam : LKModel
+    public class Update_OutParam : DalbedexCommonModel.COGetCZuiXinBanBen_OutParam
     {
-        public string data;
-        public string exeDownload;
-        public string configDownload;
-        public string status;
-        public string url;
     }
 }
