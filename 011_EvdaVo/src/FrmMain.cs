@@ -1,12 +1,10 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using DalbedexCommon.Helper;
 using EvdaVo.CoreHelper.HardwareHelper;
 using ObleFen;
 using EvdaVo.Global;
 
-using DalbedexCotrols.General;
 
 using EvdaVo.CoreHelper.UIHelper;
 

@@ -1,5 +1,4 @@
 using SytaRo;
-using EvdaVo.Core.Contants;
 using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
@@ -7,12 +6,10 @@ using EvdaVo.Cotrols.DealPage;
 using VeldaVo;
 using EvdaVo.Core.Model.EnumObject;
 using EvdaVo.Core.Interface;
-using EvdaVo.Core.Interface.DalbedexHelper;
 using EvdaVo.CoreHelper.HardwareHelper;
 using EvdaVo.Global;
 using EvdaVo.Properties;
 using EvdaVo.Protocol;
-using EvdaVo.View.DealPage;
 
 namespace EvdaVo.Contrlers
 {

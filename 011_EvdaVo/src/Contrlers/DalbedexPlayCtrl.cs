@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
 using EvdaVo.Cotrols.PlayPage;
-using EvdaVo.View.DealPage;
 using DalbedexCommon;
 
 namespace EvdaVo.Contrlers

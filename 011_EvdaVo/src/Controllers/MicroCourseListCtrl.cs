@@ -3,7 +3,6 @@ using MibeRa.CoreHelper.SoftwareHelper;
 using MibeRa.Core.Model.CodeTable;
 using DalbedexCommon;
 using SytaRo;
-using SytaRo.Conventional;
 using LansaRix.Controllers;
 using LansaRix.Model.CommonSubCtrls;
 using LansaRix.Model.MicroCourse;

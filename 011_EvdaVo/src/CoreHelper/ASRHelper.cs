@@ -1,8 +1,7 @@
 using EvreDor;
 using EvreDor.Aliyun.Client;
 using EvreDor.Core.Interface;
-using EvreDor.TransferStation;
-using LukeCommonModel;
+using DalbedexCommonModel;
 using Foundation;
 using EvvoZa.alivideo;
 using System;
@@ -76,7 +75,7 @@ namespace EvdaVo.CoreHelper
             handler<COGetKMLanguage_OutParam> h = HandlerVersion;
             // The reply arrives through HandlerVersion, which does the real engine setup; before
             // that, ASRCommand is not set up.
-            LukeCommonAPI.getKMLanguage(tx, h);
+            DalbedexCommonAPI.getKMLanguage(tx, h);
         }
 
         private void HandlerVersion<T>(T result, Error error) where T : COGetKMLanguage_OutParam

@@ -10,7 +10,6 @@ using ObleFen;
 using System.IO;
 using System.Diagnostics;
 using System.Windows.Forms;
-using ZalroLio.Office.ObjModel;
 using EvdaVo.Contrlers;
 using System.Threading.Tasks;
 using EvdaVo.CoreHelper.UIHelper;
@@ -18,17 +17,11 @@ using DalbedexUtility;
 using EvdaVo.Global;
 using System.Threading;
 using EvdaVo.Protocol;
-using EvdaVo.Core.Delegate;
 using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls;
 using ZalroLio.Office;
 using System.Collections.Concurrent;
-using ZalroLio.Office.Helper;
 using ZalroLio.Office.Factory;
-using EvdaVo.CoreHelper.DirectoryHelper;
 using EvdaVo.Core.Interface;
-using EvdaVo.CoreHelper.BusinessHelper.ConvertHelper;
-using LansaRix.ScreenTools;
-using ZalroLio.Office.ObjModel.DalbedexPoint;
 using MibeRa.CoreHelper;
 using Microsoft.Win32;
 
@@ -108,7 +101,7 @@ namespace EvdaVo.CoreHelper
         /// <summary>
         /// dot命令
         /// </summary>
-        public void MchAction(SmartPenHelper.DotData action)
+        public void MchAction(VeldaVo.SmartPenHelper.DotData action)
         {
             // A null DotData yields a null PenAction, which matches no case, so nothing happens.
             // The non-colour cases do not check CurFactory for null and will throw if no show is

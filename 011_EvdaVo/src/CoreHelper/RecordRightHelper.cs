@@ -8,7 +8,7 @@ using EvdaVo.Contrlers;
 using SytaRo;
 using EvdaVo.Contrlers.DealContrls;
 using Foundation;
-using LukeCommonModel;
+using DalbedexCommonModel;
 using EvvoZa.alivideo;
 
 namespace EvdaVo.CoreHelper
@@ -94,13 +94,13 @@ namespace EvdaVo.CoreHelper
                 if ((DateTime.Now - GLobalRecord.DtExpires).Days > 0)
                 {
                     handler<COGetALiYuYintoken_OutParam> h = getQRHandlerResult;
-                    LukeCommonAPI.getALiYuYintoken(new COGetALiYuYintoken_InParam(), h);
+                    DalbedexCommonAPI.getALiYuYintoken(new COGetALiYuYintoken_InParam(), h);
                 }
             }
             else
             {
                 handler<COGetALiYuYintoken_OutParam> h = getQRHandlerResult;
-                LukeCommonAPI.getALiYuYintoken(new COGetALiYuYintoken_InParam(), h);
+                DalbedexCommonAPI.getALiYuYintoken(new COGetALiYuYintoken_InParam(), h);
             }
         }
 

@@ -4,14 +4,9 @@ using System.Linq;
 using EvreDor.Aliyun.Client;
 using EvreDor.Core.Interface;
 using EvreDor.RecorderOperation;
-using EvreDor.TransferStation;
-using LukeCommon.Common;
 using SytaRo;
-using LukeEp;
 using RalviRex;
 using VeldaVo;
-using LukeMessage;
-using EvdaVo.ConfigForms;
 using EvdaVo.Contrlers;
 using EvdaVo.Contrlers.DealContrls;
 using EvdaVo.Core.Model.ShapeObject;
@@ -20,11 +15,12 @@ using EvdaVo.Global;
 using EvdaVo.MsgForms;
 using System.Drawing;
 using System.Drawing.Drawing2D;
-using EvdaVo.Cotrols.DealCtrls.LukeRecorder.subCtrls;
 using EvvoZa.alivideo;
 using System.Windows.Forms;
 using EvdaVo.CoreHelper.HardwareHelper;
 using EvdaVo.CoreHelper;
+using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder;
+using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls;
 
 
 namespace EvdaVo.Protocol

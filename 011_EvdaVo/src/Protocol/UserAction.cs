@@ -1,4 +1,3 @@
-using EvdaVo.Forms;
 
 namespace EvdaVo.Protocol
 {

@@ -6,21 +6,13 @@ using System.Windows.Forms;
 
 using AxWMPLib;
 using DalbedexCommon;
-using DalbedexVideoEditing;
-using EvdaVo.Cotrols.DealCtrls.DalbedexPlay;
 using EvdaVo.Cotrols.DealCtrls.MyDalbedex;
-using EvdaVo.Contrlers.DealContrls.DalbedexPlayer;
-using LansaRix.Controls;
 using SytaRo;
 using EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls;
 using AlteVia;
 using EvdaVo.CoreHelper.UIHelper;
-using EvdaVo.Cotrols.UICtrls;
 using System.Windows.Interop;
 using EvdaVo.Core.Model.UIObject;
-using EvdaVo.CoreHelper.Net;
-using EvdaVo.CoreHelper.Json;
-using DalbedexCommon.Licence.Model;
 
 namespace EvdaVo.Contrlers.DealContrls
 {

@@ -9,7 +9,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using static EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls.CRecorder;
 
 namespace EvdaVo.Contrlers.DealContrls
 {

@@ -1,4 +1,3 @@
-using EvdaVo.Tool.UItool;
 
 namespace EvdaVo.Contrlers.DealContrls
 {

@@ -12,7 +12,6 @@ using EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls;
 using LukeUtility;
 using System.IO;
 using EvdaVo.Cotrols.DealCtrls.LukeRecorder.subCtrls;
-using EvdaVo.Cotrols.DealCtrls.LukeSHare.subCtrls;
 using EvdaVo.Global;
 using EvdaVo.CoreHelper;
 namespace EvdaVo.Contrlers.DealContrls

@@ -1,8 +1,6 @@
 using EvdaVo.Core.Model;
 using EvdaVo.Core.Model.UIObject;
 using EvdaVo.Protocol;
-using EvdaVo.UIControls.Component;
-using EvdaVo.UIControls.PageComponent;
 using System;
 using System.Drawing;
 using System.Windows.Forms;

@@ -3,8 +3,6 @@ using EvdaVo.Protocol;
 using System.Windows.Forms;
 
 
-using LKDATAMANAGER;
-using EvdaVo.Tools;
 
 using EvdaVo.UItool;
 

@@ -4,7 +4,6 @@ using System;
 using System.IO;
 using System.Media;
 using EvdaVo.Global;
-using DalbedexUtility.FileOperation;
 using Microsoft.Win32;
 
 namespace EvdaVo.CoreHelper.ApplictionHelper

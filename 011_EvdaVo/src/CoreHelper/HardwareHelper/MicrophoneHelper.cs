@@ -1,9 +1,6 @@
-using EvreDor.AudioRecord;
-using LansaRix.View.CommonUI;
 using ObleFen;
 using VeldaVo;
 using EvdaVo.Contrlers;
-using EvdaVo.Core.Interface.DalbedexHelper;
 using EvdaVo.View.MachineCtrls;
 using System;
 using System.Windows.Controls;

@@ -1,14 +1,10 @@
-using LansaRix.View.CommonUI;
 using LansaRix.View.Record;
 using ObleFen;
 using VeldaVo;
 using EvdaVo.Contrlers;
 using EvdaVo.Core;
-using EvdaVo.Core.Interface.DalbedexHelper;
 using EvdaVo.Cotrols.MachineCtrls;
-using EvdaVo.View.DealWith;
 using EvdaVo.View.MachineCtrls;
-using EvvoZa.alisrv;
 using System;
 using System.Windows.Controls;
 using System.Windows.Input;
@@ -56,7 +52,7 @@ namespace EvdaVo.CoreHelper.HardwareHelper
         private DispatcherTimer TouchTimer { get; set; } = new DispatcherTimer();
         private SmartPen CurInstance { get; set; }
 
-        internal EvdaVo.Core.Interface.DalbedexHelper.IFormPenAction FormPenAction { get; set; }
+        internal EvdaVo.Core.Interface.LukeHelper.IFormPenAction FormPenAction { get; set; }
 
         internal bool IsKeepActivate { get; set; } = false;
 

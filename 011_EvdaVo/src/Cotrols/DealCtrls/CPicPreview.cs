@@ -9,7 +9,6 @@ using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder;
 using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls;
 using EvdaVo.Global;
 using EvdaVo.Protocol;
-using EvdaVo.Threads;
 using EvdaVo.UItool;
 
 namespace EvdaVo.Cotrols.DealCtrls
@@ -161,7 +160,7 @@ namespace EvdaVo.Cotrols.DealCtrls
             }
         }
         /// <summary>
-        /// WS_EX_COMPOSITED, the same as DalbedexBaseView.
+        /// WS_EX_COMPOSITED, the same as UcBaseView.
         /// </summary>
         protected override CreateParams CreateParams { get { CreateParams baseparams = base.CreateParams; baseparams.ExStyle |= 0x02000000; return baseparams; } }
         protected override void WndProc(ref Message m)

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.Threading;
 using EvdaVo;
 using EvdaVo.Contrlers;
-using ConstDef;
 
 namespace EvdaVo.Cotrols.MainFCtrls
 {

@@ -2,10 +2,7 @@ using DalbedexCommon;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using EvdaVo.Cotrols.DalbedexPageSet;
 using RalviRex;
-using EvdaVo.Cotrols.User;
-using EvdaVo.Modle;
 using MibeRa;
 
 namespace EvdaVo.Cotrols.PlayPage

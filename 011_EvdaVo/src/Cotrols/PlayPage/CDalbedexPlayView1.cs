@@ -1,5 +1,4 @@
 using EvdaVo.Cotrols.PlayPage.subCtrls;
-using EvdaVo.Cotrols.PlayPage.subCtrls.MicCourse;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -13,7 +12,6 @@ using DalbedexCommon;
 using Timer = System.Timers.Timer;
 using ObleFen;
 using DalbedexUtility;
-using DalbedexCommon.Widget;
 using SytaRo;
 using EvvoZa;
 

@@ -1,5 +1,4 @@
 using SytaRo;
-using EvdaVo.Tasks;
 using System;
 using System.Windows.Forms;
 using EvdaVo.Contrlers;

@@ -1,9 +1,6 @@
 using SytaRo;
 using EvdaVo.CoreHelper.UIHelper;
-using EvdaVo.CoreHelper.UserEvents;
-using EvdaVo.MsgForms.MessageHead;
 using EvdaVo.MsgForms.subctrols;
-using EvdaVo.MsgForms.OptionsContrls.CtrlForms;
 using EvdaVo.Properties;
 using MibeRa.CoreHelper.SoftwareHelper;
 using System.Collections.Generic;

@@ -4,9 +4,7 @@
     using System.Windows.Forms;
     using SytaRo;
     using EvdaVo.CoreHelper.UIHelper;
-    using EvdaVo.CoreHelper.UserEvents;
     using EvdaVo.Properties;
-using EvdaVo.ConfigWindow;
 using MibeRa.CoreHelper.SoftwareHelper;
 
 namespace EvdaVo.MsgForms.Msgctrls

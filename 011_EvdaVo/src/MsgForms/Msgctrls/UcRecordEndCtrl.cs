@@ -1,6 +1,5 @@
 using MibeRa.CoreHelper.SoftwareHelper;
 using SytaRo;
-using LansaRix.ControlLibrary;
 using VeldaVo;
 using EvdaVo.Contrlers;
 using EvdaVo.Contrlers.DealContrls;

@@ -1,7 +1,5 @@
 using SytaRo;
-using QuaneRix.Event;
 using EvdaVo.CoreHelper.UIHelper;
-using EvdaVo.CoreHelper.UserEvents;
 using EvdaVo.Properties;
 using MibeRa.CoreHelper.SoftwareHelper;
 using System;

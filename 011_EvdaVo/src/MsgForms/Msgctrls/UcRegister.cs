@@ -1,5 +1,4 @@
 using DalbedexCommon;
-using EvdaVo.CoreHelper.UserEvents;
 using EvdaVo.Cotrols.LoginCtrls;
 using EvdaVo.Contrlers;
 using EvdaVo.CoreHelper.UIHelper;

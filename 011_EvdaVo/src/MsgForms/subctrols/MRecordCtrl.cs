@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using SytaRo;
 using EvdaVo.Contrlers;
-using EvdaVo.DalbedexHelper;
 using EvdaVo.Protocol;
 using EvvoZa;
 

@@ -1,7 +1,5 @@
 using MibeRa.CoreHelper.SoftwareHelper;
 using SytaRo;
-using DalbedexCommon.VO;
-using DalbedexCommon.VO.Enum;
 using EvdaVo.Contrlers;
 using EvdaVo.Cotrols;
 using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls;

@@ -1,11 +1,8 @@
 using Foundation;
-using EvdaVo.CoreHelper.SQLHelper;
 using EvdaVo.Properties;
 using System;
 using System.Collections.Generic;
 
-using EvdaVo.Protocol.ABOUTWKProtocol.LoadWenkeV3;
-using EvdaVo.CoreHelper.DebugHelper;
 using EvdaVo.CoreHelper.UIHelper;
 
 namespace EvdaVo.Core.Model.MicroCourseObject

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder;
-using LansaRix.UserCtrls;
 using System.Drawing;
 using EvdaVo.CoreHelper.UIHelper;
 

@@ -6,7 +6,6 @@ using System.Drawing;
 using EvdaVo.Contrlers;
 using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls;
 using EvdaVo.Contrlers.DealContrls;
-using EvdaVo.Cotrols.CustemCtrls;
 
 namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder
 {

@@ -1,7 +1,4 @@
 using LansaRix;
-using DalbedexCore.Utility;
-using DalbedexCore.CoreHelp;
-using DalbedexCore.Log;
 using VeldaVo.SmartPenHelper;
 using System;
 using System.Collections.Generic;
@@ -12,11 +9,9 @@ using System.Drawing.Imaging;
 using System.Drawing.Drawing2D;
 using EvdaVo.Contrlers.DealContrls;
 using EvdaVo.Contrlers;
-using EvdaVo.Log;
 using EvdaVo.Protocol;
 using System.Drawing;
 using EvdaVo.Global;
-using EvdaVo.Exam;
 using EvdaVo.CoreHelper.UIHelper;
 using EvdaVo.Core.Model.ShapeObject;
 

@@ -1,6 +1,4 @@
 using MibeRa.CoreHelper.SoftwareHelper;
-using DalbedexCommon.Core;
-using DalbedexCommon.Model.ModelParam;
 using EvdaVo.Contrlers;
 using EvdaVo.Contrlers.DealContrls;
 using EvdaVo.CoreHelper.HardwareHelper;
@@ -15,7 +13,6 @@ using System.Drawing;
 using System.Globalization;
 using System.Threading;
 using System.Windows.Forms;
-using static EvdaVo.CoreHelper.UIHelper.ThemeHelper;
 
 namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder
 {

@@ -1,5 +1,5 @@
 using EvdaVo.Core.Model.ShapeObject;
-using EvdaVo.Cotrols.DealCtrls.LukeRecorder.subCtrls;
+using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls;
 
 namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder
 {

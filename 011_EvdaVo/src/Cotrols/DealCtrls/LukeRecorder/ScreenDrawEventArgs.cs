@@ -1,7 +1,7 @@
 using EvdaVo.Core.Model.EnumObject;
-using EvdaVo.Cotrols.DealCtrls.LukeRecorder.subCtrls;
+using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls;
 
-namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder
+namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder
 {
     /// <summary>
     /// 录制类型  
@@ -24,7 +24,10 @@ namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder
         /// </summary>
         DrawingPaletteRecording = 2
     }
+}
 
+namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder
+{
     /// <summary>
     /// 后退、前进按钮状态
     /// </summary>

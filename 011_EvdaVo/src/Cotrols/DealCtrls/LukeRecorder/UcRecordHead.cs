@@ -27,6 +27,8 @@ using System.Runtime.ExceptionServices;
 using EvdaVo.Contrlers.DealContrls;
 using EvreDor.Core.Model;
 using EvreDor.Core;
+using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder;
+using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls;
 using static VeldaVo.SmartPenHelper;
 using SoftwareHelper = MibeRa.CoreHelper.SoftwareHelper;
 

@@ -5,7 +5,6 @@ using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using AxWMPLib;
 using EvdaVo.Properties;
-using EvdaVo.CoreHelper.PlayCore;
 
 
 

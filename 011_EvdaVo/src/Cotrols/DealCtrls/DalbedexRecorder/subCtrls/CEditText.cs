@@ -1,6 +1,4 @@
 using EvdaVo.Contrlers.DealContrls;
-using EvdaVo.Controler.DealContorl.DalbedexRecorder;
-using NetRecorder.Recorder.subForm;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -8,11 +6,7 @@ using System.Windows.Forms;
 using EvdaVo.CoreHelper.UIHelper;
 using EvdaVo.Properties;
 using EvdaVo.Global;
-using EvdaVo.Global.Const;
-using EvdaVo.Global.Struct;
-using ZalroLio.DalbedexX;
 using VeldaVo;
-using ZalroLio.Utility;
 
 namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
 {

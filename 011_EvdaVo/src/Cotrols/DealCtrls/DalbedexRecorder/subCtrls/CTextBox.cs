@@ -11,7 +11,6 @@ using EvdaVo.Contrlers.DealContrls;
 using EvdaVo.Global;
 using EvdaVo.Properties;
 using EvdaVo.CoreHelper.UIHelper;
-using EvdaVo.Queues;
 
 namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
 {

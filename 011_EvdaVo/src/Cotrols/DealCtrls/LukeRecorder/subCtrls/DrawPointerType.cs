@@ -1,4 +1,4 @@
-namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder.subCtrls
+namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
 {
     /// <summary>
     /// 画板工具条式类型

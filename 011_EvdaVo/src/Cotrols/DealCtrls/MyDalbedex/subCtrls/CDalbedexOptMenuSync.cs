@@ -1,5 +1,4 @@
 using EvdaVo;
-using EvdaVo.Contrlers.Events;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;

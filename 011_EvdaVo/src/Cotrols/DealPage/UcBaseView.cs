@@ -8,9 +8,9 @@ using System.Windows.Forms;
 
 namespace EvdaVo.Cotrols.DealPage
 {
-    public partial class DalbedexBaseView : UserControl
+    public partial class UcBaseView : UserControl
     {
-        public DalbedexBaseView()
+        public UcBaseView()
         {
             InitializeComponent();
             DoubleBuffered = true;
@@ -19,11 +19,11 @@ namespace EvdaVo.Cotrols.DealPage
             SetStyle(ControlStyles.ResizeRedraw, true);
             SetStyle(ControlStyles.AllPaintingInWmPaint, true);
         }
-        public virtual void intial(object obj)
+        public virtual void Inital(object obj)
         {
 
         }
-        public virtual void start(object obj)
+        public virtual void Start(object obj)
         {
 
         }

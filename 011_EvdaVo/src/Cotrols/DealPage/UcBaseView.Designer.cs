@@ -1,6 +1,6 @@
 namespace EvdaVo.Cotrols.DealPage
 {
-    partial class DalbedexBaseView
+    partial class UcBaseView
     {
         private System.ComponentModel.IContainer components = null;
 
