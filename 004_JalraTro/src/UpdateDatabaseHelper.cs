@@ -73,7 +73,9 @@ namespace JalraTro
 
             dicList.Add(dic);
 
+            Directory.CreateDirectory(Path.GetDirectoryName(sqlDataPath));
             WriteListToTextFile(dicList, sqlDataPath);
+            SQLDataOperation?.Invoke(DatabaseOperationType.Inserte, dic[Sql_zd.id]);
         }
 
         /// <summary>
@@ -99,9 +101,13 @@ namespace JalraTro
             List<Dictionary<string, string>> list = new List<Dictionary<string, string>>();
             string ml = string.Empty;
             var LocalDirectory = Application.StartupPath;
-            // This is the 1-based position of the removed record in the file, or -1 when no record
-            // matched. It is passed to subscribers as the event payload, not the id.
+            // This is the 1-based position of the removed record in the list as queried (newest
+            // first), or -1 when no record matched. It is passed to subscribers as the event
+            // payload, not the id.
             var index = -1;
+            var newestFirst = new List<Dictionary<string, string>>(dicList);
+            newestFirst.ForEach(FieldsVerify);
+            newestFirst.Sort((a, b) => { return b[Sql_zd.cjsj].CompareTo(a[Sql_zd.cjsj]); });
             for (int i = 0; i < dicList.Count; i++)
             {
                 var dic = dicList[i];
@@ -114,7 +120,7 @@ namespace JalraTro
                 }
                 else
                 {
-                    index = i + 1;
+                    index = newestFirst.IndexOf(dic) + 1;
                     ml = dic[Sql_zd.ml];
                     if (dic.Keys.Contains(Sql_zd.IniDir))
                     {

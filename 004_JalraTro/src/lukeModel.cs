@@ -453,7 +453,7 @@ namespace JalraTro
             Foundation.handler<VISaveWkxx_OutParam> tempD = this.HandlerResult<VISaveWkxx_OutParam>;
 
             // 上传后 保存到对应数据库
-            LukeVideoEditingAPI.saveWkxx(pram, tempD);
+            DalbedexVideoEditingAPI.saveWkxx(pram, tempD);
         }
 
         /// <summary>

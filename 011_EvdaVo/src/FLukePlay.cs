@@ -1,3 +1,4 @@
+using DalbedexCommon;
 using JalraTro;
 using SytaRo;
 using EvdaVo.Contrlers;
@@ -29,13 +30,13 @@ namespace EvdaVo
             UIHelper.ControlsStyle.SetSubControlsFont(this);
             InitializeComponent();
         }
-        LukeModel model = new LukeModel();
+        DalbedexModel model = new DalbedexModel();
         bool isopen = false;
         /// <summary>
         /// A null argument is ignored and the previous model stays. Local lessons take the title
         /// from SQLData, online ones from Data.
         /// </summary>
-        public void Initial(LukeModel data)
+        public void Initial(DalbedexModel data)
         {
             if (data == null) return;
             model = data;
@@ -83,7 +84,7 @@ namespace EvdaVo
                                 if (!string.IsNullOrEmpty(model.SQLData["zmwj"]))
                                 {
                                     //字幕文件大小
-                                    var size = int.Parse(LukeModel.GetFileSizeToString(Path.Combine(model.MicroCourseInitialPath, ProjectConfig.Instance.LoginPhone, model.SQLData["ml"], model.SQLData["zmwj"])));
+                                    var size = int.Parse(DalbedexModel.GetFileSizeToString(Path.Combine(model.MicroCourseInitialPath, ProjectConfig.Instance.LoginPhone, model.SQLData["ml"], model.SQLData["zmwj"])));
                                     // Files reporting 2 or less get the warning view. int.Parse
                                     // throws if the size text is not a whole number.
                                     if (size > 2)

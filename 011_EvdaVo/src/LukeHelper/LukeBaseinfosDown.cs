@@ -118,7 +118,7 @@ namespace EvdaVo.LukeHelper
                 paramIn.nj = UserInfo.sysUserConfig[0].nj;
             }
             handler<VIGetJxjdByOrg_OutParam> callBack = new handler<VIGetJxjdByOrg_OutParam>(HandlerResult<VIGetJxjdByOrg_OutParam>);
-            LukeVideoEditingAPI.getJxjdByOrg(paramIn, callBack);
+            DalbedexVideoEditingAPI.getJxjdByOrg(paramIn, callBack);
         }
 
         //

@@ -1,5 +1,6 @@
 #region Using Directives
 
+using DalbedexCommon;
 using System.Collections.Generic;
 using System;
 using System.Threading.Tasks;
@@ -68,16 +69,16 @@ namespace EvdaVo.Contrlers.DealContrls
         List<MyWkBase> myWkBases { get; set; } = new List<MyWkBase>();
 
         //本地数据，初始化调用一次
-        public List<LukeModel> DataLocal { get; set; } = new List<LukeModel>();
+        public List<DalbedexModel> DataLocal { get; set; } = new List<DalbedexModel>();
 
         //本地查询数据，查询结果的内容
-        public List<LukeModel> DataLocalquery { get; set; } = new List<LukeModel>();
+        public List<DalbedexModel> DataLocalquery { get; set; } = new List<DalbedexModel>();
 
         //服务器数据，
-        public List<LukeModel> DataSeverquery { get; set; } = new List<LukeModel>();
+        public List<DalbedexModel> DataSeverquery { get; set; } = new List<DalbedexModel>();
 
         //服务器数据，获取后，自动加入该集合，只要顺序取一遍即可
-        public volatile List<LukeModel> DataSever = new List<LukeModel>();
+        public volatile List<DalbedexModel> DataSever = new List<DalbedexModel>();
         UcPage UcPage { get; set; }
 
         //是否为查询
@@ -125,17 +126,17 @@ namespace EvdaVo.Contrlers.DealContrls
         /// </summary>
         public void LoadLocal(string Path)
         {
-            List<LukeModel> value = new List<LukeModel>();
+            List<DalbedexModel> value = new List<DalbedexModel>();
 
             List<Dictionary<string, string>> SQLData = UpdateDatabaseHelper.QuerySQLDataList("id", "");
             for (int n = 0; n < SQLData.Count; n++)
             {
                 //本地的数据文件
                 Dictionary<string, string> dataItem = SQLData[n];
-                LukeModel ldata = JalraTro.UploadQueue.Instance.GetModel(dataItem["id"]);
+                DalbedexModel ldata = DalbedexCommon.UploadQueue.Instance.GetModel(dataItem["id"]);
                 // If the upload queue already holds a model for this id, that instance is refilled
                 // and reused. Otherwise a new model is created.
-                LukeModel ldatanew = ldata == null ? new LukeModel() : ldata;
+                DalbedexModel ldatanew = ldata == null ? new DalbedexModel() : ldata;
                 HOSearchMyWkxxListV2_Rows_sub dataSub = new HOSearchMyWkxxListV2_Rows_sub()
                 {
 
@@ -229,7 +230,7 @@ namespace EvdaVo.Contrlers.DealContrls
             }
             if (value.Count > 0)
             {
-                value.Sort(new Comparison<LukeModel>(delegate (LukeModel lukeModelItem1, LukeModel lukeModelItem2)
+                value.Sort(new Comparison<DalbedexModel>(delegate (DalbedexModel lukeModelItem1, DalbedexModel lukeModelItem2)
                 {
                     // The minus sign gives descending order. createtime is compared as a string,
                     // so the order is only chronological when every timestamp has the same
@@ -291,9 +292,9 @@ namespace EvdaVo.Contrlers.DealContrls
         /// 2. When end is past the last item, the slice stops at the last item, and an empty list
         /// returns nothing.
         /// </summary>
-        public List<LukeModel> GetPages(MicroCourseFileType lukeType, int begin, int end, bool isquery = false)
+        public List<DalbedexModel> GetPages(MicroCourseFileType lukeType, int begin, int end, bool isquery = false)
         {
-            List<LukeModel> value = new List<LukeModel>();
+            List<DalbedexModel> value = new List<DalbedexModel>();
             int count = isquery ? DataLocalquery.Count : DataLocal.Count;
 
             switch (lukeType)
@@ -405,9 +406,9 @@ namespace EvdaVo.Contrlers.DealContrls
         /// <param name="page"></param>
         /// <param name="isquery"></param>
         /// <returns></returns>
-        public List<LukeModel> GetPagesLocal(MicroCourseFileType lukeType, int begin, int end, int page, bool isquery = false)
+        public List<DalbedexModel> GetPagesLocal(MicroCourseFileType lukeType, int begin, int end, int page, bool isquery = false)
         {
-            List<LukeModel> value = new List<LukeModel>();
+            List<DalbedexModel> value = new List<DalbedexModel>();
             int count = isquery ? DataLocalquery.Count : DataLocal.Count;
 
             if (count > end)
@@ -504,7 +505,7 @@ namespace EvdaVo.Contrlers.DealContrls
         {
         }
 
-        public void Delete(LukeModel data, MicroCourseFileType lukeType)
+        public void Delete(DalbedexModel data, MicroCourseFileType lukeType)
         {
             // An item is removed from both the full list and the query list, so an open search
             // result does not keep showing it.
@@ -522,7 +523,7 @@ namespace EvdaVo.Contrlers.DealContrls
             }
         }
 
-        public void Modify(LukeModel data)
+        public void Modify(DalbedexModel data)
         {
         }
 
@@ -535,7 +536,7 @@ namespace EvdaVo.Contrlers.DealContrls
         /// </summary>
         public void QueryData(string qurystring)
         {
-            DataLocalquery = new List<LukeModel>();
+            DataLocalquery = new List<DalbedexModel>();
             if (DataLocal != null && DataLocal.Count > 0)
             {
                 foreach (var item in DataLocal)
@@ -569,7 +570,7 @@ namespace EvdaVo.Contrlers.DealContrls
                     //查询服务器上的课程数据，是服务器的数据
                     foreach (HOSearchMyWkxxListV2_Rows_sub item in showdata)
                     {
-                        LukeModel data = new LukeModel()
+                        DalbedexModel data = new DalbedexModel()
                         {
                             isLocal = false,
                             Data = item
@@ -598,7 +599,7 @@ namespace EvdaVo.Contrlers.DealContrls
                     Console.WriteLine("服务器不在线!");
                     DataServerNum = 0;
                     NumofSevers = 0;
-                    Render(new List<LukeModel>());
+                    Render(new List<DalbedexModel>());
                 }
                 else if (result != null && result.isSuccess.ToLower() == "true")
                 {
@@ -610,7 +611,7 @@ namespace EvdaVo.Contrlers.DealContrls
                     //查询服务器上的课程数据，是服务器的数据
                     foreach (HOSearchMyWkxxListV2_Rows_sub item in showdata)
                     {
-                        LukeModel data = new LukeModel()
+                        DalbedexModel data = new DalbedexModel()
                         {
                             isLocal = false,
                             Data = item
@@ -622,7 +623,7 @@ namespace EvdaVo.Contrlers.DealContrls
                     int.TryParse(result.total, out NumofSevers);
                     // Renders a copy of the list, so the control never holds a reference to
                     // DataSever itself.
-                    List<LukeModel> showdatanew = new List<LukeModel>();
+                    List<DalbedexModel> showdatanew = new List<DalbedexModel>();
                     for (int i = 0; i < DataSever.Count; i++)
                     {
                         showdatanew.Add(DataSever[i]);
@@ -635,7 +636,7 @@ namespace EvdaVo.Contrlers.DealContrls
                 {
                     DataServerNum = 0;
                     NumofSevers = 0;
-                    Render(new List<LukeModel>());
+                    Render(new List<DalbedexModel>());
 
                 }
                 //通知查询得到的课程个数
@@ -749,17 +750,17 @@ namespace EvdaVo.Contrlers.DealContrls
             for (int i = 0; i < SQLData.Count; i++)
             {
                 var data = SQLData[i];
-                var sphczttmp = data[UpdateDatabaseHelper.sphczt];
+                var sphczttmp = data[Sql_zd.sphczt];
                 if ("1" == sphczttmp)
                 {
-                    var inidir = data[UpdateDatabaseHelper.IniDir];
+                    var inidir = data[Sql_zd.IniDir];
                     // Keeps only the text before the first dot. For example, "a.b.mp4" gives "a".
                     // The tmpAd and _copy names are built from this stem, so they must match what
                     // MergeWavAndMp4 was given.
-                    string mp4noext = data[UpdateDatabaseHelper.spwj].Split('.')[0];
-                    var videoPath = Path.Combine(inidir, ProjectConfig.Instance.LoginPhone, data[UpdateDatabaseHelper.ml], data[UpdateDatabaseHelper.spwj]);
-                    var audioPath = Path.Combine(inidir, ProjectConfig.Instance.LoginPhone, data[UpdateDatabaseHelper.ml], data[UpdateDatabaseHelper.ypwj]);
-                    var videoPath_Copy = Path.Combine(inidir, ProjectConfig.Instance.LoginPhone, data[UpdateDatabaseHelper.ml], mp4noext + "tmpAd.mp4");
+                    string mp4noext = data[Sql_zd.spwj].Split('.')[0];
+                    var videoPath = Path.Combine(inidir, ProjectConfig.Instance.LoginPhone, data[Sql_zd.ml], data[Sql_zd.spwj]);
+                    var audioPath = Path.Combine(inidir, ProjectConfig.Instance.LoginPhone, data[Sql_zd.ml], data[Sql_zd.ypwj]);
+                    var videoPath_Copy = Path.Combine(inidir, ProjectConfig.Instance.LoginPhone, data[Sql_zd.ml], mp4noext + "tmpAd.mp4");
                     if (File.Exists(videoPath) && File.Exists(audioPath) && File.Exists(videoPath_Copy))
                     {
                         // If any of the three files is still open (for instance, while FFmpeg is
@@ -770,11 +771,11 @@ namespace EvdaVo.Contrlers.DealContrls
                             #region 更改SQL
                             // Clears the pending-merge flag, so later passes skip this row.
                             var changesqldic = new Dictionary<string, string>() {
-                     { UpdateDatabaseHelper.sphczt, UpdateDatabaseHelper.sphczt_No}
+                     { Sql_zd.sphczt, UpdateDatabaseHelper.sphczt_No}
                     };
                             string nameVideoCopy = mp4noext + "_copy.mp4";
-                            var picpath = Path.Combine(inidir, ProjectConfig.Instance.LoginPhone, data[UpdateDatabaseHelper.ml], data[UpdateDatabaseHelper.spfm]);
-                            var filecopy = Path.Combine(inidir, ProjectConfig.Instance.LoginPhone, data[UpdateDatabaseHelper.ml], nameVideoCopy);
+                            var picpath = Path.Combine(inidir, ProjectConfig.Instance.LoginPhone, data[Sql_zd.ml], data[Sql_zd.spfm]);
+                            var filecopy = Path.Combine(inidir, ProjectConfig.Instance.LoginPhone, data[Sql_zd.ml], nameVideoCopy);
                             if (!File.Exists(filecopy))
                             {
                                 // The "_copy.mp4" file is written only once. An existing copy is
@@ -785,7 +786,7 @@ namespace EvdaVo.Contrlers.DealContrls
                             // before the size sum, which reads the size of this picture file.
                             ImageShop.GetVideoLastImg(videoPath, picpath);
                             #region 文件大小
-                            var wavx = JalraTro.LukeModel.GetFileSizeToString(audioPath);
+                            var wavx = DalbedexCommon.DalbedexModel.GetFileSizeToString(audioPath);
                             long wavxlong = 0;
                             // An empty size string for the audio file counts as 0. The picture and
                             // video sizes have no such fallback, and long.Parse throws on a
@@ -794,11 +795,11 @@ namespace EvdaVo.Contrlers.DealContrls
                             {
                                 wavxlong = long.Parse(wavx);
                             }
-                            var picx = long.Parse(JalraTro.LukeModel.GetFileSizeToString(picpath));
-                            var videox = long.Parse(JalraTro.LukeModel.GetFileSizeToString(videoPath));
+                            var picx = long.Parse(DalbedexCommon.DalbedexModel.GetFileSizeToString(picpath));
+                            var videox = long.Parse(DalbedexCommon.DalbedexModel.GetFileSizeToString(videoPath));
                             long sumxx = 0;
-                            var filename = data[UpdateDatabaseHelper.zmwj];
-                            var haszmvideo = data[UpdateDatabaseHelper.sfyzm];
+                            var filename = data[Sql_zd.zmwj];
+                            var haszmvideo = data[Sql_zd.sfyzm];
                             // The stored size is the sum of the audio, picture and video sizes,
                             // plus the zmwj video when sfyzm is "1". For example, audio 1000 +
                             // picture 50 + video 2000 gives 3050. When zmwj is set but sfyzm is
@@ -807,8 +808,8 @@ namespace EvdaVo.Contrlers.DealContrls
                             {
                                 if (haszmvideo == "1")
                                 {
-                                    var videoPathadd = Path.Combine(inidir, ProjectConfig.Instance.LoginPhone, data[UpdateDatabaseHelper.ml], data[UpdateDatabaseHelper.zmwj]);
-                                    var videox1 = long.Parse(JalraTro.LukeModel.GetFileSizeToString(videoPathadd));
+                                    var videoPathadd = Path.Combine(inidir, ProjectConfig.Instance.LoginPhone, data[Sql_zd.ml], data[Sql_zd.zmwj]);
+                                    var videox1 = long.Parse(DalbedexCommon.DalbedexModel.GetFileSizeToString(videoPathadd));
                                     sumxx = wavxlong + videox1 + picx + videox; ;
                                 }
                             }
@@ -816,7 +817,7 @@ namespace EvdaVo.Contrlers.DealContrls
                             {
                                 sumxx = wavxlong + picx + videox;
                             }
-                            changesqldic[UpdateDatabaseHelper.wjdx] = sumxx.ToString();
+                            changesqldic[Sql_zd.wjdx] = sumxx.ToString();
                             #endregion
                             #region 时间
                             var FFMpegPath = Path.Combine(Application.StartupPath, "ffmpeg.exe");
@@ -824,7 +825,7 @@ namespace EvdaVo.Contrlers.DealContrls
                             long timesum = ImageShop.GetShowTime(FFMpegPath, videoPath);
                             //如果小于60秒，就不改变,
                             if (timesum > 60)
-                                changesqldic[UpdateDatabaseHelper.zsc] = timesum.ToString();
+                                changesqldic[Sql_zd.zsc] = timesum.ToString();
                             #endregion
 
                             UpdateDatabaseHelper.UpdateSQLData(data["id"], changesqldic);
@@ -883,14 +884,14 @@ namespace EvdaVo.Contrlers.DealContrls
         /// </summary>
         /// <param name="wkid"></param>
         /// <returns></returns>
-        public LukeModel GetResourceDetailedInfo(string wkid)
+        public DalbedexModel GetResourceDetailedInfo(string wkid)
         {
             //调用接口，存在data里
             MicroCourseDetail mcd = new MicroCourseDetail();
             mcd.LoadMicroCourseDetail(wkid);
             HOGetWkxxById_Data data = mcd.MicroCourseDetailModel.MicroCourseDetailData;
 
-            LukeModel luk = new LukeModel()
+            DalbedexModel luk = new DalbedexModel()
             {
                 id = data.id,
                 isLocal = false,
@@ -929,7 +930,7 @@ namespace EvdaVo.Contrlers.DealContrls
                     //学科工具
                     tjxx = data.tjxx
                 },
-                SQLData = new Dictionary<string, string> { { UpdateDatabaseHelper.spwj, data.spwjxx.wjid }, { UpdateDatabaseHelper.zmwj, data.zmwjxx.wjid } }
+                SQLData = new Dictionary<string, string> { { Sql_zd.spwj, data.spwjxx.wjid }, { Sql_zd.zmwj, data.zmwjxx.wjid } }
             };
             return luk;
         }
@@ -1013,7 +1014,7 @@ namespace EvdaVo.Contrlers.DealContrls
         /// 删除
         /// </summary>
         /// <param name="lk"></param>
-        public void DeleteSome(LukeModel lk)
+        public void DeleteSome(DalbedexModel lk)
         {
             // Both branches do the same thing. After removing the item from memory, it is also
             // deleted through MylukeList and the view is reloaded.
@@ -1061,12 +1062,12 @@ namespace EvdaVo.Contrlers.DealContrls
         /// </summary>
         /// <param name="mvprew">预览父控件，用于隐藏和显示</param>
         /// <param name="data">数据，本地or服务器</param>
-        public void BroadShow(UcResourcePreview mvprew, LukeModel data)
+        public void BroadShow(UcResourcePreview mvprew, DalbedexModel data)
         {
             if (!data.isLocal)
             {
                 MicroCourseDetailModel detail = Instance.getWkxq(data.Data.id);
-                data.SQLData = new Dictionary<string, string> { { UpdateDatabaseHelper.spwj, detail.MicroCourseDetailData.spwjxx.wjid }, { UpdateDatabaseHelper.zmwj, detail.MicroCourseDetailData.zmwjxx.wjid }, { UpdateDatabaseHelper.ypnrsfwk, detail.MicroCourseDetailData.ypnrsfwk }, { UpdateDatabaseHelper.sfbhrw, "0" } };
+                data.SQLData = new Dictionary<string, string> { { Sql_zd.spwj, detail.MicroCourseDetailData.spwjxx.wjid }, { Sql_zd.zmwj, detail.MicroCourseDetailData.zmwjxx.wjid }, { Sql_zd.ypnrsfwk, detail.MicroCourseDetailData.ypnrsfwk }, { UpdateDatabaseHelper.sfbhrw, "0" } };
             }
             else
             {
@@ -1097,7 +1098,7 @@ namespace EvdaVo.Contrlers.DealContrls
         /// Server results arrive on a worker thread, so they are marshalled onto the UI thread
         /// before any control is touched.
         /// </summary>
-        private void Render(List<LukeModel> showdata)
+        private void Render(List<DalbedexModel> showdata)
         {
             if (UcMicroCourseContent.InvokeRequired)
             {
@@ -1111,7 +1112,7 @@ namespace EvdaVo.Contrlers.DealContrls
         /// Items are matched to LukeItems by index, so showdata must not hold more entries than
         /// there are LukeItems. Slots past the data are hidden.
         /// </summary>
-        void UcMicroCourseContentLayout(List<LukeModel> MicroCourseData)
+        void UcMicroCourseContentLayout(List<DalbedexModel> MicroCourseData)
         {
             if (MicroCourseData != null && MicroCourseData.Count > 0)
             {

@@ -96,9 +96,9 @@ namespace EvdaVo.Contrlers.DealContrls
                 md.gkfw = item["gkfw"];
                 md.zt = item["zt"];
 
-                if (item.Keys.Contains(SqlModel.key_iniDir))
+                if (item.Keys.Contains(sql_zd.IniDir))
                 {
-                    queModel1.IniDir = item[SqlModel.key_iniDir];
+                    queModel1.IniDir = item[sql_zd.IniDir];
                 }
 
                 // The "zjml✡" prefix lets the row's raw "zjml" text be parsed as a child
@@ -1188,13 +1188,13 @@ namespace EvdaVo.Contrlers.DealContrls
                 string sfbhrw = item["sphczt"];
                 if ("1" == sfbhrw)
                 {
-                    string iniPath = item[SqlModel.key_iniDir];
+                    string iniPath = item[sql_zd.IniDir];
                     // Only the part before the first dot is kept, so "a.b.mp4" gives "a". Two
                     // video names that share that prefix would share one temporary file name.
-                    string tmpNoExe = item[SqlModel.key_spwj].Split('.')[0];
-                    string mpfile = Path.Combine(iniPath, Config.Current.LoginID, item[SqlModel.key_ml], item[SqlModel.key_spwj]);
-                    string wavfile = Path.Combine(iniPath, Config.Current.LoginID, item[SqlModel.key_ml], item[SqlModel.key_ypwj]);
-                    string tmpfile = Path.Combine(iniPath, Config.Current.LoginID, item[SqlModel.key_ml], tmpNoExe + "tmpAd.mp4");
+                    string tmpNoExe = item[sql_zd.spwj].Split('.')[0];
+                    string mpfile = Path.Combine(iniPath, Config.Current.LoginID, item[sql_zd.ml], item[sql_zd.spwj]);
+                    string wavfile = Path.Combine(iniPath, Config.Current.LoginID, item[sql_zd.ml], item[sql_zd.ypwj]);
+                    string tmpfile = Path.Combine(iniPath, Config.Current.LoginID, item[sql_zd.ml], tmpNoExe + "tmpAd.mp4");
                     // If all three files exist, the merge has already produced the new video
                     // beside the renamed original. If any file is missing, the merge is
                     // (re)started instead.
@@ -1216,9 +1216,9 @@ namespace EvdaVo.Contrlers.DealContrls
 
                             string tmpfilef = tmpNoExe + "_copy.mp4";//文件copy 用于显示时间
 
-                            string tmpfilepathf = Path.Combine(iniPath, Config.Current.LoginID, item[SqlModel.key_ml], tmpfilef);//文件copy 用于显示时间
+                            string tmpfilepathf = Path.Combine(iniPath, Config.Current.LoginID, item[sql_zd.ml], tmpfilef);//文件copy 用于显示时间
 
-                            string tmpfilepathfm = Path.Combine(iniPath, Config.Current.LoginID, item[SqlModel.key_ml], item[SqlModel.key_spfm]);//copy 文件封面
+                            string tmpfilepathfm = Path.Combine(iniPath, Config.Current.LoginID, item[sql_zd.ml], item[sql_zd.spfm]);//copy 文件封面
 
                             // The "_copy.mp4" copy overwrites any earlier copy, because the
                             // overwrite argument is true.
@@ -1246,8 +1246,8 @@ namespace EvdaVo.Contrlers.DealContrls
 
                             #region 文件大小【视频+Wav+封面+资料】
 
-                            string sizeofzmwj = item[SqlModel.key_zmwj];
-                            string sizeofsfyzmwj = item[SqlModel.key_sfyzm];
+                            string sizeofzmwj = item[sql_zd.zmwj];
+                            string sizeofsfyzmwj = item[sql_zd.sfyzm];
                             // The total is only set when there is no attachment name, or when
                             // there is one and its flag is "1". A name with any other flag leaves
                             // wjdx at 0, and 0 is what gets stored.
@@ -1255,7 +1255,7 @@ namespace EvdaVo.Contrlers.DealContrls
                             {
                                 if ("1" == sizeofsfyzmwj)
                                 {
-                                    string path = Path.Combine(iniPath, Config.Current.LoginID, item[SqlModel.key_ml], item[SqlModel.key_zmwj]);
+                                    string path = Path.Combine(iniPath, Config.Current.LoginID, item[sql_zd.ml], item[sql_zd.zmwj]);
                                     long sizeofytwjzm = long.Parse(lukeModel.GetFileSizeToString(path));
                                     // Example: audio 1000, attachment 200, cover 50 and video 5000
                                     // bytes give 6250.
@@ -1269,7 +1269,7 @@ namespace EvdaVo.Contrlers.DealContrls
                             }
 
 
-                            updatedata[SqlModel.key_wjdx] = wjdx.ToString();
+                            updatedata[sql_zd.wjdx] = wjdx.ToString();
 
 
 
@@ -1286,7 +1286,7 @@ namespace EvdaVo.Contrlers.DealContrls
                             #endregion
 
                             // Only the keys set in updatedata are written to the row with this id.
-                            SqlModel.update(item[SqlModel.key_Id], updatedata);
+                            SqlModel.update(item[sql_zd.id], updatedata);
                             updatedata.Clear();
                             updatedata = null;
 

@@ -79,7 +79,7 @@ namespace EvdaVo.Contrlers.DealContrls
 
 
                   
-                 AlteVia.LukeVideoEditingAPI.deleteWkxxById(nwkinfo, CallBack);
+                 AlteVia.DalbedexVideoEditingAPI.deleteWkxxById(nwkinfo, CallBack);
                     MyLukeCtrl.Current.ChgShowType(LukeType.SEVER, LukeShowType.ALL);
 
 
@@ -213,7 +213,7 @@ namespace EvdaVo.Contrlers.DealContrls
 
                     Foundation.handler<AlteVia.VIShareWkxxById_OutParam> CallBack =
                    HandlerResultShareSchool<AlteVia.VIShareWkxxById_OutParam>;
-                    AlteVia.LukeVideoEditingAPI.shareWkxxById(nwkinfo, CallBack);
+                    AlteVia.DalbedexVideoEditingAPI.shareWkxxById(nwkinfo, CallBack);
                     MyLukeCtrl.Current.ChgShowType(LukeType.SEVER, LukeShowType.ALL);
 
                 }
@@ -356,7 +356,7 @@ namespace EvdaVo.Contrlers.DealContrls
                     Foundation.handler<AlteVia.VISaveWkFbztById_OutParam> CallBack =
                    HandlerResultPublish<AlteVia.VISaveWkFbztById_OutParam>;
 
-                    AlteVia.LukeVideoEditingAPI.saveWkFbztById(nwkinfo, CallBack);
+                    AlteVia.DalbedexVideoEditingAPI.saveWkFbztById(nwkinfo, CallBack);
                     MyLukeCtrl.Current.ChgShowType(LukeType.SEVER, LukeShowType.ALL);
 
 

@@ -28,7 +28,7 @@ namespace EvdaVo.Cotrols.PlayPage
             MediaPlayer1.uiMode = "None";
         }
 
-        public void Initial(JalraTro.LukeModel data)
+        public void Initial(DalbedexCommon.DalbedexModel data)
         {
             // No URL is set here, so play resumes whatever source the player already holds, and
             // the track bar is not reset.

@@ -31,7 +31,7 @@ namespace EvdaVo.Cotrols.PlayPage
         private List<CLukeRelatePic> CLukeRelatePicList = new List<CLukeRelatePic>();
         List<Label> LabelList = new List<Label>();
 
-        JalraTro.LukeModel data = new JalraTro.LukeModel();
+        DalbedexCommon.DalbedexModel data = new DalbedexCommon.DalbedexModel();
 
         private IContainer components = null;
 
@@ -44,7 +44,7 @@ namespace EvdaVo.Cotrols.PlayPage
         /// Fills the slot lists, then asks the server for page 1 of up to 8 courses related to
         /// data.Data.id. The reply arrives in HandlerResult.
         /// </summary>
-        public override void Initial(JalraTro.LukeModel data)
+        public override void Initial(DalbedexCommon.DalbedexModel data)
         {
             // List order must match the Tag values 0 to 7, since reply row i fills slot i.
             CLukeRelatePicList.Add(cLukeRelatePic1);
@@ -74,7 +74,7 @@ namespace EvdaVo.Cotrols.PlayPage
 
             };
             Foundation.handler<AlteVia.VISearchMyRelatedWkxxList_OutParam> callback = HandlerResult;
-            AlteVia.LukeVideoEditingAPI
+            AlteVia.DalbedexVideoEditingAPI
                 .searchMyRelatedWkxxList(param, callback);
         }
 

@@ -165,13 +165,13 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
             {
                 this.Invoke(new Action(() =>
                 {
-                    if (obj.status == UploadModel.UploadModelStatus.UPLOADING)
+                    if (obj.status == UploadModel.UploadModelStatus.uploading)
                     {
                         cLukeInfos1.setUploadStatus(UploadStatus.uploading, obj.speed);
                         // The cast drops the fraction, so 99.9 shows as 99.
                         cLukeInfos1.setProgress((int)obj.percentage);
                     }
-                    else if (obj.status == UploadModel.UploadModelStatus.FAIL)
+                    else if (obj.status == UploadModel.UploadModelStatus.fail)
                     {
                         cLukeInfos1.setUploadStatus(UploadStatus.syncfail, 0);
                     }

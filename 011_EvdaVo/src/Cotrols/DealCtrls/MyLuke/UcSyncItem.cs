@@ -1,3 +1,4 @@
+using DalbedexCommon;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -26,7 +27,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
         private TableLayoutPanel TlpOperation;
         private CCheckBoxb CmbSelect;
 
-        public LukeModel CurLukeModel { get; set; }
+        public DalbedexModel CurLukeModel { get; set; }
         /// <summary>
         /// Arguments are the record id and whether the selection column was visible at the time.
         /// </summary>
@@ -54,7 +55,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
             UrpPreview.BtnPlay.Click += UrpPreview_Click;
         }
 
-        public void Initial(LukeModel localModel)
+        public void Initial(DalbedexModel localModel)
         {
             // When an item is rebound to another model, the old model's upload events are detached
             // first. Otherwise the old upload would keep driving this item's progress and could
@@ -298,12 +299,12 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
             {
                 // Statuses other than Doing and Failed leave the display unchanged. The percentage
                 // is truncated, so 99.9 shows as 99.
-                if(obj.status == UploadModel.UploadModelStatus.Doing)
+                if(obj.status == UploadModel.UploadModelStatus.uploading)
                 {
                     UcInfo.SetUploadStatus(UploadStatus.uploading, obj.speed);
                     UcInfo.SetProgress((int)obj.percentage);
                 }
-                else if (obj.status == UploadModel.UploadModelStatus.Failed)
+                else if (obj.status == UploadModel.UploadModelStatus.fail)
                 {
                     UcInfo.SetUploadStatus(UploadStatus.syncfail, 0);
                 }

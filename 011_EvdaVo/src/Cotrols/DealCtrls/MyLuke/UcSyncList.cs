@@ -1,3 +1,4 @@
+using DalbedexCommon;
 using MibeRa.CoreHelper.SoftwareHelper;
 using JalraTro;
 using EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls;
@@ -54,7 +55,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
             }
         }
 
-        public void SetData(List<LukeModel> lstLukeModels, int pageEachCount, int curPageNum)
+        public void SetData(List<DalbedexModel> lstLukeModels, int pageEachCount, int curPageNum)
         {
             // Old items are stopped before SyncItems is cleared, because after Clear they can no
             // longer be reached.
@@ -231,7 +232,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
         }
 
         //获取数据，布局，提交到UI
-        private void CreateItemsUI(List<LukeModel> lstLukeModels, int pageEachCount, int curPageNum)
+        private void CreateItemsUI(List<DalbedexModel> lstLukeModels, int pageEachCount, int curPageNum)
         {
             int total = lstLukeModels.Count;
             int rowcount = 0;
