@@ -43,7 +43,7 @@ namespace EvdaVo.Contrlers
         internal ViewBusinessModel CurBusiness { get; set; } = ViewBusinessModel.None;
         private CoreHelper.UIHelper.KeyBoardHook KeyBoardHook { get; set; }
         public DateTime? Timesps { get; set; }
-        public IFormMicAction FormMicAction { get; set; }
+        public Core.Interface.LukeHelper.IFormMicAction FormMicAction { get; set; }
         internal ISoftwartCommand SoftwareCmd { get; set; }
         public FrmMain FrmMain
         {

@@ -115,7 +115,7 @@ namespace EvdaVo.Contrlers
         /// </summary>
         public void ProductActivation(Action<bool> action, string serialNum = "")
         {
-            GetRigth(ERIGHTTYPE.Authorization, serialNum);
+            GetRigth(ERIGHTTYPE.PRO_ACTIVE, serialNum);
             ActivateResults = action;
         }
 
@@ -123,7 +123,7 @@ namespace EvdaVo.Contrlers
         {
             switch (type)
             {
-                case ERIGHTTYPE.Registration:
+                case ERIGHTTYPE.PRO_ACTIVE:
                     var serialParam = new USSerialNumActive_InParam()
                     {
                         loginid = ProjectConfig.Instance.LoginID,
@@ -132,17 +132,17 @@ namespace EvdaVo.Contrlers
                     DalvaRel.DalbedexUserAPI.serialNumActive(serialParam, HandlerProReg);
                     break;
 
-                case ERIGHTTYPE.ProUse:
+                case ERIGHTTYPE.PRO_USE:
                     // The type is sent as the enum value padded to two digits, for example 3
                     // becomes "03".
                     var prosserialParam = new USGetAuthByType_InParam() { loginid = ProjectConfig.Instance.LoginID, type = ((int)type).ToString("00") };
                     DalvaRel.DalbedexUserAPI.getAuthByType(prosserialParam, HandlerProUse);
                     break;
-                case ERIGHTTYPE.Authorization:
+                case ERIGHTTYPE.ALISPEEKREG:
                     var certSerialParam = new USGetAuthByType_InParam() { loginid = ProjectConfig.Instance.LoginID, type = ((int)type).ToString("00") };
                     DalvaRel.DalbedexUserAPI.getAuthByType(certSerialParam, HandlerAliUse);
                     break;
-                case ERIGHTTYPE.AliTransUse:
+                case ERIGHTTYPE.ALITRANS:
                     var certSerialParam2 = new USGetAuthByType_InParam() { loginid = ProjectConfig.Instance.LoginID, type = ((int)type).ToString("00") };
                     DalvaRel.DalbedexUserAPI.getAuthByType(certSerialParam2, HandlerAliTransUse);
                     break;
@@ -150,7 +150,7 @@ namespace EvdaVo.Contrlers
             }
         }
 
-        public void GetRight(ERIGHTTYPE type = ERIGHTTYPE.ProUse)
+        public void GetRight(ERIGHTTYPE type = ERIGHTTYPE.PRO_USE)
         {
             var prosserialParam = new USGetAuthByType_InParam() { loginid = ProjectConfig.Instance.LoginID, type = ((int)type).ToString("00") };
             DalvaRel.DalbedexUserAPI.getAuthByType(prosserialParam, HandlerProUse2);

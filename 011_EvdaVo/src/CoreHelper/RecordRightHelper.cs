@@ -66,7 +66,7 @@ namespace EvdaVo.CoreHelper
                 // below, which use BeginInvoke.
                 new Action(() =>
                 {
-                    PermissionsCtrl.Current.GetRigth(ERIGHTTYPE.RECORD, "");
+                    PermissionsCtrl.Current.GetRigth(ERIGHTTYPE.PRO_USE, "");
 
                 }).Invoke();
             }
@@ -80,7 +80,7 @@ namespace EvdaVo.CoreHelper
             // The right is asked for again when it is missing or more than 12 hours past
             // DtExpires.
             if (!GLobalRecord.IsCanRecord|| (DateTime.Now - GLobalRecord.DtExpires).TotalHours > 12)
-                PermissionsCtrl.Current.GetRight(ERIGHTTYPE.RECORD);
+                PermissionsCtrl.Current.GetRight(ERIGHTTYPE.PRO_USE);
         }
 
         /// <summary>
@@ -114,7 +114,7 @@ namespace EvdaVo.CoreHelper
             {
                 new Action(() =>
                 {
-                    PermissionsCtrl.Current.GetRigth(ERIGHTTYPE.ALIYUYIN, "");
+                    PermissionsCtrl.Current.GetRigth(ERIGHTTYPE.ALISPEEKREG, "");
 
                 }).BeginInvoke(null, null);
             }
@@ -129,7 +129,7 @@ namespace EvdaVo.CoreHelper
             {
                 new Action(() =>
                 {
-                    PermissionsCtrl.Current.GetRigth(ERIGHTTYPE.ALIVIDEO, "");
+                    PermissionsCtrl.Current.GetRigth(ERIGHTTYPE.ALITRANS, "");
 
                 }).BeginInvoke(null, null);
             }

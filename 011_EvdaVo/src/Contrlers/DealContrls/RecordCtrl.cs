@@ -2,6 +2,7 @@ using EvdaVo.Core.Model;
 using EvdaVo.Core.Model.EnumObject;
 using EvdaVo.Core.Model.ShapeObject;
 using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder;
+using EvdaVo.Cotrols.DealCtrls.LukeRecorder;
 using EvdaVo.CoreHelper.UIHelper;
 using EvdaVo.MsgForms.Msgctrls;
 using EvdaVo.Protocol;

@@ -18,7 +18,7 @@ namespace EvdaVo.MsgForms.Msgctrls
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(UcAsrMessage));
             this.lblTag = new System.Windows.Forms.Label();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
-            this.ulcOK = new EvdaVo.Cotrols.DealCtrls.LukeRecorder.UcLabelColor();
+            this.ulcOK = new EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.UcLabelColor();
             this.lblInfo = new System.Windows.Forms.Label();
             this.lblPhone = new System.Windows.Forms.Label();
             ((System.ComponentModel.ISupportInitialize)(this.picTop)).BeginInit();
@@ -91,7 +91,7 @@ namespace EvdaVo.MsgForms.Msgctrls
 
         private System.Windows.Forms.Label lblTag;
         private System.Windows.Forms.PictureBox pictureBox1;
-        protected EvdaVo.Cotrols.DealCtrls.LukeRecorder.UcLabelColor ulcOK;
+        protected EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.UcLabelColor ulcOK;
         private System.Windows.Forms.Label lblInfo;
         private System.Windows.Forms.Label lblPhone;
     }

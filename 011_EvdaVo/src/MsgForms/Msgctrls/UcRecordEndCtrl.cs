@@ -13,7 +13,7 @@ using System.Drawing.Drawing2D;
 //微课录制结束
 namespace EvdaVo.MsgForms.Msgctrls
 {
-    public partial class UcRecordEnd : MsgBase, IFormMicAction, IFormPenAction
+    public partial class UcRecordEnd : MsgBase, Core.Interface.LukeHelper.IFormMicAction, IFormPenAction
     {
         /// <summary>
         /// Set once a result has been sent; later mic commands are then ignored.

@@ -23,8 +23,8 @@ namespace EvdaVo.MsgForms.Msgctrls
         #region 组件设计器生成的代码
         private void InitializeComponent()
         {
-            this.ulcContinue = new EvdaVo.Cotrols.DealCtrls.LukeRecorder.UcLabelColor();
-            this.ulcEnd = new EvdaVo.Cotrols.DealCtrls.LukeRecorder.UcLabelColor();
+            this.ulcContinue = new EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.UcLabelColor();
+            this.ulcEnd = new EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.UcLabelColor();
             this.pictureBox1 = new System.Windows.Forms.PictureBox();
             ((System.ComponentModel.ISupportInitialize)(this.picTop)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.pictureBox1)).BeginInit();
@@ -92,8 +92,8 @@ namespace EvdaVo.MsgForms.Msgctrls
 
         }
 
-        private EvdaVo.Cotrols.DealCtrls.LukeRecorder.UcLabelColor ulcContinue;
-        private EvdaVo.Cotrols.DealCtrls.LukeRecorder.UcLabelColor ulcEnd;
+        private EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.UcLabelColor ulcContinue;
+        private EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.UcLabelColor ulcEnd;
         private System.Windows.Forms.PictureBox pictureBox1;
 
         #endregion

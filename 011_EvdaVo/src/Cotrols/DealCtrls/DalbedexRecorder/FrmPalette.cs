@@ -144,7 +144,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder
         ///     接收用户操作信息
         /// </summary>
         /// <param name="action"></param>
-        public void RecieveHandlerPen(SmartPenHelper.DotData action)
+        public void RecieveHandlerPen(VeldaVo.SmartPenHelper.DotData action)
         {
             switch (action.PenAction)
             {

@@ -20,7 +20,7 @@ namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder
         public System.Windows.Forms.Button BtnSmartPen;
         private System.Windows.Forms.Label lblMeeting;
         public System.Windows.Forms.Button BtnVideo;
-        private EvdaVo.Cotrols.DealCtrls.LukeRecorder.subCtrls.CCommbinSel CmbLanguage;
+        private EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls.CCommbinSel CmbLanguage;
         private System.Windows.Forms.Panel PanRecord;
         private System.Windows.Forms.PictureBox BtnRecording;
         private System.Windows.Forms.Label lblLine2;
@@ -69,7 +69,7 @@ namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder
             this.BtnStopRecording = new System.Windows.Forms.PictureBox();
             this.BtnRecording = new System.Windows.Forms.PictureBox();
             this.lblMeeting = new System.Windows.Forms.Label();
-            this.CmbLanguage = new EvdaVo.Cotrols.DealCtrls.LukeRecorder.subCtrls.CCommbinSel();
+            this.CmbLanguage = new EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls.CCommbinSel();
             this.lblLine2 = new System.Windows.Forms.Label();
             this.lblLine1 = new System.Windows.Forms.Label();
             this.BtnMicrophone = new System.Windows.Forms.Button();
@@ -426,8 +426,8 @@ namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder
             this.ResumeLayout(false);
         }
 
-        internal static EvdaVo.Cotrols.DealCtrls.LukeRecorder.subCtrls.CDoubleSel CdsSubtitle = new EvdaVo.Cotrols.DealCtrls.LukeRecorder.subCtrls.CDoubleSel();
-        internal static EvdaVo.Cotrols.DealCtrls.LukeRecorder.subCtrls.CDoubleSelM CdsTranslate = new EvdaVo.Cotrols.DealCtrls.LukeRecorder.subCtrls.CDoubleSelM();
+        internal static EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls.CDoubleSel CdsSubtitle = new EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls.CDoubleSel();
+        internal static EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls.CDoubleSelM CdsTranslate = new EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls.CDoubleSelM();
 
         #region 窗体相应向View页面界面发送消息
         internal enum CmdCode

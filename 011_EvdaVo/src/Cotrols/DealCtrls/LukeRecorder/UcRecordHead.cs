@@ -29,14 +29,14 @@ using EvreDor.Core.Model;
 using EvreDor.Core;
 using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder;
 using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls;
-using static VeldaVo.SmartPenHelper;
+using VeldaVo.SmartPenHelper;
 using SoftwareHelper = MibeRa.CoreHelper.SoftwareHelper;
 
 #endregion
 
 namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder
 {
-    public partial class UcRecordHead : ContrlFreshBase, IFormMicAction, IFormPenAction
+    public partial class UcRecordHead : ContrlFreshBase, Core.Interface.LukeHelper.IFormMicAction, IFormPenAction
     {
         #region 属性
         private ASRHelper ASRHelper;
