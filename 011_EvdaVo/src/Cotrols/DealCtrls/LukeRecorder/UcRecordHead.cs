@@ -18,7 +18,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using EvdaVo.Contrlers;
 using EvdaVo.Protocol;
-using EvdaVo.Global.Handler;
+using FormTimerHander = EvdaVo.UItool.FormTimerHander;
 using ZalroLio.Office;
 using ObleFen;
 using System.Threading;
