@@ -27,6 +27,7 @@ namespace BackendServer
     class User
     {
         public string LoginId, Phone, Gjqh, Usertype, Password, CreateTime;
+        public JArray SysUserConfig = new JArray(); // the teacher's stage, grade and subject, as the backstage sets them
     }
 
     public class Backend
@@ -51,6 +52,18 @@ namespace BackendServer
         long lastLoginId = 1000000000;
 
         public VersionRecord Latest { get; set; } = new VersionRecord();
+
+        /// <summary>
+        /// Sets a signed-up user's school stage, grade and subject (codes), as the backstage does.
+        /// </summary>
+        public void SetUserConfig(string phone, string xd, string nj, string km)
+        {
+            lock (gate)
+            {
+                User user = users[phone];
+                user.SysUserConfig = new JArray { new JObject { ["id"] = "1", ["loginid"] = user.LoginId, ["xd"] = xd, ["nj"] = nj, ["km"] = km } };
+            }
+        }
 
         public Backend()
         {
@@ -249,7 +262,7 @@ namespace BackendServer
             {
                 ["id"] = user.LoginId, ["loginid"] = user.LoginId, ["phonenum"] = user.Phone, ["gjqh"] = user.Gjqh,
                 ["username"] = user.Phone, ["realname"] = "", ["usertype"] = user.Usertype, ["createtime"] = user.CreateTime,
-                ["status"] = "1", ["orgcode"] = "", ["orgtype"] = "", ["sysUserConfig"] = new JArray(), ["roleModelList"] = new JArray(),
+                ["status"] = "1", ["orgcode"] = "", ["orgtype"] = "", ["sysUserConfig"] = user.SysUserConfig, ["roleModelList"] = new JArray(),
             });
         }
 

@@ -11,6 +11,7 @@ using System.IO;
 using System.Linq;
 using DalbedexUtility.CoreHelper;
 using DalbedexCommon;
+using JalraTro;
 using System.Globalization;
 using EvreDor.RecorderOperation;
 using System.Diagnostics;

@@ -82,7 +82,17 @@ namespace MibeRa.CoreHelper.ApplictionHelper
             return p;
         }
 
-        private static void UploadLog(EvvoZa.LogUpload_InParamList logUpload_InParamList) => EvvoZa.SeverLogAPI.UpLoadLogErrData(logUpload_InParamList, UploadLog);
+        /// <summary>
+        /// Waits for the server's answer, so that UpLoadErrData returns it.
+        /// </summary>
+        private static void UploadLog(EvvoZa.LogUpload_InParamList logUpload_InParamList)
+        {
+            using (var answered = new System.Threading.ManualResetEvent(false))
+            {
+                EvvoZa.SeverLogAPI.UpLoadLogErrData(logUpload_InParamList, (result, error) => { UploadLog(result, error); answered.Set(); });
+                answered.WaitOne();
+            }
+        }
         #region 获取用户基础信息
         private static void GetUserInfo()
         {

@@ -98,7 +98,7 @@ namespace EvdaVo.Contrlers.DealContrls
         /// </summary>
         private void GetData()
         {
-            var dt = DalbedexCommon.UpdateDatabaseHelper.QuerySQLDataList("id", "");
+            var dt = JalraTro.UpdateDatabaseHelper.QuerySQLDataList("id", "");
             Dictionary<string, DalbedexModel> dict = new Dictionary<string, DalbedexModel>();
 
             //已上传的列表中的数据
@@ -281,7 +281,7 @@ namespace EvdaVo.Contrlers.DealContrls
                 {
                     // The database row is deleted before the list entry, using the row id rather
                     // than the model id.
-                    DalbedexCommon.UpdateDatabaseHelper.DeleteSQLData(LstDalbedexModels[i].SQLData["id"]);
+                    JalraTro.UpdateDatabaseHelper.DeleteSQLData(LstDalbedexModels[i].SQLData["id"]);
                     LstDalbedexModels.RemoveAt(i);
                     dodeled = true;
                 }
@@ -295,7 +295,7 @@ namespace EvdaVo.Contrlers.DealContrls
             {
                 if (LstDalbedexModels[i].SQLData["id"].Equals(id))
                 {
-                    DalbedexCommon.UpdateDatabaseHelper.DeleteSQLData(id);
+                    JalraTro.UpdateDatabaseHelper.DeleteSQLData(id);
                     LstDalbedexModels.RemoveAt(i);
                     dodeled = true;
                     // Only the first match is removed, so a repeated id leaves later copies in the

@@ -243,7 +243,7 @@ namespace EvdaVo.Cotrols.DealPage
         /// </summary>
         private static void VerifyDocuments()
         {
-            var lstDic = DalbedexCommon.UpdateDatabaseHelper.QuerySQLDataList("id", "");
+            var lstDic = JalraTro.UpdateDatabaseHelper.QuerySQLDataList("id", "");
 
             for (int i = 0; i < lstDic.Count; i++)
             {

@@ -1,0 +1,171 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.Drawing;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using EvreDor.RecorderOperation;
+using FenriVan.MicroCourse;
+using JalraTro;
+using MibeRa.Business.MicroCourse;
+using MibeRa.CoreHelper.SoftwareHelper;
+using SytaRo;
+using Xunit;
+using ZenreZo.Operation;
+
+namespace Tests
+{
+    /// <summary>
+    /// The micro-course job queue: MicroCourseOperation, QueueManagementCtrl and its factory, the local
+    /// database's queue table, the record store and ffmpeg.
+    /// </summary>
+    [Collection("Store")]
+    public class StoreQueueTests : IDisposable
+    {
+        readonly string workSpace = Path.Combine(Path.GetTempPath(), "queue_" + Guid.NewGuid().ToString("N"));
+        readonly string dbFolder = Path.Combine(Path.GetTempPath(), "queuedb_" + Guid.NewGuid().ToString("N")) + "/";
+        readonly string phone = "137" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        readonly string oldDbPath = ProjectDatabaseConfig.Instance.DatabasePath;
+        // VideoOpter runs ffmpeg.exe from the program's folder; the test host's is the SDK's.
+        readonly string hostFfmpeg = Path.Combine(Application.StartupPath, "ffmpeg.exe");
+        readonly bool ownFfmpeg;
+
+        public StoreQueueTests()
+        {
+            ProjectDatabaseConfig.Instance.DatabasePath = dbFolder;
+            ProjectConfig.Instance.LoginID = "L7";
+            ProjectConfig.Instance.LoginPhone = phone;
+            if (!File.Exists(hostFfmpeg))
+            {
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ffmpeg.exe"), hostFfmpeg);
+                ownFfmpeg = true;
+            }
+        }
+
+        public void Dispose()
+        {
+            ProjectDatabaseConfig.Instance.DatabasePath = oldDbPath;
+            if (ownFfmpeg) File.Delete(hostFfmpeg);
+            foreach (var dir in new[] { workSpace, dbFolder, Path.Combine(Application.StartupPath, phone) })
+                if (Directory.Exists(dir)) Directory.Delete(dir, true);
+        }
+
+        static string Run(string program, string arguments)
+        {
+            var info = new ProcessStartInfo(program, arguments) { UseShellExecute = false, RedirectStandardOutput = true, RedirectStandardError = true };
+            using (var p = Process.Start(info))
+            {
+                string text = p.StandardOutput.ReadToEnd();
+                p.StandardError.ReadToEnd();
+                p.WaitForExit();
+                return text.Trim();
+            }
+        }
+
+        static string Probe(string file, string entries) => Run("ffprobe", $"-v error -show_entries {entries} -of csv=p=0 \"{file}\"");
+
+        static Dictionary<string, string> Record(string id) => UpdateDatabaseHelper.QuerySQLDataList(Sql_zd.id, id).Single();
+
+        static void WaitFor(Func<bool> done, int seconds = 60)
+        {
+            var watch = Stopwatch.StartNew();
+            while (!done() && watch.Elapsed.TotalSeconds < seconds) Thread.Sleep(100);
+            Assert.True(done(), "timed out");
+        }
+
+        /// <summary>
+        /// The merged course: one mp4 with the video and the audio, its copy, its cover, its total size
+        /// and length, and no longer pending.
+        /// </summary>
+        static void AssertMerged(Dictionary<string, string> record)
+        {
+            string dir = record[Sql_zd.ml].Replace('\\', '/');
+            string video = Path.Combine(dir, record[Sql_zd.spwj]);
+            Assert.Equal("", record[Sql_zd.sphczt]);
+            Assert.Equal(new[] { "audio", "video" }, Probe(video, "stream=codec_type").Split('\n').Select(s => s.Trim()).OrderBy(s => s));
+            Assert.True(File.Exists(Path.Combine(dir, Path.GetFileNameWithoutExtension(video) + "_copy.mp4")));
+            string cover = Path.Combine(dir, record[Sql_zd.spfm]);
+            using (var image = Image.FromStream(new MemoryStream(File.ReadAllBytes(cover))))
+                Assert.Equal(320, image.Width);
+            long size = new FileInfo(video).Length + new FileInfo(cover).Length + new FileInfo(Path.Combine(dir, record[Sql_zd.ypwj])).Length;
+            Assert.Equal(size.ToString(), record[Sql_zd.wjdx]);
+            long seconds = (long)double.Parse(Probe(video, "format=duration"), CultureInfo.InvariantCulture);
+            Assert.Equal((seconds * 1000).ToString(), record[Sql_zd.zsc]);
+        }
+
+        [Fact]
+        public void ARestartRunsTheStoredJobsAndAFinishedRecordingIsSavedQueuedAndMerged()
+        {
+            var operation = MicroCourseOperation.Instance;
+
+            // A merge job the last run left in the local database, for a course with a silent video and
+            // its WAV beside it.
+            string oldDir = Path.Combine(workSpace, phone, "20260101080000000");
+            Directory.CreateDirectory(oldDir);
+            string name = "lk_C0_L7_20260101080000000";
+            Run("ffmpeg", $"-v error -f lavfi -i testsrc=size=320x240:rate=24 -t 2 -pix_fmt yuv420p \"{oldDir}/{name}.mp4\"");
+            Run("ffmpeg", $"-v error -f lavfi -i sine=frequency=440:sample_rate=16000 -t 2 \"{oldDir}/{name}.wav\"");
+            UpdateDatabaseHelper.InsertSQLData(new Dictionary<string, string>
+            {
+                [Sql_zd.id] = "20260101080000", [Sql_zd.wkmc] = "Left over", [Sql_zd.ml] = oldDir, [Sql_zd.IniDir] = workSpace,
+                [Sql_zd.spwj] = name + ".mp4", [Sql_zd.ypwj] = name + ".wav", [Sql_zd.spfm] = name + ".png",
+                [Sql_zd.sfyzm] = "0", [Sql_zd.sphczt] = "1", [Sql_zd.cjsj] = "2026-01-01 08:00:00",
+            });
+            Assert.Equal("", DatabaseHelper.Instance.InsertMicroCourseOperationQueue(new MicroCourseQueueModel
+            {
+                LoginID = "L7", LoginPhone = phone, McID = "20260101080000", McOperation = MicroCourseOperationType.VideoMerging, IsBackTask = false,
+            }));
+
+            int finished = 0;
+            operation.VideoSynthesisFinish += () => Interlocked.Increment(ref finished);
+            operation.LoadQueue();
+            WaitFor(() => finished == 1);
+            AssertMerged(Record("20260101080000"));
+            WaitFor(() => DatabaseHelper.Instance.GetMicroCourseOperationQueue().Rows.Count == 0);
+
+            // A recording ends and is saved: its record is written and its merge job queued and stored
+            // before the job runs.
+            var recorder = RecorderOperation.Instance;
+            ProjectConfig.Instance.DalbeDexName = "Lesson one";
+            Assert.True(recorder.StartRecording(workSpace, 24.0, new Size(320, 240), "USB PnP Audio Device", 3500000));
+            for (int n = 0; n < 30; n++)
+            {
+                using (var bmp = new Bitmap(320, 240))
+                {
+                    using (var g = Graphics.FromImage(bmp)) g.Clear(n % 2 == 0 ? Color.Navy : Color.Orange);
+                    recorder.CreateVideoFrames(bmp);
+                }
+                Thread.Sleep(80);
+            }
+            recorder.EndRecording();
+            Dictionary<string, string> pending = null;
+            int storedJobs = -1;
+            operation.StartMergingVideo += Seen;
+            void Seen()
+            {
+                pending = UpdateDatabaseHelper.QuerySQLDataList(Sql_zd.id, "").First();
+                storedJobs = DatabaseHelper.Instance.GetMicroCourseOperationQueue().Rows.Count;
+            }
+            try
+            {
+                operation.VideoBuild(false, true, false, workSpace);
+                WaitFor(() => finished == 2);
+            }
+            finally
+            {
+                operation.StartMergingVideo -= Seen;
+            }
+            Assert.True(File.Exists(Path.Combine(Application.StartupPath, phone, "dalbedexWkxx.txt")));
+            Assert.Equal("Lesson one", pending[Sql_zd.wkmc]);
+            Assert.Equal("1", pending[Sql_zd.sphczt]);
+            Assert.Equal((recorder.MicroCourseDirPath, recorder.MicroCourseFileName + ".mp4", recorder.MicroCourseFileName + ".wav", workSpace, "0", "01"),
+                (pending[Sql_zd.ml], pending[Sql_zd.spwj], pending[Sql_zd.ypwj], pending[Sql_zd.IniDir], pending[Sql_zd.sfyzm], pending[Sql_zd.zylx]));
+            Assert.Equal(1, storedJobs);
+            AssertMerged(Record(pending[Sql_zd.id]));
+            WaitFor(() => DatabaseHelper.Instance.GetMicroCourseOperationQueue().Rows.Count == 0);
+        }
+    }
+}
