@@ -169,7 +169,7 @@ namespace EvdaVo.Contrlers.DealContrls
                 //章节目录
                 Dictionary<string, string> zjml = UpdateDatabaseHelper.StringToChildDictionary("zjml✡" + dataItem["zjml"]);
 
-                dataSub.jczjmlmc = zjml.ContainsKey(UpdateDatabaseHelper.title) ? zjml[UpdateDatabaseHelper.title] : string.Empty;
+                dataSub.jczjmlmc = zjml.ContainsKey("title") ? zjml["title"] : string.Empty;
 
                 //知识点List<HOZsdList_sub>
                 List<HOZsdList_sub> zsdList = new List<HOZsdList_sub>();
@@ -177,11 +177,11 @@ namespace EvdaVo.Contrlers.DealContrls
                 for (int i = 0; i < zsdStrList.Count; i++)
                 {
                     var zsd = zsdStrList[i];
-                    if (zsd.ContainsKey(UpdateDatabaseHelper.title))
+                    if (zsd.ContainsKey("title"))
                     {
                         HOZsdList_sub dddd = new HOZsdList_sub()
                         {
-                            zsdmc = zsd[UpdateDatabaseHelper.title]
+                            zsdmc = zsd["title"]
                         };
                         zsdList.Add(dddd);
                     }
@@ -194,11 +194,11 @@ namespace EvdaVo.Contrlers.DealContrls
                 for (int i = 0; i < bqStrList.Count; i++)
                 {
                     var bq = bqStrList[i];
-                    if (bq.ContainsKey(UpdateDatabaseHelper.title))
+                    if (bq.ContainsKey("title"))
                     {
                         HOBqList_sub dddd = new HOBqList_sub()
                         {
-                            bqmc = bq[UpdateDatabaseHelper.title]
+                            bqmc = bq["title"]
                         };
                         bqList.Add(dddd);
                     }
@@ -211,12 +211,12 @@ namespace EvdaVo.Contrlers.DealContrls
                     for (int i = 0; i < ddxxStrList.Count; i++)
                     {
                         var ddxx = ddxxStrList[i];
-                        if (ddxx.ContainsKey(UpdateDatabaseHelper.title))
+                        if (ddxx.ContainsKey("title"))
                         {
                             HODdxxList_sub dddd = new HODdxxList_sub()
                             {
                                 ddsj = ddxx["id"],
-                                ddnr = ddxx[UpdateDatabaseHelper.title]
+                                ddnr = ddxx["title"]
                             };
                             dataSub.ddxxList.Add(dddd);
                         }
@@ -771,7 +771,7 @@ namespace EvdaVo.Contrlers.DealContrls
                             #region 更改SQL
                             // Clears the pending-merge flag, so later passes skip this row.
                             var changesqldic = new Dictionary<string, string>() {
-                     { Sql_zd.sphczt, UpdateDatabaseHelper.sphczt_No}
+                     { Sql_zd.sphczt, string.Empty}
                     };
                             string nameVideoCopy = mp4noext + "_copy.mp4";
                             var picpath = Path.Combine(inidir, ProjectConfig.Instance.LoginPhone, data[Sql_zd.ml], data[Sql_zd.spfm]);
@@ -1067,11 +1067,11 @@ namespace EvdaVo.Contrlers.DealContrls
             if (!data.isLocal)
             {
                 MicroCourseDetailModel detail = Instance.getWkxq(data.Data.id);
-                data.SQLData = new Dictionary<string, string> { { Sql_zd.spwj, detail.MicroCourseDetailData.spwjxx.wjid }, { Sql_zd.zmwj, detail.MicroCourseDetailData.zmwjxx.wjid }, { Sql_zd.ypnrsfwk, detail.MicroCourseDetailData.ypnrsfwk }, { UpdateDatabaseHelper.sfbhrw, "0" } };
+                data.SQLData = new Dictionary<string, string> { { Sql_zd.spwj, detail.MicroCourseDetailData.spwjxx.wjid }, { Sql_zd.zmwj, detail.MicroCourseDetailData.zmwjxx.wjid }, { Sql_zd.ypnrsfwk, detail.MicroCourseDetailData.ypnrsfwk }, { "sfbhrw", "0" } };
             }
             else
             {
-                data.SQLData[UpdateDatabaseHelper.sfbhrw] = "0";
+                data.SQLData["sfbhrw"] = "0";
             }
 
             UcResourcePreview = mvprew;
