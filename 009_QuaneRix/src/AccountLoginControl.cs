@@ -86,6 +86,8 @@ namespace QuaneRix
                     LoginControl.Instance.CurLoginUserModel.UserNameErrInfo = DatabaseHelper.Instance.GetMessageCodeLanguage("Src_E_1004_1", LoginControl.Instance.CurLoginUserModel.UILanguage);
                 }
             }
+            // The answer is in: its result and messages go to the view.
+            BindingErrorInfo?.Invoke();
         }
     }
 }

@@ -9,6 +9,7 @@ using QuaneRix.ViewModel;
 using System.IO;
 using DalbedexCommon;
 using MibeRa.CoreHelper.SoftwareHelper;
+using JalraTro;
 
 namespace QuaneRix
 {
@@ -171,7 +172,7 @@ namespace QuaneRix
             DalbedexCommonModel.DalbedexCommonAPI.getLanguageByRegion(model, LanguageResult);
         }
         /// <summary>
-        /// 外抛回调函数，此处为：登录操作，非回调函数，外界回调函数已订阅暂无时点协助调用
+        /// 外抛回调函数：输入校验后与服务器应答后各调用一次
         /// 详细见 LoginControl.cs UpdateErrorInfo();
         /// </summary>
         internal Action BindingErrorInfo;

@@ -42,6 +42,7 @@ namespace QuaneRix
             LoginControl.Instance.CurLoginUserModel.VerificationCodeErrInfo = result != null && result.isSuccess.ToLower().Equals("true") ? string.Empty
                                                                                 : error != null ? MibeRa.CoreHelper.SoftwareHelper.DatabaseHelper.Instance.GetMessageCodeLanguage("Src_E_1004_1", LoginControl.Instance.CurLoginUserModel.UILanguage)
                                                                                                 : MibeRa.CoreHelper.SoftwareHelper.DatabaseHelper.Instance.GetMessageCodeLanguage(EvvoZa.SeverResult.Current[result.msgCode], LoginControl.Instance.CurLoginUserModel.UILanguage);
+            BindingErrorInfo?.Invoke();
         }
         #endregion
 
@@ -123,6 +124,8 @@ namespace QuaneRix
                     LoginControl.Instance.CurLoginUserModel.UserNameErrInfo = MibeRa.CoreHelper.SoftwareHelper.DatabaseHelper.Instance.GetMessageCodeLanguage("Src_E_1004_1", LoginControl.Instance.CurLoginUserModel.UILanguage);
                 }
             }
+            // The answer is in: its result and messages go to the view.
+            BindingErrorInfo?.Invoke();
         }
         #endregion
     }

@@ -17,18 +17,18 @@ namespace QuaneRix.View.SubPages
     {
         #region ● 等待计时器
         /// <summary>
-        /// The view model is shared through LoginControl.Instance, so values set here, such as the
-        /// countdown label text, remain on it when this page is built again.
+        /// Shared view model from LoginControl.Instance, so label text and selections persist
+        /// across page instances.
         /// </summary>
-        private LoginViewModel LoginViewModel { get; set; } = LoginControl.Instance.CurLoginViewModel;
+        private LoginViewModel loginViewModel = LoginControl.Instance.CurLoginViewModel;
         /// <summary>
-        /// Static, so one countdown timer is shared by every instance of this page; a page rebuilt
-        /// after navigation takes over the running countdown instead of starting a second one.
+        /// Static timer, shared by every instance of this page, so a countdown continues across
+        /// navigation.
         /// </summary>
         private static DispatcherTimer Timer { get; set; }
         /// <summary>
-        /// Seconds left before a new code may be requested; static so it outlives the page. Counts
-        /// down from 120 to 0 at one step per second.
+        /// Seconds before the code can be resent, 120 down to 0; static so it survives page
+        /// rebuilds.
         /// </summary>
         private static int Countdown { get; set; }
         #endregion
@@ -40,9 +40,9 @@ namespace QuaneRix.View.SubPages
         public PagePhoneLogin()
         {
             this.InitializeComponent();
-            UlDistrict.UpdateDataItems("DistrictCode", LoginControl.Instance.LoginDataModel.DistrictDataItems);
-            UlDistrict.UpdateDataItems("LanguageCode", LoginControl.Instance.LoginDataModel.LanguageDataItems);
-            this.DataContext = this.LoginViewModel;
+            this.UlDistrict.UpdateDataItems("DistrictCode", LoginControl.Instance.LoginDataModel.DistrictDataItems);
+            this.UlDistrict.UpdateDataItems("LanguageCode", LoginControl.Instance.LoginDataModel.LanguageDataItems);
+            this.DataContext = this.loginViewModel;
             this.UpdateCurUserInfoData(new UserInfoViewModel()
             {
                 UserName = LoginControl.Instance.CurLoginUserModel.UserName,
@@ -50,44 +50,50 @@ namespace QuaneRix.View.SubPages
                 BusinessDistrictNumber = LoginControl.Instance.CurLoginUserModel.BusinessDistrictNumber,
                 UILanguage = LoginControl.Instance.CurLoginUserModel.UILanguage
             });
-            // The label is enabled here even while Countdown is above zero; the next tick leaves
-            // it enabled, because only the send click disables it.
-            LoginViewModel.LblVerificationCodeIsEnable = true;
-            // Keep a running countdown label such as "87 s" when the page is rebuilt
-            // mid-countdown; reset to the send prompt only when nothing is shown yet or the
-            // countdown has reached 0.
-            if (string.IsNullOrEmpty(LoginViewModel.LblVerificationCodeContent) || PagePhoneLogin.Countdown == 0)
+            this.loginViewModel.LblVerificationCodeIsEnable = true;
+            // Mid-countdown, the existing "N s" label is kept; the send prompt is restored only
+            // when the label is empty or Countdown is 0.
+            if (string.IsNullOrEmpty(this.loginViewModel.LblVerificationCodeContent) || PagePhoneLogin.Countdown == 0)
             {
-                LoginViewModel.LblVerificationCodeContent = LoginViewModel.UISendVerificationCode ?? "";
+                this.loginViewModel.LblVerificationCodeContent = this.loginViewModel.UISendVerificationCode ?? "";
             }
-            if (string.IsNullOrEmpty(LoginViewModel.CurUserNameInfoItem.UserName))
+            if (string.IsNullOrEmpty(this.loginViewModel.CurUserNameInfoItem.UserName))
             {
-                // Queued at Background priority so focus moves to the phone box after layout, once
-                // the GrdContent.Focus call below has run.
+                // Background priority makes the phone box take focus after GrdContent.Focus below
+                // and after layout.
                 this.Dispatcher.BeginInvoke(DispatcherPriority.Background, new Action(() => { Keyboard.Focus(this.txtPhone); }));
             }
             this.GrdContent.Focus();
-            // Subscribed on every construction; each new page instance adds its own handler to
-            // UlDistrict.
-            UlDistrict.SendCommand += this.ReceiveCommand;
+            // Each construction adds another handler to UlDistrict.SendCommand.
+            this.UlDistrict.SendCommand += this.ReceiveCommand;
+            // The server's answer comes later on another thread; the controller reports it here.
+            LoginControl.Instance.CurLoginControlBase.BindingErrorInfo += this.LoginResult;
         }
         #endregion
 
-        #region ● 页面键盘按下事件 —— Page_KeyDown(…)
+        #region 页面 键盘事件
+
+        #region -- 页面 键盘按下事件 -- Page_KeyDown(…)
         private void Page_KeyDown(object sender, KeyEventArgs e)
         {
-            if (e.Key == Key.Return)
+            switch (e.Key)
             {
-                // Enter acts like clicking the login label. Sender and args are null, and the
-                // handler does not read them.
-                this.LblLogin_MouseLeftButtonDown(null, null);
+                case Key.Return:
+                    // Enter triggers login; the handler ignores the null sender and args.
+                    this.LblLogin_MouseLeftButtonDown(null, null);
+                    break;
+                default:
+                    break;
             }
         }
         #endregion
 
-        #region ● 接受控件命令 —— ReceiveCommand(string command)
+        #endregion
+        #region 区域切换事件
+
+        #region -- 接受控件命令 ReceiveCommand(string command)
         /// <summary>
-        /// 接受控件命令 —— ReceiveCommand(string command):
+        /// 接受控件命令 ReceiveCommand(string command):
         /// </summary>
         /// <param name="command">命令</param>
         private void ReceiveCommand(string command)
@@ -95,69 +101,79 @@ namespace QuaneRix.View.SubPages
             switch (command)
             {
                 case "LanguageChange":
-                    LoginControl.Instance.UILanguage(this.Title, LoginViewModel);
+                    LoginControl.Instance.UILanguage(this.Title, this.loginViewModel);
                     break;
                 case "DistrictChange":
                     LoginControl.Instance.UpdateLanguage();
-                    UlDistrict.UpdateDataItems("LanguageCode", LoginControl.Instance.LoginDataModel.LanguageDataItems);
-                    // After a district change, the first language row and the first district
-                    // number become the defaults; this throws if either list is empty.
-                    LoginViewModel.CurUserNameInfoItem.UILanguage = (string)LoginControl.Instance.LoginDataModel.LanguageDataItems.Rows[0]["Code"];
-                    LoginViewModel.CurUserNameInfoItem.BusinessDistrictNumber = LoginViewModel.DistrictNumberItems[0].DistrictNumber;
-                    UlDistrict.UlDistrictViewModel.LanguageData = (string)LoginControl.Instance.LoginDataModel.LanguageDataItems.Rows[0]["Content"];
-                    // Applied last, so the interface language is switched only after the code,
-                    // number and display text have all been updated.
-                    LoginControl.Instance.UILanguage(this.Title, LoginViewModel, LoginViewModel.CurUserNameInfoItem.UILanguage);
+                    this.UlDistrict.UpdateDataItems("LanguageCode", LoginControl.Instance.LoginDataModel.LanguageDataItems);
+                    // Row 0 and item 0 become defaults after a district change; an empty list
+                    // throws.
+                    this.loginViewModel.CurUserNameInfoItem.UILanguage = (string)LoginControl.Instance.LoginDataModel.LanguageDataItems.Rows[0]["Code"];
+                    this.loginViewModel.CurUserNameInfoItem.BusinessDistrictNumber = this.loginViewModel.DistrictNumberItems[0].DistrictNumber;
+                    this.UlDistrict.UlDistrictViewModel.LanguageData = (string)LoginControl.Instance.LoginDataModel.LanguageDataItems.Rows[0]["Content"];
+                    // The language is applied last, after the code, number and display text are
+                    // set.
+                    LoginControl.Instance.UILanguage(this.Title, this.loginViewModel, this.loginViewModel.CurUserNameInfoItem.UILanguage);
                     break;
                 case "LanguageUpdate":
                     LoginControl.Instance.UpdateLanguage();
-                    UlDistrict.UlDistrictViewModel.LanguageData = UlDistrict.CodeToContent("LanguageCode", LoginViewModel.CurUserNameInfoItem.UILanguage);
-                    UlDistrict.UpdateDataItems("LanguageCode", LoginControl.Instance.LoginDataModel.LanguageDataItems);
+                    this.UlDistrict.UlDistrictViewModel.LanguageData = this.UlDistrict.CodeToContent("LanguageCode", this.loginViewModel.CurUserNameInfoItem.UILanguage);
+                    this.UlDistrict.UpdateDataItems("LanguageCode", LoginControl.Instance.LoginDataModel.LanguageDataItems);
                     break;
                 case "DistrictUpdate":
                     LoginControl.Instance.UpdateBusinessDistrict();
-                    UlDistrict.UlDistrictViewModel.DistrictData = UlDistrict.CodeToContent("DistrictCode", LoginViewModel.CurUserNameInfoItem.BusinessDistrict);
-                    UlDistrict.UpdateDataItems("DistrictCode", LoginControl.Instance.LoginDataModel.DistrictDataItems);
+                    this.UlDistrict.UlDistrictViewModel.DistrictData = this.UlDistrict.CodeToContent("DistrictCode", this.loginViewModel.CurUserNameInfoItem.BusinessDistrict);
+                    this.UlDistrict.UpdateDataItems("DistrictCode", LoginControl.Instance.LoginDataModel.DistrictDataItems);
                     break;
             }
         }
         #endregion
 
-        #region ● 免密登录 / 忘记密码 / 切换账号 ● 控件事件 —— Page_MouseLeftButtonUp(…)
+        #endregion
+
+        #region 免密登录，忘记密码，切换账号 点击事件
+
+        #region -- 页面 鼠标事件 -- Page_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         private void Page_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            // The current entries are synced first, so the page navigated to starts from what the
-            // user typed here.
+            // The typed values are synced before navigating, so the next page sees them.
             LoginControl.Instance.SyncLoginUserModel(this.GetCurUserNameInfoItem());
-            // The clicked element's Tag holds the target page name, for example "PageQRCodeLogin"
-            // on the QR image.
+            // The clicked element's Tag names the target page.
             LoginControl.Instance.PageNavigationCommand(this.Title, (string)(sender as FrameworkElement).Tag);
         }
         #endregion
 
-        #region ● 内容区鼠标离开事件 —— GrdContent_MouseLeave(…)
+        #endregion
+        #region 页面鼠标离开事件
+
+        #region -- 内容区 鼠标离开事件 -- GrdContent_MouseLeave(…)
         private void GrdContent_MouseLeave(object sender, MouseEventArgs e)
         {
             this.HideDataList();
         }
         #endregion
-        #region ● 对应公司名称 显示 / 隐藏
+
+        #endregion
+        #region 对应公司名称 显示/隐藏
+        #region -- 点击显示/刷新 BusinessDistrictNumber 列表框 -- CavDistrict_MouseLeftButtonDown(…)
         private void CavDistrict_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
-            LoginViewModel.IsVisibleDistrictNumberList = !LoginViewModel.IsVisibleDistrictNumberList;
-        }
-
-        private void DistrictNumberItem_MouseEnter(object sender, MouseEventArgs e)
-        {
-            // Choosing happens on hover, not on click; moving the pointer over an item already
-            // selects its district number.
-            LoginViewModel.CurUserNameInfoItem.BusinessDistrictNumber = (sender as TextBlock).Text;
+            this.loginViewModel.IsVisibleDistrictNumberList = !this.loginViewModel.IsVisibleDistrictNumberList;
         }
         #endregion
-        #region ● 手机号 变更
+        #region -- 鼠标悬停 DistrictNumberItem 事件方法 -- DistrictNumberItem_MouseEnter(…)
+        private void DistrictNumberItem_MouseEnter(object sender, MouseEventArgs e)
+        {
+            // Selection happens on hover; entering an item sets the district number.
+            this.loginViewModel.CurUserNameInfoItem.BusinessDistrictNumber = ((TextBlock)sender).Text;
+        }
+        #endregion
+        #endregion
+        #region 手机号变更
+        #region -- 控件文本变更事件 -- TxtPhone_TextChanged(…)
         private void TxtPhone_TextChanged(object sender, TextChangedEventArgs e)
         {
-            if (!string.IsNullOrEmpty((sender as TextBox).Text))
+            if (!string.IsNullOrEmpty(((TextBox)sender).Text))
             {
                 this.lblPhone.Visibility = Visibility.Collapsed;
             }
@@ -167,52 +183,80 @@ namespace QuaneRix.View.SubPages
             }
         }
         #endregion
+        #endregion
 
-        #region ● 账户列表 显示 / 隐藏
+        #region 账户列表 显示/隐藏
 
+        #region -- 单击账户列表按钮事件 -- CavAccount_MouseLeftButtonDown(…)
         private void CavAccount_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             this.HideDataList();
-            LoginViewModel.IsVisibleUserNameList = !LoginViewModel.IsVisibleUserNameList;
+            this.loginViewModel.IsVisibleUserNameList = !this.loginViewModel.IsVisibleUserNameList;
         }
+        #endregion
 
+        #region -- 账户鼠标悬停事件 -- UserNameItem_MouseEnter(…)
         private void UserNameItem_MouseEnter(object sender, MouseEventArgs e)
         {
-            foreach (var item in LoginViewModel.UserNameItems)
+            foreach (var item in this.loginViewModel.UserNameItems)
             {
-                if (item.UserName.Equals((sender as TextBlock).Text))
+                if (item.UserName.Equals(((TextBlock)sender).Text))
                 {
-                    // The hovered saved account takes the district and language currently chosen
-                    // rather than its own stored ones, so hovering never resets those choices.
-                    item.BusinessDistrictNumber = LoginViewModel.CurUserNameInfoItem.BusinessDistrictNumber;
-                    item.BusinessDistrict = LoginViewModel.CurUserNameInfoItem.BusinessDistrict;
-                    item.UILanguage = LoginViewModel.CurUserNameInfoItem.UILanguage;
+                    // The hovered account keeps the current district and language instead of its
+                    // own.
+                    item.BusinessDistrictNumber = this.loginViewModel.CurUserNameInfoItem.BusinessDistrictNumber;
+                    item.BusinessDistrict = this.loginViewModel.CurUserNameInfoItem.BusinessDistrict;
+                    item.UILanguage = this.loginViewModel.CurUserNameInfoItem.UILanguage;
                     this.UpdateCurUserInfoData(item);
                     break;
                 }
             }
         }
         #endregion
-        #region ● ComboBox 下拉列表框 ● 获取焦点参数调整
+
+        #endregion
+
+        #region ComboBox下拉列表框 获取焦点参数调整
+        /// <summary>
+        /// TextBlock 鼠标离开事件
+        /// </summary>
+        /// <param name="sender">事件源</param>
+        /// <param name="e">鼠标参数</param>
         private void TextBlock_MouseLeave(object sender, MouseEventArgs e)
         {
-            (sender as TextBlock).Focusable = false;
+            ((TextBlock)sender).Focusable = false;
         }
 
+        /// <summary>
+        /// TextBlock 单击事件
+        /// </summary>
+        /// <param name="sender">事件源</param>
+        /// <param name="e">鼠标参数</param>
         private void TextBlock_MouseDown(object sender, MouseButtonEventArgs e)
         {
             this.HideDataList();
         }
 
+        /// <summary>
+        /// 鼠标离开事件
+        /// </summary>
+        /// <param name="sender">事件源</param>
+        /// <param name="e">鼠标参数</param>
         private void ListBox_MouseLeave(object sender, MouseEventArgs e)
         {
             this.HideDataList();
         }
         #endregion
-        #region ● 验证码 变更
+
+        #region 验证码变更
+        /// <summary>
+        /// 控件文本变更事件
+        /// </summary>
+        /// <param name="sender">事件源</param>
+        /// <param name="e">Text参数</param>
         private void TextBox_TextChanged(object sender, TextChangedEventArgs e)
         {
-            if (!string.IsNullOrEmpty((sender as TextBox).Text))
+            if (!string.IsNullOrEmpty(((TextBox)sender).Text))
             {
                 this.LblVerificationCode.Visibility = Visibility.Collapsed;
             }
@@ -227,129 +271,140 @@ namespace QuaneRix.View.SubPages
             LoginControl.Instance.SyncLoginUserModel(this.GetCurUserNameInfoItem());
             (LoginControl.Instance.CurLoginControlBase as PhoneLoginControl).SendVerificationCode();
 
-            // 120 seconds, the two-minute resend countdown; the label reads "120 s" at once, then
-            // 119, 118 and so on each second.
-            Countdown = 120;
-            LoginViewModel.LblVerificationCodeContent = Countdown.ToString() + " s";
-            LoginViewModel.LblVerificationCodeIsEnable = false;
-            // Stop the old timer and unhook it before starting a new one; otherwise a second click
-            // would leave two timers ticking and the countdown would drop two seconds per second.
+            // 120 s resend wait; the label shows "120 s" at once and drops by one each tick.
+            PagePhoneLogin.Countdown = 120;
+            this.loginViewModel.LblVerificationCodeContent = PagePhoneLogin.Countdown.ToString() + " s";
+            this.loginViewModel.LblVerificationCodeIsEnable = false;
+            // The old timer is unhooked first, so repeated sends never run two timers that would
+            // halve the wait.
             TerminateLooper(LoopTick);
             InitializeLooper(LoopTick);
         }
         #endregion
 
-        #region ● 计时器相关
+        #region 计时器相关
         private void InitializeLooper(EventHandler LoopTick)
         {
-            // A new DispatcherTimer runs on the UI thread, so LoopTick can set view-model
-            // properties without marshalling.
-            Timer = new DispatcherTimer();
-            Timer.Tick += LoopTick;
-            Timer.Interval = new TimeSpan(0, 0, 0, 1);
-            Timer.IsEnabled = true;
-            Timer.Start();
+            PagePhoneLogin.Timer = new DispatcherTimer();
+            PagePhoneLogin.Timer.Tick += LoopTick;
+            PagePhoneLogin.Timer.Interval = new TimeSpan(0, 0, 0, 1);
+            PagePhoneLogin.Timer.IsEnabled = true;
+            PagePhoneLogin.Timer.Start();
         }
 
         private void TerminateLooper(EventHandler LoopTick)
         {
-            if (Timer == null)
+            if (PagePhoneLogin.Timer == null)
                 return;
-            Timer.Stop();
-            Timer.Tick -= LoopTick;
+            PagePhoneLogin.Timer.Stop();
+            PagePhoneLogin.Timer.Tick -= LoopTick;
         }
 
         private void LoopTick(object sender, EventArgs e)
         {
-            // At 0 the timer keeps ticking and reapplies the prompt each second; it is only
-            // stopped by the next send click.
-            if (Countdown <= 0)
+            // At 0 the prompt is reapplied every tick; the timer is not stopped here.
+            if (PagePhoneLogin.Countdown <= 0)
             {
-                LoginViewModel.LblVerificationCodeContent = LoginViewModel.UISendVerificationCode ?? "";
-                LoginViewModel.LblVerificationCodeIsEnable = true;
+                this.loginViewModel.LblVerificationCodeContent = this.loginViewModel.UISendVerificationCode ?? "";
+                this.loginViewModel.LblVerificationCodeIsEnable = true;
             }
             else
             {
-                Countdown--;
-                LoginViewModel.LblVerificationCodeContent = Countdown.ToString() + " s";
+                PagePhoneLogin.Countdown--;
+                this.loginViewModel.LblVerificationCodeContent = PagePhoneLogin.Countdown.ToString() + " s";
             }
         }
         #endregion
 
-        #region ● 登录
-        #region = 登录 TextBlock 点击事件 —— lblLogin_MouseLeftButtonDown(…)
+        #region 登录
+
+        #region -- 登录 TextBlock 点击事件 --  LblLogin_MouseLeftButtonDown(…)
         private void LblLogin_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             #region ＿判断是否已经存在此用户名＿＿
             //＿判断是否已经存在此用户名＿
-            foreach (var item in LoginViewModel.UserNameItems)
+            foreach (var item in this.loginViewModel.UserNameItems)
             {
-                // IsExistUser is only ever set true here, never reset to false, so after it is set
-                // once it stays true for later attempts.
-                if (item.UserName.Equals(LoginViewModel.CurUserNameInfoItem.UserName))
+                if (item.UserName.Equals(this.loginViewModel.CurUserNameInfoItem.UserName))
                 {
+                    // Set only to true, never cleared, so it remains true for later attempts.
                     LoginControl.Instance.CurLoginUserModel.IsExistUser = true;
                     break;
                 }
             }
-            LoginControl.Instance.CurLoginUserModel.UserName = LoginViewModel.CurUserNameInfoItem.UserName;
-            LoginControl.Instance.CurLoginUserModel.VerificationCode = LoginViewModel.CurUserNameInfoItem.VerificationCode;
-            LoginControl.Instance.CurLoginUserModel.BusinessDistrict = LoginViewModel.CurUserNameInfoItem.BusinessDistrict;
-            LoginControl.Instance.CurLoginUserModel.BusinessDistrictNumber = LoginViewModel.CurUserNameInfoItem.BusinessDistrictNumber;
-            LoginControl.Instance.CurLoginUserModel.UILanguage = LoginViewModel.CurUserNameInfoItem.UILanguage;
-            // ExecudeLogin runs synchronously here: IsLoginSuccess is read right after the call,
-            // and the window closes only on success.
+            LoginControl.Instance.CurLoginUserModel.UserName = this.loginViewModel.CurUserNameInfoItem.UserName;
+            LoginControl.Instance.CurLoginUserModel.VerificationCode = this.loginViewModel.CurUserNameInfoItem.VerificationCode;
+            LoginControl.Instance.CurLoginUserModel.BusinessDistrict = this.loginViewModel.CurUserNameInfoItem.BusinessDistrict;
+            LoginControl.Instance.CurLoginUserModel.BusinessDistrictNumber = this.loginViewModel.CurUserNameInfoItem.BusinessDistrictNumber;
+            LoginControl.Instance.CurLoginUserModel.UILanguage = this.loginViewModel.CurUserNameInfoItem.UILanguage;
+            // The answer arrives in LoginResult.
             LoginControl.Instance.ExecudeLogin();
-            if (LoginControl.Instance.IsLoginSuccess == true)
-            {
-                LoginControl.Instance.FrmLogin.Close();
-            }
             #endregion
         }
-        #endregion
+
+        /// <summary>
+        /// Runs after the input check and again when the server has answered (on its thread);
+        /// the window closes once the login succeeded.
+        /// </summary>
+        private void LoginResult()
+        {
+            if (LoginControl.Instance.IsLoginSuccess == true)
+            {
+                this.Dispatcher.Invoke(() => LoginControl.Instance.FrmLogin.Close());
+            }
+        }
         #endregion
 
-        #region ● 用户信息 辅助方法
+        #endregion
+
+        #region 用户信息 辅助方法
+
+        #region -- 获得当前用户信息 -- GetCurUserNameInfoItem()
         /// <summary>
         /// 获得当前用户信息
         /// </summary>
         /// <returns></returns>
         private UserInfoViewModel GetCurUserNameInfoItem()
         {
-            // Both paths return the same current item; the loop does not change the result.
-            UserInfoViewModel item = LoginViewModel.CurUserNameInfoItem;
-            for (int i = 0; i < LoginViewModel.UserNameItems.Count; i++)
+            // The loop returns the same item either way.
+            UserInfoViewModel item = this.loginViewModel.CurUserNameInfoItem;
+            for (int i = 0; i < this.loginViewModel.UserNameItems.Count; i++)
             {
-                if (LoginViewModel.UserNameItems[i].UserName.Equals(LoginViewModel.CurUserNameInfoItem.UserName))
+                if (this.loginViewModel.UserNameItems[i].UserName.Equals(this.loginViewModel.CurUserNameInfoItem.UserName))
                 {
                     return item;
                 }
             }
             return item;
         }
+        #endregion
 
+        #region -- 更新当前用户信息 -- UpdateCurUserInfoData(UserInfoViewModel data)
         /// <summary>
         /// 更新当前用户信息
         /// </summary>
         /// <param name="data"></param>
         private void UpdateCurUserInfoData(UserInfoViewModel data)
         {
-            // The reference is replaced, not copied, so later edits to the current item also
-            // change the saved account that was passed in.
-            LoginViewModel.CurUserNameInfoItem = data;
-            UlDistrict.UlDistrictViewModel.DistrictData = UlDistrict.CodeToContent("DistrictCode", LoginViewModel.CurUserNameInfoItem.BusinessDistrict);
-            UlDistrict.UlDistrictViewModel.LanguageData = UlDistrict.CodeToContent("LanguageCode", LoginViewModel.CurUserNameInfoItem.UILanguage);
-            LoginControl.Instance.UILanguage(this.Title, LoginViewModel, LoginViewModel.CurUserNameInfoItem.UILanguage);
+            // Assigns the reference itself, so later edits also change the passed account.
+            this.loginViewModel.CurUserNameInfoItem = data;
+            this.UlDistrict.UlDistrictViewModel.DistrictData = this.UlDistrict.CodeToContent("DistrictCode", this.loginViewModel.CurUserNameInfoItem.BusinessDistrict);
+            this.UlDistrict.UlDistrictViewModel.LanguageData = this.UlDistrict.CodeToContent("LanguageCode", this.loginViewModel.CurUserNameInfoItem.UILanguage);
+            LoginControl.Instance.UILanguage(this.Title, this.loginViewModel, this.loginViewModel.CurUserNameInfoItem.UILanguage);
         }
+        #endregion
+
+        #region -- 将所有显示列表隐藏 -- HideDataList()
         /// <summary>
         /// 将所有显示列表隐藏
         /// </summary>
         private void HideDataList()
         {
-            LoginViewModel.IsVisibleDistrictNumberList = false;
-            LoginViewModel.IsVisibleUserNameList = false;
-            UlDistrict.HideDataList();
+            this.loginViewModel.IsVisibleDistrictNumberList = false;
+            this.loginViewModel.IsVisibleUserNameList = false;
+            this.UlDistrict.HideDataList();
         }
+        #endregion
         #endregion
     }
 }

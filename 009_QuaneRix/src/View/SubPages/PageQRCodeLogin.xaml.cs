@@ -5,6 +5,8 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;
 using System.Windows.Threading;
+using MibeRa.CoreHelper.SoftwareHelper;
+using QuaroVia;
 using MibeRa.CoreHelper.UIHelper;
 #endregion
 
@@ -17,12 +19,11 @@ namespace QuaneRix.View.SubPages
     {
         #region ● 变量集
         /// <summary>
-        /// Each QR page has its own view model, unlike the phone page, which uses the shared one.
+        /// Per-page view model, not the shared one from LoginControl.
         /// </summary>
-        private PqLoginViewModel LoginViewModel { get; set; } = new PqLoginViewModel();
+        private PqLoginViewModel loginViewModel = new PqLoginViewModel();
         /// <summary>
-        /// Per instance, so leaving the page through Back stops polling; other exits do not stop
-        /// it.
+        /// Per-instance poll timer; only Back and the status results stop it.
         /// </summary>
         private DispatcherTimer Looper { get; set; }
         private string QrcodeStr { get; set; } = string.Empty;
@@ -35,11 +36,11 @@ namespace QuaneRix.View.SubPages
         public PageQRCodeLogin() : base()
         {
             this.InitializeComponent();
-            LoginControl.Instance.UILanguage(this.Title, LoginViewModel);
-            this.DataContext = this.LoginViewModel;
-            LoginViewModel.TxtTag = LoginViewModel.UISweepCodeInfoContentSweep;
-            LoginViewModel.ImgQRCodeOpacity = 1.0;
-            LoginViewModel.IsVisibleImgQRCodeState = false;
+            LoginControl.Instance.UILanguage(this.Title, this.loginViewModel);
+            this.DataContext = this.loginViewModel;
+            this.loginViewModel.TxtTag = this.loginViewModel.UISweepCodeInfoContentSweep;
+            this.loginViewModel.ImgQRCodeOpacity = 1.0;
+            this.loginViewModel.IsVisibleImgQRCodeState = false;
             (LoginControl.Instance.CurLoginControlBase as QRCodeLoginControl).GetQrcode(this.GetQrcodeResult);
         }
         #endregion
@@ -47,75 +48,74 @@ namespace QuaneRix.View.SubPages
         #region ● 返回登录页点击事件 —— Image_MouseLeftButtonUp(…)
         private void Image_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            TerminateLooper(LoopTick);
+            this.TerminateLooper(LoopTick);
             LoginControl.Instance.PageNavigationCommand(this.Title, LoginControl.Instance.LastPageTab);
         }
         #endregion
         #region ● 获得 二维码 并 轮训 扫码状态
 
-        private void GetQrcodeResult<T>(T result, Foundation.Error error) where T : QuaroVia.LOGetQRcode_OutParam
+        private void GetQrcodeResult<T>(T result, Foundation.Error error) where T : LOGetQRcode_OutParam
         {
-            // isSuccess is a string compared without regard to case; a null isSuccess would throw
-            // here.
+            // isSuccess is a string, compared case-insensitively; a null value throws.
             if (result != null && result.isSuccess.ToLower().Equals("true"))
             {
-                QrcodeStr = result.data;
-                // The scanned value embeds the server code; QrcodeStr keeps the raw code for the
-                // status polls.
+                // The raw code is kept for status polls, while the QR image encodes it inside a
+                // URL.
+                this.QrcodeStr = result.data;
                 string path = QrcodeHelper.Instance.CreateQrcode("https://mgate.example?dalbedex_code=" + result.data);
                 if (System.IO.File.Exists(path))
                 {
-                    LoginViewModel.ImgQRCode = path;
-                    // Restarted, not stacked, so a refreshed code is polled by one timer only.
-                    TerminateLooper(LoopTick);
-                    InitializeLooper(LoopTick);
+                    this.loginViewModel.ImgQRCode = path;
+                    // Restart rather than add, so exactly one timer polls the new code.
+                    this.TerminateLooper(LoopTick);
+                    this.InitializeLooper(LoopTick);
                 }
             }
             else
             {
-                LoginViewModel.ImgQRCodeOpacity = 1.0;
-                LoginViewModel.IsVisibleImgQRCodeState = false;
-                LoginViewModel.TxtTag = MibeRa.CoreHelper.SoftwareHelper.DatabaseHelper.Instance.GetMessageCodeLanguage("Src_E_1004_1", LoginControl.Instance.CurLoginUserModel.UILanguage);
+                this.loginViewModel.ImgQRCodeOpacity = 1.0;
+                this.loginViewModel.IsVisibleImgQRCodeState = false;
+                this.loginViewModel.TxtTag = DatabaseHelper.Instance.GetMessageCodeLanguage("Src_E_1004_1", LoginControl.Instance.CurLoginUserModel.UILanguage);
             }
         }
 
-        private void GetQrcodeLoginStatusResult<T>(T result, Foundation.Error error) where T : QuaroVia.LOCheckQRLogin_OutParam
+        private void GetQrcodeLoginStatusResult<T>(T result, Foundation.Error error) where T : LOCheckQRLogin_OutParam
         {
             try
             {
                 if (result != null && result.isSuccess.ToLower().Equals("true"))
                 {
-                    // 200 logged in, 201 not yet scanned, 202 scanned and waiting for
-                    // confirmation, 203 expired. Other codes keep polling without changing
-                    // anything.
+                    // 200 logged in, 201 waiting for scan, 202 scanned and awaiting confirmation,
+                    // 203 expired; other codes are ignored and polling continues.
                     switch (result.data.code)
                     {
                         case "200":         // 登录
-                            // Stop polling before logging in, so no later tick acts on a closed
+                            // Polling stops before login so no tick runs against the closed
                             // window.
-                            TerminateLooper(LoopTick);
+                            this.TerminateLooper(LoopTick);
                             LoginControl.Instance.Login(result.data.loginid, string.Empty);
-                            LoginControl.Instance.FrmLogin.Close();
+                            // The reply comes on the request's thread: the window is closed on its own.
+                            this.Dispatcher.Invoke(() => LoginControl.Instance.FrmLogin.Close());
                             break;
                         case "201":         // 扫描前
-                            LoginViewModel.TxtTag = LoginViewModel.UISweepCodeInfoContentSweep;
+                            this.loginViewModel.TxtTag = this.loginViewModel.UISweepCodeInfoContentSweep;
                             break;
                         case "202":         // 扫描成功(等待登录)
-                            LoginViewModel.TxtTag = LoginViewModel.UISweepCodeInfoContentSuccess;
-                            LoginViewModel.TxtTag = LoginViewModel.UISweepCodeInfoContentSuccess;
-                            LoginViewModel.ImgQRCodeState = "pack://application:,,,/QuaneRix;component/Resources/PageQRCodeLogin_ImgQRCodeState_Success.png";
-                            LoginViewModel.IsVisibleImgQRCodeState = true;
-                            LoginViewModel.ImgQRCodeOpacity = 0.1;
+                            this.loginViewModel.TxtTag = this.loginViewModel.UISweepCodeInfoContentSuccess;
+                            this.loginViewModel.TxtTag = this.loginViewModel.UISweepCodeInfoContentSuccess;
+                            this.loginViewModel.ImgQRCodeState = "pack://application:,,,/QuaneRix;component/Resources/PageQRCodeLogin_ImgQRCodeState_Success.png";
+                            this.loginViewModel.IsVisibleImgQRCodeState = true;
+                            this.loginViewModel.ImgQRCodeOpacity = 0.1;
                             break;
                         case "203":         // 过期
-                            // Polling stops on expiry; the state image then acts as the refresh
-                            // button, hooked once here and unhooked when clicked.
-                            TerminateLooper(LoopTick);
-                            LoginViewModel.TxtTag = LoginViewModel.UISweepCodeInfoContentInvalidation;
-                            LoginViewModel.ImgQRCodeState = "pack://application:,,,/QuaneRix;component/Resources/PageQRCodeLogin_ImgQRCodeState_Refresh.png";
-                            LoginViewModel.IsVisibleImgQRCodeState = true;
-                            LoginViewModel.ImgQRCodeOpacity = 0.1;
-                            this.ImgQRCodeState.MouseDown += this.ImgQRCodeState_MouseDown;
+                            // After expiry polling stops, and the state image becomes a one-shot
+                            // refresh button.
+                            this.TerminateLooper(LoopTick);
+                            this.loginViewModel.TxtTag = this.loginViewModel.UISweepCodeInfoContentInvalidation;
+                            this.loginViewModel.ImgQRCodeState = "pack://application:,,,/QuaneRix;component/Resources/PageQRCodeLogin_ImgQRCodeState_Refresh.png";
+                            this.loginViewModel.IsVisibleImgQRCodeState = true;
+                            this.loginViewModel.ImgQRCodeOpacity = 0.1;
+                            this.Dispatcher.Invoke(() => this.ImgQRCodeState.MouseDown += this.ImgQRCodeState_MouseDown);
                             break;
                         default:
                             break;
@@ -123,9 +123,8 @@ namespace QuaneRix.View.SubPages
                 }
                 else
                 {
-                    // A failed or empty status reply stops polling for good; the page shows no
-                    // message for it.
-                    TerminateLooper(LoopTick);
+                    // A failed reply ends polling without any message to the user.
+                    this.TerminateLooper(LoopTick);
                 }
             }
             catch (Exception) // 扫码登录 请求二维码码内容 工作时异常
@@ -137,18 +136,18 @@ namespace QuaneRix.View.SubPages
         private void ImgQRCodeState_MouseDown(object sender, MouseButtonEventArgs e)
         {
             (LoginControl.Instance.CurLoginControlBase as QRCodeLoginControl).GetQrcode(this.GetQrcodeResult);
-            // Unhook straight away, so repeated clicks cannot request several codes while one
-            // request is pending.
+            // Unhooked at once so only one new code is requested per expiry.
             this.ImgQRCodeState.MouseDown -= this.ImgQRCodeState_MouseDown;
-            LoginViewModel.IsVisibleImgQRCodeState = false;
-            LoginViewModel.ImgQRCodeOpacity = 1.0;
+            this.loginViewModel.IsVisibleImgQRCodeState = false;
+            this.loginViewModel.ImgQRCodeOpacity = 1.0;
         }
         #endregion
         #region ● 计时器 刷新 UI UiTimer 对象
 
         private void InitializeLooper(EventHandler LoopTick)
         {
-            this.Looper = new DispatcherTimer();
+            // The code arrives on the request's thread; the timer ticks on the page's dispatcher.
+            this.Looper = new DispatcherTimer(DispatcherPriority.Normal, this.Dispatcher);
             this.Looper.Tick += LoopTick;
             this.Looper.Interval = new TimeSpan(0, 0, 0, 1);
             this.Looper.IsEnabled = true;
