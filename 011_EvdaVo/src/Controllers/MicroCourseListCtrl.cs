@@ -2,6 +2,8 @@ using MibeRa.Business.MicroCourse;
 using MibeRa.CoreHelper.SoftwareHelper;
 using MibeRa.Core.Model.CodeTable;
 using DalbedexCommon;
+using UpdateDatabaseHelper = JalraTro.UpdateDatabaseHelper;
+using DatabaseOperationType = JalraTro.DatabaseOperationType;
 using SytaRo;
 using LansaRix.Controllers;
 using LansaRix.Model.CommonSubCtrls;
