@@ -37,7 +37,7 @@ namespace EvdaVo.Contrlers.DealContrls
         }
        
         
-        internal EvdaVo.Cotrols.DealCtrls.MyDalbedex.UcSyncList UcSyncList { get; set; } = null;
+        internal EvdaVo.Cotrols.DealCtrls.MyLuke.UcSyncList UcSyncList { get; set; } = null;
  
         //记录当前微课类型
         private MicroCourseDisplayType dalbedexShowType = MicroCourseDisplayType.ALL;
@@ -46,7 +46,7 @@ namespace EvdaVo.Contrlers.DealContrls
         private DalbedexSyncCtrl()
         {
         }
-        public int Initial(EvdaVo.Cotrols.DealCtrls.MyDalbedex.UcSyncList centerCtrl, string Path, int pagesize)
+        public int Initial(EvdaVo.Cotrols.DealCtrls.MyLuke.UcSyncList centerCtrl, string Path, int pagesize)
         {
             if (centerCtrl == null) return -1;
             UcSyncList = centerCtrl;
@@ -55,7 +55,7 @@ namespace EvdaVo.Contrlers.DealContrls
             centerCtrl.SetData(LstDalbedexModels, pagesize,0);
             return LstDalbedexModels.Count;
         }
-        public int Refresh(EvdaVo.Cotrols.DealCtrls.MyDalbedex.UcSyncList centerCtrl, int currentPage, int pagesize)
+        public int Refresh(EvdaVo.Cotrols.DealCtrls.MyLuke.UcSyncList centerCtrl, int currentPage, int pagesize)
         {
             if (centerCtrl == null) return -1;
 

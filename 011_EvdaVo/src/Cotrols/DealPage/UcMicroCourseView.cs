@@ -2,6 +2,7 @@ using EvdaVo.Contrlers;
 using EvdaVo.Contrlers.DealContrls;
 using EvdaVo.CoreHelper.HardwareHelper;
 using EvdaVo.Cotrols.DealCtrls.MyDalbedex;
+using EvdaVo.Cotrols.DealCtrls.MyLuke;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
