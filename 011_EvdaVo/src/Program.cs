@@ -251,18 +251,7 @@ namespace EvdaVo
                     {
                         try
                         {
-                            QuaneRix.LoginControl.Instance.FrmLogin = new QuaneRix.View.FrmLogin();
-                            ElementHost.EnableModelessKeyboardInterop(QuaneRix.LoginControl.Instance.FrmLogin);
-                            QuaneRix.LoginControl.Instance.FrmLogin.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;
-                            QuaneRix.LoginControl.Instance.FrmLogin.Topmost = true;
-                            QuaneRix.LoginControl.Instance.FrmLogin.ShowDialog();
-                            // Closing the dialog without a successful login ends Main, so the
-                            // program exits.
-                            if (QuaneRix.LoginControl.Instance.IsLoginSuccess)
-                            {
-                                Logger.ErrHandler += new Del_UploadLogHandler(Del_UploadLogHandler);
-                                Application.Run(FrmMain = new FrmMain());
-                            }
+                            ShowLogin();
                         }
                         catch (Exception e)
                         {
@@ -372,18 +361,26 @@ namespace EvdaVo
             {
                 // A failed automatic login falls back to the same login dialog used when no token
                 // is saved.
-                QuaneRix.LoginControl.Instance.FrmLogin = new QuaneRix.View.FrmLogin();
+                ShowLogin();
+            }
+        }
 
-
-                ElementHost.EnableModelessKeyboardInterop(QuaneRix.LoginControl.Instance.FrmLogin);
-                QuaneRix.LoginControl.Instance.FrmLogin.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;
-                QuaneRix.LoginControl.Instance.FrmLogin.Topmost = true;
-                QuaneRix.LoginControl.Instance.FrmLogin.ShowDialog();
-                if (QuaneRix.LoginControl.Instance.IsLoginSuccess)
-                {
-                    Logger.ErrHandler += new Del_UploadLogHandler(Del_UploadLogHandler);
-                    Application.Run(FrmMain = new FrmMain());
-                }
+        /// <summary>
+        /// The interactive login: QuaneRix's WPF login window, then the main window once it reports success.
+        /// Closing the dialog without a successful login ends Main, so the program exits. Kept in a method of
+        /// its own so that Main names no WPF type and runs where WPF does not exist (Mono).
+        /// </summary>
+        private static void ShowLogin()
+        {
+            QuaneRix.LoginControl.Instance.FrmLogin = new QuaneRix.View.FrmLogin();
+            ElementHost.EnableModelessKeyboardInterop(QuaneRix.LoginControl.Instance.FrmLogin);
+            QuaneRix.LoginControl.Instance.FrmLogin.WindowStartupLocation = System.Windows.WindowStartupLocation.CenterScreen;
+            QuaneRix.LoginControl.Instance.FrmLogin.Topmost = true;
+            QuaneRix.LoginControl.Instance.FrmLogin.ShowDialog();
+            if (QuaneRix.LoginControl.Instance.IsLoginSuccess)
+            {
+                Logger.ErrHandler += new Del_UploadLogHandler(Del_UploadLogHandler);
+                Application.Run(FrmMain = new FrmMain());
             }
         }
     }
