@@ -65,6 +65,18 @@ namespace Tests
             Assert.True(done(), "timed out");
         }
 
+        /// <summary>
+        /// The teaching progress is asked for after the user info came; the client refuses a post while
+        /// another is being written, so the chain ends before the next request.
+        /// </summary>
+        static void DownloadBaseInfos()
+        {
+            UserInfoHelper.Jxjd = new AlteVia.VIGetJxjdByOrg_Data();
+            UserInfoHelper.DownloadBaseInfos();
+            WaitFor(() => UserInfoHelper.Jxjd == null);
+            Thread.Sleep(500);
+        }
+
         [Fact]
         public void UserInfoSetsThePhoneAndOnFirstLoginTheSubject()
         {
@@ -78,8 +90,8 @@ namespace Tests
             RecordConfig.Current.LKKm = "";
             ProjectConfig.Instance.LoginPhone = "";
 
-            UserInfoHelper.DownloadBaseInfos();
-            WaitFor(() => ProjectConfig.Instance.LoginPhone == phone && RecordConfig.Current.LKKm == "语文");
+            DownloadBaseInfos();
+            Assert.Equal((phone, "语文"), (ProjectConfig.Instance.LoginPhone, RecordConfig.Current.LKKm));
             Assert.Equal(("03", "07", "13"), (UserInfoHelper.UserInfo.sysUserConfig[0].xd, UserInfoHelper.UserInfo.sysUserConfig[0].nj, UserInfoHelper.UserInfo.sysUserConfig[0].km));
             Assert.True(RecordConfig.Current.IsExit());
 
@@ -87,8 +99,8 @@ namespace Tests
             RecordConfig.Current.LKKm = "mine";
             RecordConfig.Current.Save();
             UserInfoHelper.UserInfo = null;
-            UserInfoHelper.DownloadBaseInfos();
-            WaitFor(() => UserInfoHelper.UserInfo != null);
+            DownloadBaseInfos();
+            Assert.NotNull(UserInfoHelper.UserInfo);
             Assert.Equal("mine", RecordConfig.Current.LKKm);
         }
 
@@ -114,6 +126,59 @@ namespace Tests
             {
                 SeverGlobal.Current.UseServer(fixture.Server.Url);
             }
+        }
+
+        DalbedexModel LocalCourse(string workSpace, string id, string wkid)
+        {
+            string dir = Path.Combine(workSpace, phone, id + "000");
+            Directory.CreateDirectory(dir);
+            foreach (var ext in new[] { ".wav", ".mp4", ".png" })
+                File.WriteAllBytes(Path.Combine(dir, "lk_" + id + ext), new byte[200000]);
+            UpdateDatabaseHelper.InsertSQLData(new Dictionary<string, string>
+            {
+                [Sql_zd.id] = id, [Sql_zd.wkmc] = "Course " + id, [Sql_zd.ml] = dir, [Sql_zd.IniDir] = workSpace, [Sql_zd.wkid] = wkid,
+                [Sql_zd.spwj] = "lk_" + id + ".mp4", [Sql_zd.ypwj] = "lk_" + id + ".wav", [Sql_zd.spfm] = "lk_" + id + ".png",
+                [Sql_zd.sfyzm] = "0", [Sql_zd.cjsj] = "2026-01-06 08:00:00",
+            });
+            return new DalbedexModel { SQLData = UpdateDatabaseHelper.QuerySQLDataList(Sql_zd.id, id).Single(), isLocal = true, id = id };
+        }
+
+        [Fact]
+        public void ACourseAskedWhileAnotherUploadsWaitsItsTurnAndAFailedSaveLetsItGo()
+        {
+            string workSpace = Path.Combine(Path.GetTempPath(), "upload_" + Guid.NewGuid().ToString("N"));
+            made.Add(workSpace);
+            AliFIleUpLoadHelper.Folder = Path.Combine(workSpace, "oss");
+            // The first course names a server record that is not there: the server refuses its save.
+            var first = LocalCourse(workSpace, "20260106080000", "no-such-course");
+            var second = LocalCourse(workSpace, "20260106090000", "");
+            var events = new List<string>();
+            bool secondWaited = false;
+            first.UploadPercentChangedHandler += m =>
+            {
+                lock (events) events.Add("first " + m.status);
+                if (m.status == UploadModel.UploadModelStatus.uploading && !secondWaited)
+                {
+                    second.Upload();
+                    secondWaited = true;
+                }
+            };
+            second.UploadPercentChangedHandler += m => { lock (events) events.Add("second " + m.status); };
+            bool done = false;
+            second.UploadCompletedHandler += () => done = true;
+
+            first.Upload();
+            WaitFor(() => done);
+            lock (events)
+            {
+                int failed = events.IndexOf("first fail");
+                Assert.True(failed >= 0 && failed < events.IndexOf("second uploading"), string.Join(",", events));
+            }
+            Assert.Empty(UpdateDatabaseHelper.QuerySQLDataList(Sql_zd.id, "20260106090000"));
+            // The refused course stays local, its files sent, to be saved again later.
+            Assert.Equal(Sql_zd.spwj, UpdateDatabaseHelper.QuerySQLDataList(Sql_zd.id, "20260106080000").Single()[Sql_zd.scwj]);
+            Assert.Empty(DalbedexCommon.UploadQueue.Instance.queue);
+            Assert.False(DalbedexCommon.UploadQueue.Instance.isupload);
         }
 
         [Fact]
