@@ -130,17 +130,7 @@ namespace Tests
             // before the job runs.
             var recorder = RecorderOperation.Instance;
             ProjectConfig.Instance.DalbeDexName = "Lesson one";
-            Assert.True(recorder.StartRecording(workSpace, 24.0, new Size(320, 240), "USB PnP Audio Device", 3500000));
-            for (int n = 0; n < 30; n++)
-            {
-                using (var bmp = new Bitmap(320, 240))
-                {
-                    using (var g = Graphics.FromImage(bmp)) g.Clear(n % 2 == 0 ? Color.Navy : Color.Orange);
-                    recorder.CreateVideoFrames(bmp);
-                }
-                Thread.Sleep(80);
-            }
-            recorder.EndRecording();
+            Record(30);
             Dictionary<string, string> pending = null;
             int storedJobs = -1;
             operation.StartMergingVideo += Seen;
@@ -166,6 +156,37 @@ namespace Tests
             Assert.Equal(1, storedJobs);
             AssertMerged(Record(pending[Sql_zd.id]));
             WaitFor(() => DatabaseHelper.Instance.GetMicroCourseOperationQueue().Rows.Count == 0);
+        }
+
+        void Record(int frames)
+        {
+            var recorder = RecorderOperation.Instance;
+            Assert.True(recorder.StartRecording(workSpace, 24.0, new Size(320, 240), "USB PnP Audio Device", 3500000));
+            for (int n = 0; n < frames; n++)
+            {
+                using (var bmp = new Bitmap(320, 240))
+                    recorder.CreateVideoFrames(bmp);
+                Thread.Sleep(80);
+            }
+            recorder.EndRecording();
+        }
+
+        [Fact]
+        public void ACancelledRecordingOrOneWithoutAValidVideoIsWipedAndNotSaved()
+        {
+            var recorder = RecorderOperation.Instance;
+            Record(5);
+            string cancelled = recorder.MicroCourseDirPath.Replace('\\', '/');
+            Assert.True(Directory.Exists(cancelled));
+            MicroCourseOperation.Instance.VideoBuild(false, false, false, workSpace);
+            Assert.False(Directory.Exists(cancelled));
+
+            Record(5);
+            string broken = recorder.MicroCourseDirPath.Replace('\\', '/');
+            File.WriteAllText(recorder.MicroCourseVideoPathFile, "not a video");
+            MicroCourseOperation.Instance.VideoBuild(false, true, true, workSpace);
+            Assert.False(Directory.Exists(broken));
+            Assert.Empty(UpdateDatabaseHelper.QuerySQLDataList(Sql_zd.id, ""));
         }
     }
 }
