@@ -58,7 +58,7 @@ namespace Tests
             string folder = "LauncherTest" + Guid.NewGuid().ToString("N");
             string download = Path.Combine(Path.GetTempPath(), folder + ".zip");
             File.WriteAllBytes(download, Zip("PririTia.exe", "new launcher", folder + "/EvdaVo.exe", "new program"));
-            string url = new Uri(download).AbsoluteUri;
+            string url = fixture.Server.Publish(download);
             BackendServer.VersionRecord before = fixture.Server.Backend.Latest;
             fixture.Server.Backend.Latest = new BackendServer.VersionRecord { Version = "9.9.9.9", ExeDownload = url, Status = "991" };
             string tmp = Path.Combine(Application.StartupPath, "tmp");
@@ -92,6 +92,7 @@ namespace Tests
                     Directory.Delete(tmp);
                 }
                 File.Delete(download);
+                File.Delete(Path.Combine(fixture.Server.FilesFolder, Path.GetFileName(download)));
             }
         }
 

@@ -1,6 +1,8 @@
 // Stand-in for the backend HTTP server: starts Server on 127.0.0.1 and runs until Enter (or until killed).
-//   mono BackendServer.exe [port] [latest-version exe-download-url [991|992]]
+//   mono BackendServer.exe [port] [latest-version exe-download [991|992]]
+// exe-download is an address, or a local file that the server then hands out as /files/<its name>.
 using System;
+using System.IO;
 using System.Threading;
 
 namespace BackendServer
@@ -15,7 +17,7 @@ namespace BackendServer
                 server.Backend.Latest = new VersionRecord
                 {
                     Version = args[1],
-                    ExeDownload = args[2],
+                    ExeDownload = File.Exists(args[2]) ? server.Publish(args[2]) : args[2],
                     Status = args.Length > 3 ? args[3] : "992",
                 };
             }

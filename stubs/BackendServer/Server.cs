@@ -1,6 +1,7 @@
 // Stand-in for the backend HTTP server that EvvoZa.SeverGlobal names (host, backstage): a small HTTP/1.1
 // server on 127.0.0.1 that hands each request's JSON body (or none) to Backend and writes its JSON reply,
-// with the "token" reply header when Backend issues one; unknown paths get 404. One request per
+// with the "token" reply header when Backend issues one; a GET of /files/<name> hands out a file kept in FilesFolder
+// (the program's published downloads); unknown paths get 404. One request per
 // connection (the client sends Connection: close). It is written on TcpListener because Mono's
 // HttpListener answers 411 to a POST without Content-Length, which the client's ExecuteBackstage sends.
 using System;
@@ -26,6 +27,11 @@ namespace BackendServer
         /// </summary>
         public string Url { get; }
 
+        /// <summary>
+        /// The folder whose files GET /files/&lt;name&gt; hands out.
+        /// </summary>
+        public string FilesFolder { get; set; } = Path.Combine(Path.GetTempPath(), "BackendServerFiles");
+
         public Server(int port)
         {
             Url = "http://127.0.0.1:" + port;
@@ -39,6 +45,16 @@ namespace BackendServer
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             return port;
+        }
+
+        /// <summary>
+        /// Copies a file into FilesFolder; returns the address it is handed out at.
+        /// </summary>
+        public string Publish(string file)
+        {
+            Directory.CreateDirectory(FilesFolder);
+            File.Copy(file, Path.Combine(FilesFolder, Path.GetFileName(file)), true);
+            return Url + "/files/" + Uri.EscapeDataString(Path.GetFileName(file));
         }
 
         public void Start()
@@ -95,9 +111,19 @@ namespace BackendServer
                         if (n == 0) throw new EndOfStreamException();
                         read += n;
                     }
+                    string path = requestLine[1].Split('?')[0];
+                    if (requestLine[0] == "GET" && path.StartsWith("/files/"))
+                    {
+                        string file = Path.Combine(FilesFolder, Path.GetFileName(Uri.UnescapeDataString(path)));
+                        bool found = File.Exists(file);
+                        byte[] content = found ? File.ReadAllBytes(file) : new byte[0];
+                        Write(stream, (found ? "HTTP/1.1 200 OK" : "HTTP/1.1 404 Not Found") + "\r\nContent-Type: application/octet-stream\r\nContent-Length: "
+                            + content.Length + "\r\nConnection: close\r\n\r\n", content);
+                        return;
+                    }
                     string text = Encoding.UTF8.GetString(body);
                     var json = (string.IsNullOrWhiteSpace(text) ? null : JToken.Parse(text)) as JObject ?? new JObject();
-                    Reply reply = Backend.Handle(requestLine[1].Split('?')[0], json);
+                    Reply reply = Backend.Handle(path, json);
                     if (reply == null)
                     {
                         Write(stream, "HTTP/1.1 404 Not Found\r\nContent-Length: 0\r\nConnection: close\r\n\r\n", new byte[0]);
