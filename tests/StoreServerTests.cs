@@ -30,6 +30,7 @@ namespace Tests
         readonly BackendServerFixture fixture;
         readonly string phone = "136" + Guid.NewGuid().ToString("N").Substring(0, 8);
         readonly List<string> made = new List<string>();
+        readonly string ossFolder = AliFIleUpLoadHelper.Folder;
 
         public StoreServerTests(BackendServerFixture fixture)
         {
@@ -43,6 +44,7 @@ namespace Tests
 
         public void Dispose()
         {
+            AliFIleUpLoadHelper.Folder = ossFolder;
             foreach (var path in made)
             {
                 if (Directory.Exists(path)) Directory.Delete(path, true);
