@@ -1,4 +1,5 @@
 using DalbedexCommon;
+using EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls;
 using EvdaVo.UItool;
 using System;
 using System.Drawing;
@@ -87,7 +88,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls
         /// 初始化微课信息  同步的微课不用admin_status
         /// </summary>
         /// <param name="data"></param>
-        public void initial( dalbedexModel data)
+        public void initial( DalbedexModel data)
         {
             // Titles longer than 50 by StrLength are cut to 50 with "..." added.
             string title = data.sqlData["wkmc"];

@@ -3,6 +3,7 @@ using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
 using DalbedexCommon;
+using EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls;
 using EvdaVo.CoreHelper.UIHelper;
 using EvdaVo.Properties;
 using DalbedexUtility;
