@@ -2,7 +2,7 @@ namespace EvdaVo.MsgForms
 {
     partial class WordForm
     {
-        private EvdaVo.Cotrols.DealCtrls.LukeRecorder.subCtrls.CEditWord lword;
+        private EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls.CEditWord lword;
         private System.Windows.Forms.Label wordshow;
         private System.ComponentModel.IContainer components = null;
 
@@ -17,7 +17,7 @@ namespace EvdaVo.MsgForms
 
         private void InitializeComponent()
         {
-            this.lword = new EvdaVo.Cotrols.DealCtrls.LukeRecorder.subCtrls.CEditWord();
+            this.lword = new EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls.CEditWord();
             this.wordshow = new System.Windows.Forms.Label();
             this.SuspendLayout();
             // 
