@@ -1,6 +1,8 @@
 using EvdaVo.Core.Model.ShapeObject;
 using EvdaVo.Cotrols.DealCtrls.LukeRecorder;
 using EvdaVo.Cotrols.DealCtrls.LukeRecorder.subCtrls;
+using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder;
+using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls;
 using EvdaVo.Protocol;
 using System;
 using System.Collections.Generic;

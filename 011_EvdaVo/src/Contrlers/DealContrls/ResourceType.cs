@@ -9,9 +9,10 @@ using System.Windows.Forms;
 using EvdaVo;
 using EvdaVo.Contrlers.DealContrls;
 using EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls;
-using LukeUtility;
+using DalbedexUtility;
 using System.IO;
 using EvdaVo.Cotrols.DealCtrls.LukeRecorder.subCtrls;
+using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls;
 using EvdaVo.Global;
 using EvdaVo.CoreHelper;
 namespace EvdaVo.Contrlers.DealContrls
@@ -59,23 +60,23 @@ namespace EvdaVo.Contrlers.DealContrls
 
     //图片cotrol
     [Serializable]
-    public class LukeImg
+    public class DalbedexImg
     {
         public int Width;//宽度
         public int Height;//高度
         public int BgTye;//背景是棋盘还是白板
         public byte[] FColorData;//前景色数据
 
-        public LukeImg(int BgTye)
+        public DalbedexImg(int BgTye)
         {
             this.BgTye = BgTye;
         }
-        public LukeImg(string filename)
+        public DalbedexImg(string filename)
         {
             Transform(filename);
         }
 
-        public LukeImg(Bitmap bitmap)
+        public DalbedexImg(Bitmap bitmap)
         {
             GetDataFromImg(bitmap);
         }
@@ -176,7 +177,7 @@ namespace EvdaVo.Contrlers.DealContrls
     /// 此类对应在CEditPic的原始数据。可以被序列化。
     /// </summary>
     [Serializable]
-    public class LukeCtrlBase
+    public class DalbedexCtrlBase
     {
         /// <summary>
         /// Identity of the item within its page; ChangeData and Remove match records on it, and
@@ -194,9 +195,9 @@ namespace EvdaVo.Contrlers.DealContrls
     /// 此类对应在CEditPic的原始数据。可以被序列化。
     /// </summary>
     [Serializable]
-    public class LukeImgCtrl : LukeCtrlBase
+    public class DalbedexImgCtrl : DalbedexCtrlBase
     {
-        public LukeImg Img;//图片的背景
+        public DalbedexImg Img;//图片的背景
         public int FrameColor;
         public int FrameWidth;
         /// <summary>
@@ -224,7 +225,7 @@ namespace EvdaVo.Contrlers.DealContrls
             };
 
             if (selCtrl.picbx.bitback != null)
-                this.Img = new LukeImg(selCtrl.picbx.bitback);
+                this.Img = new DalbedexImg(selCtrl.picbx.bitback);
             this.drawObjectEraseData = selCtrl.drawObjModifyData;
             this.IsExist = selCtrl.IsExist;
             this.BeforeBound = selCtrl.BeforeBound;
@@ -262,7 +263,7 @@ namespace EvdaVo.Contrlers.DealContrls
     /// 此类对应在CEditDraw的原始数据。可以被序列化。
     /// </summary>
     [Serializable]
-    public class LukeDrawCtrl : LukeImgCtrl
+    public class DalbedexDrawCtrl : DalbedexImgCtrl
     {
         public DrawObjectBack? drawObjectBack = null;
         public ImgData imgData = null;
@@ -447,7 +448,7 @@ namespace EvdaVo.Contrlers.DealContrls
     /// 此类对应在CEditText的原始数据。可以被序列化。
     /// </summary>
     [Serializable]
-    public class LukeTextCtrl : LukeCtrlBase
+    public class DalbedexTextCtrl : DalbedexCtrlBase
     {
         public bool IsLable = false;
 
@@ -532,17 +533,17 @@ namespace EvdaVo.Contrlers.DealContrls
     /// 此类对应工作台的工作区。
     /// </summary>
     [Serializable]
-    public class LukeSourePage
+    public class DalbedexSourePage
     {
 
         public string PicName = string.Empty;//页面名字
         public int maxIndex = 0;//当前记录编号
-        public LukeImg BackImg;//背景图片
+        public DalbedexImg BackImg;//背景图片
         public bool IsHasePErase = false;
         public int backcolor = -102;
         public int ImagType = -1;//背景是否为棋盘背景图，是为1，否为-1
-        public List<LukeCtrlBase> lukeImg = new List<LukeCtrlBase>();
-        public LukeImg Img;
+        public List<DalbedexCtrlBase> dalbedexImg = new List<DalbedexCtrlBase>();
+        public DalbedexImg Img;
         /// <summary>
         /// Static counter for unnamed pages: it starts at 0 in each process, so a new unnamed page
         /// can reuse an existing file name and overwrite it.
@@ -563,47 +564,47 @@ namespace EvdaVo.Contrlers.DealContrls
                 Directory.CreateDirectory(GLobalRecord.WorkPicPath);
 
             xmlpath = Path.Combine(GLobalRecord.WorkDBPath, string.Format("LPG{0}.xml", this.PicName));
-            SerializableClass.Save<LukeSourePage>(this, xmlpath);
+            SerializableClass.Save<DalbedexSourePage>(this, xmlpath);
         }
         public void Remove(int indexi)
         {
             // Removes every record with that index, not only the first.
-            this.lukeImg = this.lukeImg.Where(o => o.index != indexi).ToList();
+            this.dalbedexImg = this.dalbedexImg.Where(o => o.index != indexi).ToList();
         }
         /// <summary>
         /// 此函数对应全部页面的清楚数据的操作
         /// </summary>
         public void Clear()
         {
-            this.lukeImg.Clear();
+            this.dalbedexImg.Clear();
         }
         /// <summary>
         /// 改变添加控件之后的数据域
         /// </summary>
         /// <param name="newdata"></param>
-        public void ChangeData(LukeCtrlBase newdata)
+        public void ChangeData(DalbedexCtrlBase newdata)
         {
-            ChangeData<LukeCtrlBase>(ref lukeImg, newdata);
+            ChangeData<DalbedexCtrlBase>(ref dalbedexImg, newdata);
         }
         /// <summary>
         /// 加载对象
         /// </summary>
         /// <param name="picname"></param>
         /// <returns></returns>
-        public static LukeSourePage Load(string picname)
+        public static DalbedexSourePage Load(string picname)
         {
             string xmlpath = Path.Combine(GLobalRecord.WorkDBPath, string.Format("LPG{0}.xml", picname));
             if (File.Exists(xmlpath))
             {
                 // An existing file is loaded as is; a missing file gives a fresh empty page with
                 // that name, which is not written until Save.
-                LukeSourePage lsoucepage = SerializableClass.Load<LukeSourePage>(xmlpath);
+                DalbedexSourePage lsoucepage = SerializableClass.Load<DalbedexSourePage>(xmlpath);
 
                 return lsoucepage;
             }
             else
             {
-                LukeSourePage lsoucepage = new LukeSourePage()
+                DalbedexSourePage lsoucepage = new DalbedexSourePage()
                 {
                     PicName = picname,
                 };
@@ -634,7 +635,7 @@ namespace EvdaVo.Contrlers.DealContrls
         /// Replaces the first record with the same index in place, keeping its position; otherwise
         /// the record is appended.
         /// </summary>
-        private void ChangeData<T>(ref List<T> OldData, T newdata) where T : LukeCtrlBase
+        private void ChangeData<T>(ref List<T> OldData, T newdata) where T : DalbedexCtrlBase
         {
             bool isActiveEvent = false;
             int indexi = 0;
@@ -816,8 +817,8 @@ namespace EvdaVo.Contrlers.DealContrls
     class UserActionCtrl
     {
         public int ActionIndexi = 0;
-        public E_UserAction UAction = E_UserAction.None;
-        public E_UserAction CtrlAction = CoreHelper.E_UserAction.None;
+        public E_UserAction UAction = E_UserAction.NONE;
+        public E_UserAction CtrlAction = E_UserAction.NONE;
         public List<string> PointToCtrlNames = new List<string>();
         public CEditbase Ctrol = null;
         public MODIFYPROP ModifyProp = MODIFYPROP.NONE;

@@ -57,13 +57,10 @@ namespace EvdaVo.MsgForms.Msgctrls
         {
             switch (action?.PenAction)
             {
-                case E_PEN_ACTION.RECORD_CONTINUE:
+                case E_PEN_ACTION.Start:
                     CloseHandler(DialogResult.Cancel);
                     break;
-                case E_PEN_ACTION.STORE_LOCAL_CANCEL:
-                    CloseHandler(DialogResult.Cancel);
-                    break;
-                case E_PEN_ACTION.STORE_LOCAL_OK:
+                case E_PEN_ACTION.Stop:
                     CloseHandler(DialogResult.OK);
                     break;
             }

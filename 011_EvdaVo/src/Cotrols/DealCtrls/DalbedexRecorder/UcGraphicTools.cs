@@ -7,6 +7,7 @@ using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls;
 using EvdaVo.Global;
 using EvdaVo.MsgForms;
 using EvdaVo.Protocol;
+using SytaRo;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -794,7 +795,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder
                     switch (action.PenAction)
                     {
                         // Lifting the pen returns to the pointer so the mouse can select again.
-                        case VeldaVo.E_PEN_ACTION.E_PEN_ACTION_PENUP://笔抬起
+                        case VeldaVo.SmartPenHelper.E_PEN_ACTION.Pointer://笔抬起
                             SetGraphicIcon(PicPointer);
                             PictureBox_Click(PicPointer, null);
                             break;

@@ -8,6 +8,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using EvdaVo.Cotrols.DealCtrls.LukeRecorder.subCtrls;
 namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
 {
     public class CCommbinSel : UserControl

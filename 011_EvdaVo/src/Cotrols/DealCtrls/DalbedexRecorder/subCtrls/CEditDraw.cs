@@ -55,7 +55,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
             dobj.DrawTypeNum = img.DrawPointerType;
             // Marker strokes keep the chosen RGB but take alpha 120 of 255, so they paint
             // translucent, and use a fixed width of 20 whatever img.PenWidth says.
-            if (dobj.DrawTypeNum == LansaRix.EPaintUtils.DrawPointerType.DrawMarker)
+            if (dobj.DrawTypeNum == DrawPointerType.DrawMarker)
             {
                 dobj.PenColor = Color.FromArgb(120, color.R, color.G, color.B);
                 dobj.PenWidth = 20;
@@ -111,7 +111,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
                 bool isMarker = false;
                 if (this.dobj != null)
                 {
-                    if (dobj.DrawTypeNum == LansaRix.EPaintUtils.DrawPointerType.DrawMarker)
+                    if (dobj.DrawTypeNum == DrawPointerType.DrawMarker)
                     {
                         isMarker = true;
                     }

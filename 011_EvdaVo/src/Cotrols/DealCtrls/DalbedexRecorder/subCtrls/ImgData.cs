@@ -46,6 +46,36 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
             return Pbit;
         }
 
+        /// <summary>
+        /// 把记录的像素以画笔颜色叠画到 bit 上，偏移 offset；超出 bit 的点不画
+        /// </summary>
+        public unsafe void DrawImgFromData(Bitmap bit, Color PenColor, Point offset)
+        {
+            if (bit == null || DataErasesX == null) return;
+            BitmapData bmpData = bit.LockBits(new Rectangle(0, 0, bit.Width, bit.Height), ImageLockMode.ReadWrite, PixelFormat.Format32bppArgb);
+            byte* ptr = (byte*)(bmpData.Scan0.ToPointer());
+            for (int i = 0; i < DataErasesX.Length; i++)
+            {
+                int x = DataErasesX[i] + offset.X, y = DataErasesY[i] + offset.Y;
+                if (x < 0 || y < 0 || x >= bit.Width || y >= bit.Height) continue;
+                int curpos = y * bmpData.Stride + x * 4;
+                double t = Transport[i] / 255.0;
+                AddColor(ref ptr[curpos + 0], PenColor.B, t);
+                AddColor(ref ptr[curpos + 1], PenColor.G, t);
+                AddColor(ref ptr[curpos + 2], PenColor.R, t);
+                AddTran(ref ptr[curpos + 3], t);
+            }
+            bit.UnlockBits(bmpData);
+        }
+
+        /// <summary>
+        /// 屏幕批注层上的叠画（同 DrawImgFromData）
+        /// </summary>
+        public void DrawImgFromDataSc(Bitmap bit, Color PenColor, Point offset)
+        {
+            DrawImgFromData(bit, PenColor, offset);
+        }
+
         private void AddColor(ref byte a, byte b, double t)
         {
             // Linear blend from a toward b by weight t; t=0.25, a=200, b=40 gives 160.
