@@ -37,7 +37,7 @@ namespace EvdaVo.Contrlers.DealContrls
         }
        
         
-        internal EvdaVo.Cotrols.DealCtrls.MyDalbedex.UcSyncList UcSyncList { get; set; } = null;
+        internal EvdaVo.Cotrols.DealCtrls.MyLuke.UcSyncList UcSyncList { get; set; } = null;
  
         //记录当前微课类型
         private MicroCourseDisplayType dalbedexShowType = MicroCourseDisplayType.ALL;
@@ -46,7 +46,7 @@ namespace EvdaVo.Contrlers.DealContrls
         private DalbedexSyncCtrl()
         {
         }
-        public int Initial(EvdaVo.Cotrols.DealCtrls.MyDalbedex.UcSyncList centerCtrl, string Path, int pagesize)
+        public int Initial(EvdaVo.Cotrols.DealCtrls.MyLuke.UcSyncList centerCtrl, string Path, int pagesize)
         {
             if (centerCtrl == null) return -1;
             UcSyncList = centerCtrl;
@@ -55,7 +55,7 @@ namespace EvdaVo.Contrlers.DealContrls
             centerCtrl.SetData(LstDalbedexModels, pagesize,0);
             return LstDalbedexModels.Count;
         }
-        public int Refresh(EvdaVo.Cotrols.DealCtrls.MyDalbedex.UcSyncList centerCtrl, int currentPage, int pagesize)
+        public int Refresh(EvdaVo.Cotrols.DealCtrls.MyLuke.UcSyncList centerCtrl, int currentPage, int pagesize)
         {
             if (centerCtrl == null) return -1;
 
@@ -90,7 +90,7 @@ namespace EvdaVo.Contrlers.DealContrls
         /// </summary>
         private void GetData()
         {
-            var dt = DalbedexCommon.UpdateDatabaseHelper.QuerySQLDataList("id", "");
+            var dt = JalraTro.UpdateDatabaseHelper.QuerySQLDataList("id", "");
             Dictionary<string, DalbedexModel> dict = new Dictionary<string, DalbedexModel>();
 
             //已上传的列表中的数据
@@ -273,7 +273,7 @@ namespace EvdaVo.Contrlers.DealContrls
                 {
                     // The database row is deleted before the list entry, using the row id rather
                     // than the model id.
-                    DalbedexCommon.UpdateDatabaseHelper.DeleteSQLData(LstDalbedexModels[i].SQLData["id"]);
+                    JalraTro.UpdateDatabaseHelper.DeleteSQLData(LstDalbedexModels[i].SQLData["id"]);
                     LstDalbedexModels.RemoveAt(i);
                     dodeled = true;
                 }
@@ -287,7 +287,7 @@ namespace EvdaVo.Contrlers.DealContrls
             {
                 if (LstDalbedexModels[i].SQLData["id"].Equals(id))
                 {
-                    DalbedexCommon.UpdateDatabaseHelper.DeleteSQLData(id);
+                    JalraTro.UpdateDatabaseHelper.DeleteSQLData(id);
                     LstDalbedexModels.RemoveAt(i);
                     dodeled = true;
                     // Only the first match is removed, so a repeated id leaves later copies in the

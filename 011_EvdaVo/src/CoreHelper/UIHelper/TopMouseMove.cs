@@ -4,74 +4,56 @@ using System.Windows.Forms;
 namespace EvdaVo.CoreHelper.UIHelper
 {
     /// <summary>
-    /// 拖动控件时移动它所在的顶级窗体（标题栏、工具条拖动）
+    /// Lets the user drag the window a control stands in (a title bar, a tool bar) by that control.
     /// </summary>
     public class TopMouseMove
     {
-        private readonly Control handle;
-
-        private Point downPoint;
-
+        private readonly Control control;
+        // Cursor position relative to the window while the left button is down.
+        private Point offset;
         private bool isDown;
 
-        public TopMouseMove(Control handle)
+        public TopMouseMove(Control control)
         {
-            this.handle = handle;
-            handle.MouseDown += Handle_MouseDown;
-            handle.MouseMove += Handle_MouseMove;
-            handle.MouseUp += Handle_MouseUp;
+            this.control = control;
+            control.MouseDown += Control_MouseDown;
+            control.MouseMove += Control_MouseMove;
+            control.MouseUp += Control_MouseUp;
         }
 
-        private void Handle_MouseDown(object sender, MouseEventArgs e)
-        {
-            if (e.Button != MouseButtons.Left) return;
-            isDown = true;
-            downPoint = Control.MousePosition;
-        }
-
-        private void Handle_MouseMove(object sender, MouseEventArgs e)
-        {
-            if (!isDown) return;
-            Form form = handle.FindForm();
-            if (form == null) return;
-            Point cur = Control.MousePosition;
-            form.Location = new Point(form.Left + cur.X - downPoint.X, form.Top + cur.Y - downPoint.Y);
-            downPoint = cur;
-        }
-
-        private void Handle_MouseUp(object sender, MouseEventArgs e)
-        {
-            isDown = false;
-        }
-
+        /// <summary>
+        /// The control no longer moves its window.
+        /// </summary>
         public void UnRegister()
         {
-            handle.MouseDown -= Handle_MouseDown;
-            handle.MouseMove -= Handle_MouseMove;
-            handle.MouseUp -= Handle_MouseUp;
+            control.MouseDown -= Control_MouseDown;
+            control.MouseMove -= Control_MouseMove;
+            control.MouseUp -= Control_MouseUp;
         }
-    }
 
-    /// <summary>
-    /// 拖动控件时在父容器中移动该控件
-    /// </summary>
-    public class TopMouseMoveCtrl
-    {
-        private Point downPoint;
-
-        private bool isDown;
-
-        public TopMouseMoveCtrl(Control ctrl)
+        private void Control_MouseDown(object sender, MouseEventArgs e)
         {
-            ctrl.MouseDown += (s, e) => { if (e.Button == MouseButtons.Left) { isDown = true; downPoint = Control.MousePosition; } };
-            ctrl.MouseMove += (s, e) =>
+            Form form = control.FindForm();
+            if (e.Button != MouseButtons.Left || form == null)
             {
-                if (!isDown) return;
-                Point cur = Control.MousePosition;
-                ctrl.Location = new Point(ctrl.Left + cur.X - downPoint.X, ctrl.Top + cur.Y - downPoint.Y);
-                downPoint = cur;
-            };
-            ctrl.MouseUp += (s, e) => isDown = false;
+                return;
+            }
+            isDown = true;
+            offset = new Point(Cursor.Position.X - form.Left, Cursor.Position.Y - form.Top);
+        }
+
+        private void Control_MouseMove(object sender, MouseEventArgs e)
+        {
+            Form form = control.FindForm();
+            if (isDown && e.Button == MouseButtons.Left && form != null && form.WindowState == FormWindowState.Normal)
+            {
+                form.Location = new Point(Cursor.Position.X - offset.X, Cursor.Position.Y - offset.Y);
+            }
+        }
+
+        private void Control_MouseUp(object sender, MouseEventArgs e)
+        {
+            isDown = false;
         }
     }
 }

@@ -2,6 +2,7 @@ using EvdaVo.Contrlers;
 using EvdaVo.Contrlers.DealContrls;
 using EvdaVo.CoreHelper.HardwareHelper;
 using EvdaVo.Cotrols.DealCtrls.MyDalbedex;
+using EvdaVo.Cotrols.DealCtrls.MyLuke;
 using System;
 using System.ComponentModel;
 using System.Drawing;
@@ -243,7 +244,7 @@ namespace EvdaVo.Cotrols.DealPage
         /// </summary>
         private static void VerifyDocuments()
         {
-            var lstDic = DalbedexCommon.UpdateDatabaseHelper.QuerySQLDataList("id", "");
+            var lstDic = JalraTro.UpdateDatabaseHelper.QuerySQLDataList("id", "");
 
             for (int i = 0; i < lstDic.Count; i++)
             {
