@@ -1,4 +1,5 @@
 using EvdaVo.Cotrols.DealCtrls.LukeRecorder.subCtrls;
+using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls;
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;

@@ -28,7 +28,7 @@ namespace EvdaVo.Contrlers.DealContrls
             foreach (var item in Enum.GetValues(typeof(DrawPointerType)))
                 CurDrawSource.Add((DrawPointerType)item, new BrushModal());
             // The marker is thicker than the default brush so its strokes read as highlights.
-            CurDrawSource[DrawPointerType.DrawMarker].Thickness = 20.0F; //默认马克笔20；
+            CurDrawSource[DrawPointerType.DrawMarker].Thickness = 20; //默认马克笔20；
         }
 
     }

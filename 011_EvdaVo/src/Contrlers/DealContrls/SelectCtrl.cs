@@ -16,7 +16,7 @@ namespace EvdaVo.Contrlers.DealContrls
 
         public event EventHandler RefreshPreImgHandler;
 
-        public PageModal pageModal;//总页数
+        public Core.Model.UIObject.PageModal pageModal;//总页数
 
 
         #region SetData
@@ -39,7 +39,7 @@ namespace EvdaVo.Contrlers.DealContrls
         /// <param name="pagesize"></param>
         public void Intial(int all, int pagesize)
         {
-            this.pageModal = new PageModal(all, pagesize);
+            this.pageModal = new Core.Model.UIObject.PageModal(all, pagesize);
         }
 
         /// <summary>

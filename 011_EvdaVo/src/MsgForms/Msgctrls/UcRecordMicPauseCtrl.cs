@@ -6,6 +6,7 @@ using EvdaVo.Contrlers.DealContrls;
 using EvdaVo.Core.Interface.LukeHelper;
 using EvdaVo.Cotrols.DealCtrls.LukeRecorder;
 using System;
+using VeldaVo.SmartPenHelper;
 using System.Drawing;
 using System.Windows.Forms;
 

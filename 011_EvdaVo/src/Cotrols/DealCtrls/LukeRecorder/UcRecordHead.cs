@@ -723,7 +723,7 @@ namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder
                 {
                     // When StartRecording returns false, the lambda returns here. The button stays
                     // in its start state, the timer is not started and isCanClickSt is not reset.
-                    bool isRecord = VideoRecorderHelper.StartRecording(GlobalMicroCourseVideo.MyLukeDir, GetLanguage());
+                    bool isRecord = VideoRecorderHelper.StartRecording(GlobalMicroCourseVideo.MyDalbedexDir, GetLanguage());
                     if (isRecord)
                     {
                         Interlocked.Exchange(ref this.timeStatus, 0);
@@ -1392,7 +1392,7 @@ namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder
                 // are switched back to the pen tool before the data is handled.
                 if (InsertImg.DrawType != DrawPointerType.DrawPen && (InsertImg.DrawType == DrawPointerType.DrawText || InsertImg.DrawType == DrawPointerType.InsertPic
                     || InsertImg.DrawType == DrawPointerType.ModifyBackground || InsertImg.DrawType == DrawPointerType.Other
-                    || InsertImg.DrawType == DrawPointerType.DrawEraser || (InsertImg.DrawType == DrawPointerType.DrawPen && DotData.Data.TouchType == DotTouchType.Up && DotData.MouseAction == DotAction.Drawing)))
+                    || InsertImg.DrawType == DrawPointerType.DrawEraser || (InsertImg.DrawType == DrawPointerType.DrawPen && DotData.Data.TouchType == TouchAction.Up && DotData.MouseAction == DotAction.Drawing)))
                     this.E_PenChsHandler?.Invoke(null);
 
                 // With PowerPoint in Office, the presentation's own pen is enabled once.

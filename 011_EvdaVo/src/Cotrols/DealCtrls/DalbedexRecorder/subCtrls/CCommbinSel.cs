@@ -3,7 +3,6 @@ using SytaRo;
 using EvdaVo.Contrlers;
 using EvdaVo.CoreHelper.UIHelper;
 using EvdaVo.Protocol;
-using EvdaVo.Utility;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -61,7 +60,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
                 {
                     // A pick becomes the remembered fallback only in 按支持语言 mode. Clearing
                     // ischangedble stops CheckedbyStr from replacing this choice with simpleback.
-                    if ((E_LANSHOWSTYLE)ProjectConfig.Instance.LanShowStyle == E_LANSHOWSTYLE.按支持语言)
+                    if ((E_LANSHOWSTYLE)ProjectConfig.Instance.LanShowStyle == E_LANSHOWSTYLE.SINGLE_LAN)
                     {
                         this.ischangedble = false;
                         this.simpleback = child.SimpleText;
@@ -118,7 +117,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
             {
                 if (lan == "En")
                 {
-                    if ((E_LANSHOWSTYLE)ProjectConfig.Instance.LanShowStyle == E_LANSHOWSTYLE.固定英语)
+                    if ((E_LANSHOWSTYLE)ProjectConfig.Instance.LanShowStyle == E_LANSHOWSTYLE.DOUBLE_LAN)
                     {
                         this.LblLanguage.Text = "English-中文";
                     }
@@ -150,7 +149,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
 
                     }
 
-                    if ((E_LANSHOWSTYLE)ProjectConfig.Instance.LanShowStyle == E_LANSHOWSTYLE.固定英语)
+                    if ((E_LANSHOWSTYLE)ProjectConfig.Instance.LanShowStyle == E_LANSHOWSTYLE.DOUBLE_LAN)
                         this.LblLanguage.Text = "中文-English";
                     else
                     {
@@ -168,7 +167,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
                 }
                 // 按支持语言 mode remembers the code just shown. Other modes arm ischangedble, so the
                 // next call brings back simpleback.
-                if ((E_LANSHOWSTYLE)ProjectConfig.Instance.LanShowStyle == E_LANSHOWSTYLE.按支持语言)
+                if ((E_LANSHOWSTYLE)ProjectConfig.Instance.LanShowStyle == E_LANSHOWSTYLE.SINGLE_LAN)
                 {
 
                     this.simpleback = this.SimpleText;

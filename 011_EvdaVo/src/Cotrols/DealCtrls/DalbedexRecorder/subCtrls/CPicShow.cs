@@ -1,4 +1,5 @@
 using EvdaVo.CoreHelper;
+using UIHelper = EvdaVo.CoreHelper.UIHelper;
 using DalbedexUtility;
 using System;
 using System.Drawing;
