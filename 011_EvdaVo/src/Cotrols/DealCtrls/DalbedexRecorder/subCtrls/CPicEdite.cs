@@ -215,21 +215,21 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
                     break;
                 case LKRECORD.ADDPAGE:
                 case LKRECORD.NEWPAGE:
+                    // 当前页先保存（页列表更新它的缩略图），再换成一张新页；新页无名时保存时取名
                     DrawRefresh();
-                    this.Controls.Clear();
+                    this.EditCtrl.SaveThisPage();
+                    RemoveElements();
                     this.Image = null;
-                    this.BackgroundImage = null;
-                    this.Tag = -1;
-                    Pgname = page.pathname ?? string.Empty;
-                    DalbedexSourePage newpg = new DalbedexSourePage() { PicName = Pgname };
+                    DalbedexSourePage newpg = new DalbedexSourePage() { PicName = page.pathname ?? string.Empty };
                     this.EditCtrl.ShowPage(ref newpg);
                     this.EditCtrl.CreateNewPage(true, page.IsMouse);
+                    Pgname = newpg.PicName;
                     break;
                 case LKRECORD.EDITPAGE:
                     DrawRefresh();
                     Pgname = page.pathname ?? string.Empty;
                     DalbedexSourePage pg = DalbedexSourePage.Load(Pgname);
-                    this.Controls.Clear();
+                    RemoveElements();
                     this.Image = null;
                     this.EditCtrl.ShowPage(ref pg);
                     break;
@@ -239,7 +239,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
                 case LKRECORD.DELETEALL:
                     DrawRefresh();
                     this.EditCtrl.ClearCtrl();
-                    this.Controls.Clear();
+                    RemoveElements();
                     this.Image = null;
                     this.Invalidate();
                     break;
@@ -247,6 +247,19 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
                     this.EditCtrl.RenderLays();
                     break;
             }
+        }
+
+        /// <summary>
+        /// 换页时移走本页元素，不记入撤销历史
+        /// </summary>
+        private void RemoveElements()
+        {
+            this.ControlRemoved -= this.EditCtrl.Ctrl_ControlRemoved;
+            for (int i = this.Controls.Count - 1; i >= 0; i--)
+            {
+                if (this.Controls[i] is CEditbase) this.Controls.RemoveAt(i);
+            }
+            this.ControlRemoved += this.EditCtrl.Ctrl_ControlRemoved;
         }
         #endregion
 
