@@ -91,6 +91,8 @@ namespace EvdaVo.Cotrols.DealPage
             RecordHead.EndLukeHandler += RecordHead_EndLukeHandler;
             RecordHead.E_ShowWordLukeHandler += FrmSubtitle.Instance.E_ShowWordDalbedexHandler;
             RecordHead.E_ShowDrawSethandler += RecordHead_E_ShowDrawSethandler;
+            RecordHead.RecievePenDrawDotData += RecordHead_RecievePenDrawDotData;
+            RecordHead.SendCmdCodeToView += RecordHead_SendCmdCodeToView;
             RecordCtrl.Current.E_GetCtrlImgHandler += Current_E_GetCtrlImgHandler;
             CenterCtrl.Instance.RecordSubViewController(CurOperation);
 
@@ -126,6 +128,8 @@ namespace EvdaVo.Cotrols.DealPage
             RecordHead.EndLukeHandler -= RecordHead_EndLukeHandler;
             RecordHead.E_ShowWordLukeHandler -= FrmSubtitle.Instance.E_ShowWordDalbedexHandler;
             RecordHead.E_ShowDrawSethandler -= RecordHead_E_ShowDrawSethandler;
+            RecordHead.RecievePenDrawDotData -= RecordHead_RecievePenDrawDotData;
+            RecordHead.SendCmdCodeToView -= RecordHead_SendCmdCodeToView;
             RecordCtrl.Current.E_GetCtrlImgHandler -= Current_E_GetCtrlImgHandler;
             if (this.IsHandleCreated) RecordHead.StopServer();
             UcGraphicTools.HideFrmPalette();
@@ -139,7 +143,6 @@ namespace EvdaVo.Cotrols.DealPage
             if (FrmGraphicTools != null)
             {
                 UnwirePen(FrmGraphicTools.UcDrawingPalette, null);
-                RecordHead.RecievePenDrawDotData -= FrmGraphicTools.RecieveHandlerPen;
                 RecordHead.E_ScAndPenUndoOptHandler -= FrmGraphicTools.RecieveUnDoOpt;
                 FrmGraphicTools.Termination();
                 FrmGraphicTools.Close();
@@ -184,9 +187,9 @@ namespace EvdaVo.Cotrols.DealPage
         {
             SetScreenRect();
             FrmGraphicTools = new FrmGraphicTools();
+            FrmGraphicTools.UcDrawingPalette.Initialization();
             FrmGraphicTools.Initialization();
             WirePen(FrmGraphicTools.UcDrawingPalette, null);
-            RecordHead.RecievePenDrawDotData += FrmGraphicTools.RecieveHandlerPen;
             RecordHead.E_ScAndPenUndoOptHandler += FrmGraphicTools.RecieveUnDoOpt;
             FrmGraphicTools.ShowData();
         }
@@ -228,6 +231,34 @@ namespace EvdaVo.Cotrols.DealPage
             RecordHead.E_PenChsHandler -= tools.RecieveHandlerPen;
             RecordHead.E_PenChsColorHandler -= UcGraphicTools.FrmPalette.RecieveHandlerPen;
             if (preview != null) RecordHead.E_PenPageHandler -= preview.RecieveHandlerPen;
+        }
+
+        /// <summary>
+        /// 点阵笔的笔迹交给画布或批注层（RecordCom.PenDrawEventHandler）
+        /// </summary>
+        private void RecordHead_RecievePenDrawDotData(VeldaVo.SmartPenHelper.DotData dot)
+        {
+            RecordCom.PenDraw(dot.MouseAction, new Core.Model.ShapeObject.EntPoint((int)dot.PT.X, (int)dot.PT.Y, dot.Width));
+        }
+
+        /// <summary>
+        /// 工具条的“打开/关闭画板”：屏幕录制时显示或收起批注工具
+        /// </summary>
+        private void RecordHead_SendCmdCodeToView(UcRecordHead.CmdCode code)
+        {
+            if (FrmGraphicTools == null) return;
+            switch (code)
+            {
+                case UcRecordHead.CmdCode.SwitchFrmDrawingPalette:
+                    FrmGraphicTools.Visible = !FrmGraphicTools.Visible;
+                    break;
+                case UcRecordHead.CmdCode.VisibleFrmDrawingPalette:
+                    FrmGraphicTools.Visible = true;
+                    break;
+                case UcRecordHead.CmdCode.HiddenFrmDrawingPalette:
+                    FrmGraphicTools.Visible = false;
+                    break;
+            }
         }
 
         /// <summary>
