@@ -44,6 +44,11 @@ namespace EvdaVo.Cotrols.DealPage
 
         private SubViewModel_Operation CurOperation { get; set; } = SubViewModel_Operation.SubView_DrawingPalette_Initial;
 
+        /// <summary>
+        /// Start 之后为 true；未启动的视图 Stop 时无事可做
+        /// </summary>
+        private bool IsStarted { get; set; } = false;
+
         public UcRecordSubView()
         {
             this.PnlContent = new Panel() { Dock = DockStyle.Fill, BackColor = Color.FromArgb(240, 240, 240) };
@@ -71,6 +76,7 @@ namespace EvdaVo.Cotrols.DealPage
         {
             if (obj is SubViewModel_Operation operation)
                 CurOperation = operation;
+            IsStarted = true;
             SubViewModel_Record record;
             switch (CurOperation)
             {
@@ -124,6 +130,8 @@ namespace EvdaVo.Cotrols.DealPage
         /// </summary>
         public override void Stop()
         {
+            if (!IsStarted) return;
+            IsStarted = false;
             RecordHead.StartLukeHandler -= RecordHead_StartLukeHandler;
             RecordHead.EndLukeHandler -= RecordHead_EndLukeHandler;
             RecordHead.E_ShowWordLukeHandler -= FrmSubtitle.Instance.E_ShowWordDalbedexHandler;
