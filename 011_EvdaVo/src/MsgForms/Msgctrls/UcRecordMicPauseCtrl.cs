@@ -6,6 +6,7 @@ using EvdaVo.Contrlers.DealContrls;
 using EvdaVo.Core.Interface.LukeHelper;
 using EvdaVo.Cotrols.DealCtrls.LukeRecorder;
 using System;
+using VeldaVo.SmartPenHelper;
 using System.Drawing;
 using System.Windows.Forms;
 
@@ -57,13 +58,10 @@ namespace EvdaVo.MsgForms.Msgctrls
         {
             switch (action?.PenAction)
             {
-                case E_PEN_ACTION.RECORD_CONTINUE:
+                case E_PEN_ACTION.Start:
                     CloseHandler(DialogResult.Cancel);
                     break;
-                case E_PEN_ACTION.STORE_LOCAL_CANCEL:
-                    CloseHandler(DialogResult.Cancel);
-                    break;
-                case E_PEN_ACTION.STORE_LOCAL_OK:
+                case E_PEN_ACTION.Stop:
                     CloseHandler(DialogResult.OK);
                     break;
             }
