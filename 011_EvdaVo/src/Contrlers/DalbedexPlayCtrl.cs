@@ -48,6 +48,17 @@ namespace EvdaVo.Contrlers
             fmain.Start((int)e_dalbedex,isLocal);
         }
 
+        /// <summary>
+        /// Re-lays out the subtitle list after the side panel is opened or closed.
+        /// </summary>
+        public void UpdateDisLrc()
+        {
+            foreach (Control view in fmain.Controls.Find("CDalbedexSubtitleView", true))
+            {
+                ((CDalbedexPalyItemBaseView)view).RefreshHeight();
+            }
+        }
+
         public void SendMsgIn(string lkID)
         {
             var lu = new DalbedexModel();

@@ -9,6 +9,7 @@ using LansaRix.Model.MicroCourse;
 using RalviRex;
 using ObleFen;
 using EvdaVo.CoreHelper.UIHelper;
+using MibeRa.CoreHelper.UIHelper;
 using EvdaVo.Cotrols.DealCtrls.MyDalbedex;
 using EvdaVo.Global;
 using EvdaVo.Contrlers;

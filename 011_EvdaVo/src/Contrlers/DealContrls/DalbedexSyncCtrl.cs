@@ -553,7 +553,7 @@ namespace EvdaVo.Contrlers.DealContrls
         {
             // The lesson id is put into the query string as it stands, without URL encoding.
             string share_url = "https://share.example/shareMiniprogram/?from=share&wkid=" + lkID.id + "&spgkly=01";
-            string imgPath = EvdaVo.CoreHelper.UIHelper.QrcodeHelper.Instance.CreateQrcode(share_url);
+            string imgPath = MibeRa.CoreHelper.UIHelper.QrcodeHelper.Instance.CreateQrcode(share_url);
             UcShareQrCode fshare = new UcShareQrCode(imgPath);
             fshare.TopMost = true;
             if (fshare.ShowDialog() == DialogResult.OK)
@@ -697,7 +697,7 @@ namespace EvdaVo.Contrlers.DealContrls
         public int CurPage { get; set; }
     }
     //重写Pagemodal
-    public class PageModalFix : PageModal
+    public class PageModalFix : EvdaVo.Core.Model.UIObject.PageModal
     {
         public PageModalFix(int allnum, int pagesize = 3)
             : base(allnum, pagesize)

@@ -16,6 +16,7 @@ using EvdaVo.Core.Model.MicroCourseObject.MicroCourseModel;
 using Action = System.Action;
 using System.IO;
 using EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls;
+using EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls;
 using System.Diagnostics;
 using EvreDor;
 using MibeRa;
@@ -1073,7 +1074,7 @@ namespace EvdaVo.Contrlers.DealContrls
             }
 
             UcResourcePreview = mvprew;
-            FLukePlay fLukePlay = new FLukePlay();
+            FDalbedexPlay fLukePlay = new FDalbedexPlay();
             fLukePlay.Initial(data);
             fLukePlay.Show();
             // The handler is attached after Show, and it only hides the preview container when the

@@ -1,6 +1,7 @@
 using EvdaVo.Cotrols.DealCtrls.LukeRecorder.subCtrls;
 using EvdaVo.Cotrols.DealCtrls.MyLuke;
 using EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls;
+using EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls;
 using System;
 using System.Linq;
 using System.Windows.Forms;

@@ -855,7 +855,7 @@ namespace EvdaVo.Contrlers.DealContrls
             }
 
 
-            FLukePlay fLukePlay = new FLukePlay();
+            FDalbedexPlay fLukePlay = new FDalbedexPlay();
             fLukePlay.Initial(data);
             // Only the last preview is remembered. Closing any player window clears the flag on
             // that one.

@@ -44,7 +44,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex
             this.lpl = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CDalbedexTypeLabel();
             this.lgk = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CDalbedexTypeLabel();
             this.lgz = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CDalbedexTypeLabel();
-            this.UcItemStatus = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.UcDalbedexStatus();
+            this.UcItemStatus = new EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.UcLukeStatus();
             this.LblTime = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CDalbedexTypeLabel();
             this.TlpTitle = new System.Windows.Forms.TableLayoutPanel();
             this.FlpOperation = new System.Windows.Forms.FlowLayoutPanel();
@@ -386,6 +386,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex
             this.btnShare.Text = "     Share";
             this.btnShare.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.btnShare.UseVisualStyleBackColor = false;
+            this.btnShare.Click += new System.EventHandler(this.BtnShare_Click);
             this.btnShare.MouseEnter += new System.EventHandler(this.BtnShare_MouseEnter);
             this.btnShare.MouseLeave += new System.EventHandler(this.BtnShare_MouseLeave);
             // 
@@ -413,6 +414,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex
             this.btnDelete.Text = "      Delete";
             this.btnDelete.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.btnDelete.UseVisualStyleBackColor = false;
+            this.btnDelete.Click += new System.EventHandler(this.BtnDelete_Click);
             this.btnDelete.MouseEnter += new System.EventHandler(this.BtnDelete_MouseEnter);
             this.btnDelete.MouseLeave += new System.EventHandler(this.BtnDelete_MouseLeave);
             // 
@@ -440,6 +442,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex
             this.btnSync.Text = "     Sync";
             this.btnSync.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.btnSync.UseVisualStyleBackColor = false;
+            this.btnSync.Click += new System.EventHandler(this.BtnSync_Click);
             this.btnSync.MouseEnter += new System.EventHandler(this.BtnSync_MouseEnter);
             this.btnSync.MouseLeave += new System.EventHandler(this.BtnSync_MouseLeave);
             // 
@@ -467,6 +470,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex
             this.btnEditSubtitile.Text = "      编辑字幕";
             this.btnEditSubtitile.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.btnEditSubtitile.UseVisualStyleBackColor = false;
+            this.btnEditSubtitile.Click += new System.EventHandler(this.BtnEditSubtitile_Click);
             this.btnEditSubtitile.MouseEnter += new System.EventHandler(this.BtnEditSubtitile_MouseEnter);
             this.btnEditSubtitile.MouseLeave += new System.EventHandler(this.BtnEditSubtitile_MouseLeave);
             // 
@@ -494,6 +498,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex
             this.btnEditInfo.Text = "      基本信息";
             this.btnEditInfo.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             this.btnEditInfo.UseVisualStyleBackColor = false;
+            this.btnEditInfo.Click += new System.EventHandler(this.BtnEditInfo_Click);
             this.btnEditInfo.MouseEnter += new System.EventHandler(this.BtnEditInfo_MouseEnter);
             this.btnEditInfo.MouseLeave += new System.EventHandler(this.BtnEditInfo_MouseLeave);
             // 
@@ -612,6 +617,6 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex
         private subCtrls.CDalbedexTypeLabel lpl;
         private subCtrls.CDalbedexTypeLabel lgk;
         private subCtrls.CDalbedexTypeLabel lgz;
-        private subCtrls.UcDalbedexStatus UcItemStatus;
+        private MyLuke.subCtrls.UcLukeStatus UcItemStatus;
     }
 }

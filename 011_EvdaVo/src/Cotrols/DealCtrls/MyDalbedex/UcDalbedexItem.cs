@@ -144,7 +144,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex
             }
             else
             {
-                var status = MylukeHeper.GetDalbedexStatus(data.Data);
+                var status = MylukeHeper.GetLukeStatus(data.Data);
                 UcItemStatus.Initial(status);
                 DalbedexModel model = UploadQueue.Instance.GetModel(data.SQLData["id"]);
                 // The item shows delete only when the upload queue holds it and reports it
@@ -432,7 +432,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex
             // below.
             if (DalbedexModel.isLocal && DalbedexModel.SQLData["sphczt"] == "1")
             {
-                EvreDor.MsgBox4 msg = new EvreDor.MsgBox4();
+                MsgBox4 msg = new MsgBox4();
                 msg.TopMost = true;
                 using (msg)
                 {
@@ -442,9 +442,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex
             }
             else if (!DalbedexModel.isLocal)
             {
-                // Depends on this control sitting exactly six parent levels below FrmMain. If the
-                // nesting changes, this cast throws.
-                FrmMain fMain = (FrmMain)this.Parent.Parent.Parent.Parent.Parent.Parent;
+                FrmMain fMain = EvdaVo.Contrlers.CenterCtrl.Instance.FrmMain;
                 fMain.WindowState = FormWindowState.Minimized;
                 var token = ProjectConfig.Instance.Token;
                 var loginId = ProjectConfig.Instance.LoginID;
@@ -461,6 +459,45 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex
         #endregion
 
         #region 按钮
+        private void BtnShare_Click(object sender, EventArgs e)
+        {
+            new MyDalbedexSyncOptCtrl(DalbedexModel).Share();
+        }
+
+        private void BtnDelete_Click(object sender, EventArgs e)
+        {
+            new MyDalbedexSyncOptCtrl(DalbedexModel).DeleteByLkID();
+        }
+
+        /// <summary>
+        /// Starts the upload on a worker task, as the sync page does; a course already uploading
+        /// is left alone.
+        /// </summary>
+        private void BtnSync_Click(object sender, EventArgs e)
+        {
+            if (!DalbedexModel.IsUpload())
+                System.Threading.Tasks.Task.Run(() => DalbedexModel.Upload());
+        }
+
+        private void BtnEditInfo_Click(object sender, EventArgs e)
+        {
+            OpenTeacherWeb("MecroLessionBaseEdit");
+        }
+
+        private void BtnEditSubtitile_Click(object sender, EventArgs e)
+        {
+            OpenTeacherWeb("microLession-edit-zimu");
+        }
+
+        /// <summary>
+        /// Opens a teacherWeb page for this course in the default browser.
+        /// </summary>
+        private void OpenTeacherWeb(string page)
+        {
+            var url = SeverGlobal.Current["teacherWeb"] + page + "?wkid=" + DalbedexModel.Data.id + "&loginid=" + ProjectConfig.Instance.LoginID + "&token=" + ProjectConfig.Instance.Token;
+            System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(url));
+        }
+
         private void BtnDelete_MouseEnter(object sender, EventArgs e)
         {
             // Hover switches to the blue colour and icon. Leaving restores the designer colour

@@ -1,17 +1,14 @@
 using MibeRa.CoreHelper.SoftwareHelper;
 using SytaRo;
-using LansaRix.Cotrols.BasicControls;
 using FenriVan;
-using FenriVan.Models;
-using LukeUtility;
+using DalbedexUtility;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
 using EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls;
 using EvdaVo.CoreHelper.UIHelper;
-using EvdaVo.LukeHelper.cFileHelper;
 
-namespace EvdaVo.Cotrols.DealCtrls.MyLuke
+namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex
 {
     partial class UcSyncHead
     {
@@ -42,12 +39,12 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
         private void InitializeComponent()
         {
             this.TlpOperation = new System.Windows.Forms.TableLayoutPanel();
-            this.LblDelete = new EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CLukeTypeLabel();
-            this.LblSelect = new EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CLukeTypeLabel();
-            this.LblCancel = new EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CLukeTypeLabel();
-            this.LblStart = new EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CLukeTypeLabel();
-            this.LblStop = new EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CLukeTypeLabel();
-            this.cLukeTypeLabel_openlocal = new EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CLukeTypeLabel();
+            this.LblDelete = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CDalbedexTypeLabel();
+            this.LblSelect = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CDalbedexTypeLabel();
+            this.LblCancel = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CDalbedexTypeLabel();
+            this.LblStart = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CDalbedexTypeLabel();
+            this.LblStop = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CDalbedexTypeLabel();
+            this.cLukeTypeLabel_openlocal = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CDalbedexTypeLabel();
             this.LblInfo = new System.Windows.Forms.Label();
             this.TlpOperation.SuspendLayout();
             this.SuspendLayout();
@@ -208,13 +205,13 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
         #endregion
 
         private System.Windows.Forms.TableLayoutPanel TlpOperation;
-        private CLukeTypeLabel LblSelect;
-        private CLukeTypeLabel LblCancel;
-        private CLukeTypeLabel LblStart;
-        private CLukeTypeLabel LblStop;
+        private MyDalbedex.subCtrls.CDalbedexTypeLabel LblSelect;
+        private MyDalbedex.subCtrls.CDalbedexTypeLabel LblCancel;
+        private MyDalbedex.subCtrls.CDalbedexTypeLabel LblStart;
+        private MyDalbedex.subCtrls.CDalbedexTypeLabel LblStop;
         private System.Windows.Forms.Label LblInfo;
-        private CLukeTypeLabel cLukeTypeLabel_openlocal;
-        private CLukeTypeLabel LblDelete;
+        private MyDalbedex.subCtrls.CDalbedexTypeLabel cLukeTypeLabel_openlocal;
+        private MyDalbedex.subCtrls.CDalbedexTypeLabel LblDelete;
 
         public event EventHandler Event_AllSelect = null;
         public event EventHandler Event_AllCancel = null;

@@ -1,17 +1,14 @@
 using MibeRa.CoreHelper.SoftwareHelper;
 using SytaRo;
-using LansaRix.Cotrols.BasicControls;
 using FenriVan;
-using FenriVan.Models;
-using LukeUtility;
+using DalbedexUtility;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
 using EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls;
 using EvdaVo.CoreHelper.UIHelper;
-using EvdaVo.LukeHelper.cFileHelper;
 
-namespace EvdaVo.Cotrols.DealCtrls.MyLuke
+namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex
 {
     public partial class UcSyncHead : UserControl
     {

@@ -11,11 +11,11 @@ using RalviRex;
 using JalraTro;
 using EvdaVo.CoreHelper.UIHelper;
 using EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls;
+using EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls;
 using EvdaVo.Contrlers.DealContrls;
 using EvdaVo.Cotrols.LoginCtrls;
-using EvdaVo.CoreHelper.NewLayoutHelper;
 
-namespace EvdaVo.Cotrols.DealCtrls.MyLuke
+namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex
 {
     public class UcSyncItem : UserControl
     {
@@ -80,7 +80,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
             UcMenuOptrationSync.SetUploadStop();
             // A queued id shows as waiting even before its upload starts; otherwise the item
             // starts as not started.
-            if(UploadQueue.Instance.queue.Contains(localModel.SQLData["id"]))
+            if(DalbedexCommon.UploadQueue.Instance.queue.Contains(localModel.SQLData["id"]))
             {
                 UcInfo.SetUploadStatus(UploadStatus.waiting, 0);
             }
@@ -94,7 +94,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
             if (localModel.IsUpload())
             {
                 UcMenuOptrationSync.SetUploading();
-                if (localModel.SQLData["id"].Equals(UploadQueue.Instance.UploadID, StringComparison.InvariantCulture))
+                if (localModel.SQLData["id"].Equals(DalbedexCommon.UploadQueue.Instance.UploadID, StringComparison.InvariantCulture))
                     UcInfo.SetUploadStatus(UploadStatus.uploading, 0);
                 else
                     UcInfo.SetUploadStatus(UploadStatus.waiting, 0);
@@ -270,7 +270,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
         {
             // Wired to Click, not CheckedChanged, so it reports the box's state after a user click
             // only. Setting Checked from code does not call it.
-            LukeSyncCtrl.Instance.CheckedData(CurLukeModel.SQLData["id"], CmbSelect.Checked);
+            DalbedexSyncCtrl.Instance.CheckedData(CurLukeModel.SQLData["id"], CmbSelect.Checked);
         }
         #endregion
 
@@ -285,7 +285,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
                 var localId = CurLukeModel.SQLData["id"];
                 // The id is cleared from the sync controller before the owner is told to remove
                 // this item.
-                LukeSyncCtrl.Instance.ClearDeleteById(localId);
+                DalbedexSyncCtrl.Instance.ClearDeleteById(localId);
                 DeleteItemHandler?.Invoke(localId, (TlpSyncItem.ColumnStyles[1].Width == 30));
             }
         }

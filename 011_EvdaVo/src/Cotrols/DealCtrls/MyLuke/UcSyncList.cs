@@ -11,7 +11,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using SytaRo;
 
-namespace EvdaVo.Cotrols.DealCtrls.MyLuke
+namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex
 {
     /// <summary>
     /// 同步列表

@@ -33,7 +33,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls
             this.LblSyncSize = new System.Windows.Forms.Label();
             this.PanCaption = new System.Windows.Forms.Panel();
             this.LblCaption = new System.Windows.Forms.Label();
-            this.CtlDescription = new EvdaVo.Cotrols.DealCtrls.CDalbedexTypeLabel();
+            this.CtlDescription = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CDalbedexTypeLabel();
             this.PgbSync = new System.Windows.Forms.ProgressBar();
             this.TlpSyncInfo.SuspendLayout();
             this.TlpSyncInfoData.SuspendLayout();
@@ -159,7 +159,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls
         private System.Windows.Forms.Label LblCaption;
         private System.Windows.Forms.TableLayoutPanel TlpSyncInfoData;
         private System.Windows.Forms.Panel PanCaption;
-        private EvdaVo.Cotrols.DealCtrls.CDalbedexTypeLabel CtlDescription;
+        private EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CDalbedexTypeLabel CtlDescription;
         private System.Windows.Forms.ProgressBar PgbSync;
         private System.Windows.Forms.Label LblSyncSize;
     }

@@ -8,6 +8,7 @@ using EvdaVo.Properties;
 using DalbedexUtility;
 using SytaRo;
 using MibeRa.CoreHelper.SoftwareHelper;
+using EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls;
 
 namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls
 {
@@ -83,6 +84,11 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls
                 case UploadStatus.syncstop:
                     CtlDescription.Image = Resources.syncupload;
                     CtlDescription.Text = "      " + DatabaseHelper.Instance.GetUILanguage("UcSyncInfos_Description_SyncStop", NormalConfig.Current.UILanguage);
+                    CtlDescription.Width = 130;
+                    break;
+                case UploadStatus.syncfail:
+                    CtlDescription.Image = Resources.syncupload;
+                    CtlDescription.Text = "      " + DatabaseHelper.Instance.GetUILanguage("UcSyncInfos_Description_SyncFail", NormalConfig.Current.UILanguage);
                     CtlDescription.Width = 130;
                     break;
             }

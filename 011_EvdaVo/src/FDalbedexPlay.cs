@@ -6,7 +6,7 @@ using EvdaVo.Cotrols.PlayPage;
 using EvdaVo.CoreHelper;
 using EvdaVo.Global;
 using EvdaVo.Properties;
-using LukeUtility;
+using DalbedexUtility;
 using System;
 using System.Drawing;
 using System.IO;
@@ -14,20 +14,20 @@ using System.Windows.Forms;
 
 namespace EvdaVo
 {
-    public partial class FLukePlay : Form
+    public partial class FDalbedexPlay : Form
     {
         /// <summary>
         /// Setting MaximizedBounds to the working area before maximizing keeps this borderless form
-        /// from covering the taskbar. The form is registered with LukePlayCtrl before its controls
+        /// from covering the taskbar. The form is registered with DalbedexPlayCtrl before its controls
         /// exist.
         /// </summary>
-        public FLukePlay()
+        public FDalbedexPlay()
         {
             MaximizedBounds = Screen.GetWorkingArea(this);
             WindowState = FormWindowState.Maximized;
             AutoScaleMode = AutoScaleMode.None;
-            LukePlayCtrl.Current.fmain = this;
-            UIHelper.ControlsStyle.SetSubControlsFont(this);
+            DalbedexPlayCtrl.Current.fmain = this;
+            CoreHelper.UIHelper.ControlsStyle.SetSubControlsFont(this);
             InitializeComponent();
         }
         DalbedexModel model = new DalbedexModel();
@@ -40,11 +40,11 @@ namespace EvdaVo
         {
             if (data == null) return;
             model = data;
-            fLukePlayHead1.Initial(data.isLocal ?data.SQLData["wkmc"] : data.Data.wkmc);
+            fDalbedexPlayHead1.Initial(data.isLocal ?data.SQLData["wkmc"] : data.Data.wkmc);
             cLukeInfosView1.Initial(data);
             cLukePlayView1.Initial(data);
             cLukeItemView1.Initial(data);
-            LukePlayCtrl.Current.SendMsgIn(EPlayShowData.SUBTITLE, true);//设置显示
+            DalbedexPlayCtrl.Current.SendMsgIn(EPlayShowData.SUBTITLE, true);//设置显示
         }
 
         /// <summary>
@@ -89,7 +89,7 @@ namespace EvdaVo
                                     // throws if the size text is not a whole number.
                                     if (size > 2)
                                     {
-                                        cLukePalyItemBaseView1 = new CLukeSubtitleView();
+                                        cLukePalyItemBaseView1 = new CDalbedexSubtitleView();
                                     }
                                     else
                                     {
@@ -121,7 +121,7 @@ namespace EvdaVo
                         if (model.Data.sfdzm == "0")
                         {
                             cLukeItemView1.hideZm(model);
-                            cLukePalyItemBaseView1 = new CLukeCommentView1();
+                            cLukePalyItemBaseView1 = new CDalbedexCommentView1();
                             cLukePalyItemBaseView1.Initial(model);
                         }
                         else
@@ -144,7 +144,7 @@ namespace EvdaVo
 													cLukePalyItemBaseView1 = new UcVideoFrameSubtitleWarning();
                                     }
                                     else {
-                                        cLukePalyItemBaseView1 = new CLukeSubtitleView();
+                                        cLukePalyItemBaseView1 = new CDalbedexSubtitleView();
                                     }
                                 }
                             }
@@ -152,11 +152,11 @@ namespace EvdaVo
                         }
                         break;
                     case 1://视频推荐
-                        cLukePalyItemBaseView1 = new CLukeRelevantView();
+                        cLukePalyItemBaseView1 = new CDalbedexRelevantView();
                         cLukePalyItemBaseView1.Initial(model);
                         break;
                     case 2:////评论
-                        cLukePalyItemBaseView1 = new CLukeCommentView1();
+                        cLukePalyItemBaseView1 = new CDalbedexCommentView1();
                         cLukePalyItemBaseView1.Initial(model);
                         break;
                 }
@@ -175,12 +175,12 @@ namespace EvdaVo
             // Owning the form to the main window keeps it above that window and minimises it with
             // it.
             Owner = CenterCtrl.Instance.FrmMain;
-            this.BackColor = GlobalLukePlay.BgCenterColor;
+            this.BackColor = GlobalDalbedexPlay.BgCenterColor;
             ////当加载的是字幕界面时候需要调整开始大小
 
-            if (cLukePalyItemBaseView1.Name == "CLukeSubtitleView")
+            if (cLukePalyItemBaseView1.Name == "CDalbedexSubtitleView")
             {
-                // This only matches a view whose Name is exactly "CLukeSubtitleView".
+                // This only matches a view whose Name is exactly "CDalbedexSubtitleView".
                 tbCenter.RowStyles.RemoveAt(1);
                 // The space below the header. For example, 900 - 48 = 852 pixels.
                 float y = (float)tbCenter.Height - cLukeItemView1.Height;
@@ -218,7 +218,7 @@ namespace EvdaVo
             cLukePlayView1.playSubtitle.ChangeZm(0, 0, 0, "");
             cLukePlayView1.playsubtitletemp = "";
             cLukePlayView1.panel11.Visible = false;
-            LukePlayCtrl.Current.UpdateDisLrc();
+            DalbedexPlayCtrl.Current.UpdateDisLrc();
             cLukePlayView1.progressBarp.resetProgressShow();
         }
     }

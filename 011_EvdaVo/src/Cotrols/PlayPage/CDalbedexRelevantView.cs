@@ -1,4 +1,4 @@
-using EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls;
+using EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -7,17 +7,17 @@ using System.Windows.Forms;
 
 namespace EvdaVo.Cotrols.PlayPage
 {
-    public class CLukeRelevantView : CLukePalyItemBaseView
+    public class CDalbedexRelevantView : CDalbedexPalyItemBaseView
     {
         private TableLayoutPanel tableLayoutPanel1;
-        private CLukeRelatePic cLukeRelatePic1;
-        private CLukeRelatePic cLukeRelatePic2;
-        private CLukeRelatePic cLukeRelatePic3;
-        private CLukeRelatePic cLukeRelatePic4;
-        private CLukeRelatePic cLukeRelatePic5;
-        private CLukeRelatePic cLukeRelatePic6;
-        private CLukeRelatePic cLukeRelatePic7;
-        private CLukeRelatePic cLukeRelatePic8;
+        private CDalbedexRelatePic cLukeRelatePic1;
+        private CDalbedexRelatePic cLukeRelatePic2;
+        private CDalbedexRelatePic cLukeRelatePic3;
+        private CDalbedexRelatePic cLukeRelatePic4;
+        private CDalbedexRelatePic cLukeRelatePic5;
+        private CDalbedexRelatePic cLukeRelatePic6;
+        private CDalbedexRelatePic cLukeRelatePic7;
+        private CDalbedexRelatePic cLukeRelatePic8;
         private Label label1;
         private Label label2;
         private Label label3;
@@ -28,14 +28,14 @@ namespace EvdaVo.Cotrols.PlayPage
         private Label label8;
         private ToolTip toolTip1;
 
-        private List<CLukeRelatePic> CLukeRelatePicList = new List<CLukeRelatePic>();
+        private List<CDalbedexRelatePic> CLukeRelatePicList = new List<CDalbedexRelatePic>();
         List<Label> LabelList = new List<Label>();
 
         DalbedexCommon.DalbedexModel data = new DalbedexCommon.DalbedexModel();
 
         private IContainer components = null;
 
-        public CLukeRelevantView()
+        public CDalbedexRelevantView()
         {
             InitializeComponent();
 
@@ -46,6 +46,7 @@ namespace EvdaVo.Cotrols.PlayPage
         /// </summary>
         public override void Initial(DalbedexCommon.DalbedexModel data)
         {
+            this.data = data;
             // List order must match the Tag values 0 to 7, since reply row i fills slot i.
             CLukeRelatePicList.Add(cLukeRelatePic1);
             CLukeRelatePicList.Add(cLukeRelatePic2);
@@ -95,9 +96,9 @@ namespace EvdaVo.Cotrols.PlayPage
                     CLukeRelatePicList[i].initial(list[i], data);
                     // Titles longer than 22 by StrLength are cut to 22 and get "...", so a 30-long
                     // title shows 22 plus "...". The tooltip always holds the full title.
-                    if (LukeUtility.JsonString.StrLength(list[i].wkmc) > 22)
+                    if (DalbedexUtility.JsonString.StrLength(list[i].wkmc) > 22)
                     {
-                        LabelList[i].Text = LukeUtility.JsonString.StrCut(list[i].wkmc, 22) + "...";
+                        LabelList[i].Text = DalbedexUtility.JsonString.StrCut(list[i].wkmc, 22) + "...";
                     }
                     else
                     {
@@ -128,16 +129,16 @@ namespace EvdaVo.Cotrols.PlayPage
         private void InitializeComponent()
         {
             this.components = new Container();
-            ComponentResourceManager resources = new ComponentResourceManager(typeof(CLukeRelevantView));
+            ComponentResourceManager resources = new ComponentResourceManager(typeof(CDalbedexRelevantView));
             this.tableLayoutPanel1 = new TableLayoutPanel();
-            this.cLukeRelatePic1 = new CLukeRelatePic();
-            this.cLukeRelatePic2 = new CLukeRelatePic();
-            this.cLukeRelatePic3 = new CLukeRelatePic();
-            this.cLukeRelatePic4 = new CLukeRelatePic();
-            this.cLukeRelatePic5 = new CLukeRelatePic();
-            this.cLukeRelatePic6 = new CLukeRelatePic();
-            this.cLukeRelatePic7 = new CLukeRelatePic();
-            this.cLukeRelatePic8 = new CLukeRelatePic();
+            this.cLukeRelatePic1 = new CDalbedexRelatePic();
+            this.cLukeRelatePic2 = new CDalbedexRelatePic();
+            this.cLukeRelatePic3 = new CDalbedexRelatePic();
+            this.cLukeRelatePic4 = new CDalbedexRelatePic();
+            this.cLukeRelatePic5 = new CDalbedexRelatePic();
+            this.cLukeRelatePic6 = new CDalbedexRelatePic();
+            this.cLukeRelatePic7 = new CDalbedexRelatePic();
+            this.cLukeRelatePic8 = new CDalbedexRelatePic();
             this.label1 = new Label();
             this.label2 = new Label();
             this.label3 = new Label();
@@ -407,13 +408,13 @@ namespace EvdaVo.Cotrols.PlayPage
             this.label8.TabIndex = 15;
             this.label8.Text = "label8";
             // 
-            // CLukeRelevantView
+            // CDalbedexRelevantView
             // 
             this.AutoScaleDimensions = new SizeF(6F, 12F);
             this.AutoScaleMode = AutoScaleMode.None;
             this.BackColor = Color.Transparent;
             this.Controls.Add(this.tableLayoutPanel1);
-            this.Name = "CLukeRelevantView";
+            this.Name = "CDalbedexRelevantView";
             this.tableLayoutPanel1.ResumeLayout(false);
             this.tableLayoutPanel1.PerformLayout();
             this.ResumeLayout(false);

@@ -5,7 +5,7 @@ using System.Windows.Forms;
 
 namespace EvdaVo
 {
-    partial class FLukePlay
+    partial class FDalbedexPlay
     {
             /// <summary>
             /// 必需的设计器变量。
@@ -33,13 +33,13 @@ namespace EvdaVo
             /// </summary>
             private void InitializeComponent()
             {
-                System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FLukePlay));
+                System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(FDalbedexPlay));
                 this.pHeader = new System.Windows.Forms.Panel();
-                this.fLukePlayHead1 = new UcFLukePlayHead();
+                this.fDalbedexPlayHead1 = new UcFDalbedexPlayHead();
                 this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
                 this.tblayoutC = new System.Windows.Forms.TableLayoutPanel();
                 this.tbCenter = new System.Windows.Forms.TableLayoutPanel();
-                this.cLukePlayView1 = new Cotrols.PlayPage.CLukePlayView1();
+                this.cLukePlayView1 = new Cotrols.PlayPage.CDalbedexPlayView1();
                 this.lChgBut = new System.Windows.Forms.Label();
                 this.cLukeInfosView1 = new UcVideoInfo();
                 this.cLukeItemView1 = new UcVideoFrameHeader();
@@ -51,7 +51,7 @@ namespace EvdaVo
                 // pHeader
                 // 
                 this.pHeader.BackColor = System.Drawing.Color.Transparent;
-                this.pHeader.Controls.Add(this.fLukePlayHead1);
+                this.pHeader.Controls.Add(this.fDalbedexPlayHead1);
                 this.pHeader.Dock = System.Windows.Forms.DockStyle.Top;
                 this.pHeader.Location = new System.Drawing.Point(0, 0);
                 this.pHeader.Margin = new System.Windows.Forms.Padding(2);
@@ -59,16 +59,16 @@ namespace EvdaVo
                 this.pHeader.Size = new System.Drawing.Size(0, 64);
                 this.pHeader.TabIndex = 1;
                 // 
-                // fLukePlayHead1
+                // fDalbedexPlayHead1
                 // 
-                this.fLukePlayHead1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(41)))), ((int)(((byte)(41)))), ((int)(((byte)(41)))));
-                this.fLukePlayHead1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
-                this.fLukePlayHead1.Dock = System.Windows.Forms.DockStyle.Fill;
-                this.fLukePlayHead1.Location = new System.Drawing.Point(0, 0);
-                this.fLukePlayHead1.Margin = new System.Windows.Forms.Padding(2);
-                this.fLukePlayHead1.Name = "fLukePlayHead1";
-                this.fLukePlayHead1.Size = new System.Drawing.Size(0, 64);
-                this.fLukePlayHead1.TabIndex = 0;
+                this.fDalbedexPlayHead1.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(41)))), ((int)(((byte)(41)))), ((int)(((byte)(41)))));
+                this.fDalbedexPlayHead1.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
+                this.fDalbedexPlayHead1.Dock = System.Windows.Forms.DockStyle.Fill;
+                this.fDalbedexPlayHead1.Location = new System.Drawing.Point(0, 0);
+                this.fDalbedexPlayHead1.Margin = new System.Windows.Forms.Padding(2);
+                this.fDalbedexPlayHead1.Name = "fDalbedexPlayHead1";
+                this.fDalbedexPlayHead1.Size = new System.Drawing.Size(0, 64);
+                this.fDalbedexPlayHead1.TabIndex = 0;
                 // 
                 // tableLayoutPanel1
                 // 
@@ -110,6 +110,7 @@ namespace EvdaVo
                 this.tbCenter.ColumnCount = 1;
                 this.tbCenter.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
                 this.tbCenter.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Absolute, 15F));
+                this.tbCenter.Controls.Add(this.cLukeItemView1, 0, 0);
                 this.tbCenter.Dock = System.Windows.Forms.DockStyle.Fill;
                 this.tbCenter.Location = new System.Drawing.Point(-372, 2);
                 this.tbCenter.Margin = new System.Windows.Forms.Padding(2);
@@ -164,7 +165,7 @@ namespace EvdaVo
                 this.cLukeItemView1.Size = new System.Drawing.Size(367, 48);
                 this.cLukeItemView1.TabIndex = 0;
                 // 
-                // FLukePlay
+                // FDalbedexPlay
                 // 
                 this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.None;
                 this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.Stretch;
@@ -175,7 +176,7 @@ namespace EvdaVo
                 this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.None;
                 this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
                 this.Margin = new System.Windows.Forms.Padding(2);
-                this.Name = "FLukePlay";
+                this.Name = "FDalbedexPlay";
                 this.ShowInTaskbar = false;
                 this.pHeader.ResumeLayout(false);
                 this.tableLayoutPanel1.ResumeLayout(false);
@@ -187,14 +188,14 @@ namespace EvdaVo
             #endregion
 
             private Panel pHeader;
-            private UcFLukePlayHead fLukePlayHead1;
+            private UcFDalbedexPlayHead fDalbedexPlayHead1;
             TableLayoutPanel tableLayoutPanel1;
         private UcVideoFrameHeader cLukeItemView1;
         private UcVideoInfo cLukeInfosView1;
         private TableLayoutPanel tblayoutC;
         private TableLayoutPanel tbCenter;
-        private CLukePlayView1 cLukePlayView1;
+        private CDalbedexPlayView1 cLukePlayView1;
         private Label lChgBut;
-        private CLukePalyItemBaseView cLukePalyItemBaseView1;
+        private CDalbedexPalyItemBaseView cLukePalyItemBaseView1;
     }
 }

@@ -1,0 +1,37 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace EvdaVo.Cotrols.PlayPage.subCtrls
+{
+    /// <summary>
+    /// 字幕行文字：宽度固定，高度随换行后的文字变化
+    /// </summary>
+    public class LabelTx : Label
+    {
+        public LabelTx()
+        {
+            AutoSize = false;
+            BackColor = Color.Transparent;
+        }
+
+        protected override void OnTextChanged(EventArgs e)
+        {
+            base.OnTextChanged(e);
+            FitHeight();
+        }
+
+        protected override void OnSizeChanged(EventArgs e)
+        {
+            base.OnSizeChanged(e);
+            FitHeight();
+        }
+
+        private void FitHeight()
+        {
+            if (Width <= 0) return;
+            int height = TextRenderer.MeasureText(Text.Length == 0 ? " " : Text, Font, new Size(Width, int.MaxValue), TextFormatFlags.WordBreak).Height + Padding.Vertical;
+            if (Height != height) Height = height;
+        }
+    }
+}

@@ -1,0 +1,13 @@
+using RalviRex;
+
+namespace DalbedexCommon
+{
+    /// <summary>
+    /// A lesson row that still has its video file at hand (fileName): the cover can be grabbed
+    /// from that video when no cover file exists.
+    /// </summary>
+    public class Myluke : HOSearchMyWkxxListV2_Rows_sub
+    {
+        public string fileName;
+    }
+}
