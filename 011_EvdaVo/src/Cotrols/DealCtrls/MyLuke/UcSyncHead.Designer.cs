@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls;
 using EvdaVo.CoreHelper.UIHelper;
 
-namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex
+namespace EvdaVo.Cotrols.DealCtrls.MyLuke
 {
     partial class UcSyncHead
     {

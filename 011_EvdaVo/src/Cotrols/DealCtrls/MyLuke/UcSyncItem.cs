@@ -15,7 +15,7 @@ using EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls;
 using EvdaVo.Contrlers.DealContrls;
 using EvdaVo.Cotrols.LoginCtrls;
 
-namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex
+namespace EvdaVo.Cotrols.DealCtrls.MyLuke
 {
     public class UcSyncItem : UserControl
     {

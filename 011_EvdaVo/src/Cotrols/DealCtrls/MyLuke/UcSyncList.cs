@@ -11,7 +11,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using SytaRo;
 
-namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex
+namespace EvdaVo.Cotrols.DealCtrls.MyLuke
 {
     /// <summary>
     /// 同步列表
