@@ -1,3 +1,4 @@
+using System.IO;
 using RalviRex;
 
 namespace DalbedexCommon
@@ -9,5 +10,13 @@ namespace DalbedexCommon
     public class Myluke : HOSearchMyWkxxListV2_Rows_sub
     {
         public string fileName;
+
+        /// <summary>
+        /// Names the cover after the video: "lesson.mp4" gets "lesson.png".
+        /// </summary>
+        public void CreateWkfm()
+        {
+            wkfm = Path.GetFileNameWithoutExtension(fileName) + ".png";
+        }
     }
 }

@@ -12,6 +12,7 @@ using RalviRex;
 using ObleFen;
 using EvdaVo.CoreHelper.UIHelper;
 using MibeRa.CoreHelper.UIHelper;
+using DalbedexUtility;
 using EvdaVo.Cotrols.DealCtrls.MyDalbedex;
 using EvdaVo.Global;
 using EvdaVo.Contrlers;

@@ -21,7 +21,7 @@ namespace EvdaVo.Cotrols.DealPage
         {
             if (host == null)
             {
-                host = new ElementHost { Dock = DockStyle.Fill, Child = new UcMicroCourseView() };
+                host = new ElementHost { Dock = DockStyle.Fill, Child = new LansaRix.View.MicroCourse.UcMicroCourseView() };
                 Controls.Add(host);
             }
             MicroCourseListCtrl.Instance.RefreshMcList(MicroCourseControl.Instance.McType, 1, 10);

@@ -1,4 +1,5 @@
 using EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls;
+using EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls;
 using EvdaVo.Contrlers.DealContrls;
 using EvdaVo.Core.Model.EnumObject;
 using System;
