@@ -4,7 +4,7 @@ using System.Drawing.Drawing2D;
 namespace DalbedexUtility
 {
     /// <summary>
-    /// Image helpers: scaling a bitmap to a given size, reading a picture file.
+    /// Image helpers: scaling a bitmap to a given size.
     /// </summary>
     public class ImageOpt
     {
@@ -25,18 +25,6 @@ namespace DalbedexUtility
         public static Bitmap Resize(Bitmap bmp, int width, int height)
         {
             return ResizeBitmap(bmp, width, height);
-        }
-
-        /// <summary>
-        /// The picture in a file, read into memory so the file is not kept open.
-        /// </summary>
-        public static Image ReadImgFile(string path)
-        {
-            using (var stream = new System.IO.MemoryStream(System.IO.File.ReadAllBytes(path)))
-            using (var image = Image.FromStream(stream))
-            {
-                return new Bitmap(image);
-            }
         }
     }
 }
