@@ -78,9 +78,9 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
             {                
                 if (sub_ctrl.Name != ctrl.Name)
                 {
-                    if (sub_ctrl is CLukeTabItem)
+                    if (sub_ctrl is MyDalbedex.subCtrls.CDalbedexTabItem)
                     {
-                        ((CLukeTabItem)sub_ctrl).IsSel = false;
+                        ((MyDalbedex.subCtrls.CDalbedexTabItem)sub_ctrl).IsSel = false;
                     }
                 }
             }
