@@ -1,15 +1,12 @@
 using MibeRa.CoreHelper.SoftwareHelper;
 using SytaRo;
-using LansaRix.Cotrols.BasicControls;
 using FenriVan;
-using FenriVan.Models;
-using LukeUtility;
+using DalbedexUtility;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
 using EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls;
 using EvdaVo.CoreHelper.UIHelper;
-using EvdaVo.LukeHelper.cFileHelper;
 
 namespace EvdaVo.Cotrols.DealCtrls.MyLuke
 {
@@ -81,9 +78,9 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
             {                
                 if (sub_ctrl.Name != ctrl.Name)
                 {
-                    if (sub_ctrl is CLukeTabItem)
+                    if (sub_ctrl is MyDalbedex.subCtrls.CDalbedexTabItem)
                     {
-                        ((CLukeTabItem)sub_ctrl).IsSel = false;
+                        ((MyDalbedex.subCtrls.CDalbedexTabItem)sub_ctrl).IsSel = false;
                     }
                 }
             }
