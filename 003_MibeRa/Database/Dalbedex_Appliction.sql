@@ -54,7 +54,7 @@ INSERT INTO tbLanguage_Code_Message (Code, Language, Content) VALUES
 
 INSERT INTO tbLanguage_UI_Message (Code, Language, Content) VALUES
 ('Font_Microsoft_Yahei', 'zh', '微软雅黑'), ('Font_Microsoft_Yahei', 'en', 'Microsoft YaHei'),
-('FrmDotEdit_Tag', 'zh', '编辑标记'), ('FrmDotEdit_Tag', 'en', 'Edit mark'),
+('FrmDotEdit_Tag', 'zh', '请先选择一个打点词'), ('FrmDotEdit_Tag', 'en', 'Select a phrase first'),
 ('FrmPalette_Brush_Brush', 'zh', '画笔'), ('FrmPalette_Brush_Brush', 'en', 'Brush'),
 ('FrmPalette_Brush_Pen', 'zh', '钢笔'), ('FrmPalette_Brush_Pen', 'en', 'Pen'),
 ('FrmPalette_Brush_Text', 'zh', '文本'), ('FrmPalette_Brush_Text', 'en', 'Text'),
@@ -264,3 +264,27 @@ INSERT INTO tbLanguage_UI_Message (Code, Language, Content) VALUES
 ('LansaRix_UcMicroCourseContentItem_ItemTypeRecord', 'zh', '录制'), ('LansaRix_UcMicroCourseContentItem_ItemTypeRecord', 'en', 'Recorded'),
 ('LansaRix_UcMicroCourseContentItem_ItemTypeUpdate', 'zh', '上传'), ('LansaRix_UcMicroCourseContentItem_ItemTypeUpdate', 'en', 'Uploaded'),
 ('LansaRix_UcMicroCourseContentItem_VideoPreviewMergeUrl', 'zh', 'pack://application:,,,/LansaRix;component/Resources/UcMicroCourseContentItem_ImgVideoPreviewMerge_zh.png'), ('LansaRix_UcMicroCourseContentItem_VideoPreviewMergeUrl', 'en', 'pack://application:,,,/LansaRix;component/Resources/UcMicroCourseContentItem_ImgVideoPreviewMerge_en.png');
+
+-- The user menu, the general options page, the mark-phrase boxes and two notices (hw-dialogs).
+INSERT INTO tbLanguage_UI_Message (Code, Language, Content) VALUES
+('MsgBox_Cancel', 'zh', '取消'), ('MsgBox_Cancel', 'en', 'Cancel'),
+('FrmNetwork_Disconnection', 'zh', '网络已断开，请检查网络连接'), ('FrmNetwork_Disconnection', 'en', 'The network is disconnected. Check the connection.'),
+('FrmUser_UserInfo', 'zh', '个人信息'), ('FrmUser_UserInfo', 'en', 'Profile'),
+('FrmUser_Password', 'zh', '修改密码'), ('FrmUser_Password', 'en', 'Change password'),
+('FrmUser_Logout', 'zh', '退出登录'), ('FrmUser_Logout', 'en', 'Log out'),
+('FrmDotAdd_Title', 'zh', '请输入打点词'), ('FrmDotAdd_Title', 'en', 'Enter a mark phrase'),
+('FrmDotAdd_OK', 'zh', '确定'), ('FrmDotAdd_OK', 'en', 'OK'),
+('FrmDotAdd_Cancel', 'zh', '取消'), ('FrmDotAdd_Cancel', 'en', 'Cancel'),
+('FrmDotInfo_Info', 'zh', '开启实时字幕录制时，说出列表中的语句，会在该处自动打点。'), ('FrmDotInfo_Info', 'en', 'While recording with live subtitles, saying a phrase of the list adds a mark there.'),
+('UcGeneralOptions_Start', 'zh', '启动'), ('UcGeneralOptions_Start', 'en', 'Start-up'),
+('UcGeneralOptions_StartWithWindows', 'zh', '开机时自动启动'), ('UcGeneralOptions_StartWithWindows', 'en', 'Start with Windows'),
+('UcGeneralOptions_Close', 'zh', '关闭'), ('UcGeneralOptions_Close', 'en', 'Closing'),
+('UcGeneralOptions_MinimizeToNotify', 'zh', '关闭时最小化到托盘'), ('UcGeneralOptions_MinimizeToNotify', 'en', 'Minimize to the tray on close'),
+('UcGeneralOptions_ExitShowBox', 'zh', '退出时提示'), ('UcGeneralOptions_ExitShowBox', 'en', 'Ask before exiting'),
+('UcGeneralOptions_TurnOffMicrophone', 'zh', '关闭麦克风时退出软件'), ('UcGeneralOptions_TurnOffMicrophone', 'en', 'Exit when the microphone is turned off'),
+('UcGeneralOptions_Update', 'zh', '更新'), ('UcGeneralOptions_Update', 'en', 'Updates'),
+('UcGeneralOptions_AutoUpdate', 'zh', '自动更新'), ('UcGeneralOptions_AutoUpdate', 'en', 'Update automatically'),
+('UcGeneralOptions_Version', 'zh', '当前版本：'), ('UcGeneralOptions_Version', 'en', 'Version: '),
+('UcGeneralOptions_CheckUpdate', 'zh', '检查更新'), ('UcGeneralOptions_CheckUpdate', 'en', 'Check now'),
+('UcGeneralOptions_Save', 'zh', '保存'), ('UcGeneralOptions_Save', 'en', 'Save'),
+('UcGeneralOptions_Cancel', 'zh', '取消'), ('UcGeneralOptions_Cancel', 'en', 'Cancel');

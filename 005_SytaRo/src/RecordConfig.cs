@@ -180,6 +180,9 @@ namespace SytaRo
             }
 
             RecordConfig._instance.ConfigPath = this.ConfigPath;
+            // The instance is replaced: whoever listens for path and language changes keeps listening.
+            RecordConfig._instance.E_WkPathChHandler = this.E_WkPathChHandler;
+            RecordConfig._instance.E_lanChHandler = this.E_lanChHandler;
         }
 
         /// <summary>

@@ -7,7 +7,6 @@ using System.Windows.Forms;
 
 namespace EvdaVo.Contrlers
 {
-    public delegate void Del_Recieve(LogPageBase view, string name);
     /// <summary>
     /// Single owner of all login pages, keyed by E_LOGIN.
     /// </summary>

@@ -1,5 +1,5 @@
 using EvdaVo;
-using EvdaVo.Model;
+using EvvoZa;
 using EvdaVo.MsgForms;
 using EvdaVo.UItool;
 using System;

@@ -340,12 +340,4 @@ namespace EvdaVo.Contrlers
             CenterCtrl.Current._fmain.WindowState = FormWindowState.Minimized;
         }
     }
-    class Update_OutParam
-    {
-        public string data;
-        public string exeDownload;
-        public string configDownload;
-        public string status;
-        public string url;
-    }
 }

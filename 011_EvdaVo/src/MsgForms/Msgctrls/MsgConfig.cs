@@ -24,7 +24,7 @@ namespace EvdaVo.MsgForms.Msgctrls
         public MsgConfig()
         {
             InitializeComponent();
-            showlist.Add(new MNormCtrl());
+            showlist.Add(new UcGeneralOptions());
             this.Controls.Add(showlist[0]);
             showlist[0].Dock = DockStyle.Bottom;
             current = 0;

@@ -6,6 +6,7 @@ using SytaRo;
 using EvdaVo.Contrlers;
 using EvdaVo.Protocol;
 using EvvoZa;
+using MibeRa.CoreHelper.ApplictionHelper;
 
 namespace EvdaVo.MsgForms.subctrols
 {
@@ -37,7 +38,7 @@ namespace EvdaVo.MsgForms.subctrols
             List<int> ruletemp = RecordConfig.Current.WknameRule;
             List<string> normaltemp = RecordConfig.Current.NormalNameStrs;
             // Created after Intial; modifyConfig still guards against it being null.
-            lOOKNameRule = new LOOKNameRule(tExample, Config.Current.LKName, ruletemp, normaltemp);
+            lOOKNameRule = new LOOKNameRule(tExample, ruletemp, normaltemp);
             lExample.Text = "提示：" + Config.Current.LKName +
                                         LOOKNameRule.GetStringFromFormate("", RecordConfig.Current);
             lExample.AutoSize = false;
@@ -62,8 +63,8 @@ namespace EvdaVo.MsgForms.subctrols
             // loading finishes; with no Jxjd the name is empty.
             BeginInvoke(new Action(() =>
             {
-                if (DalbedexBaseinfosDown.Jxjd != null)
-                    Config.Current.LKName = MB_KMDM.getText(DalbedexBaseinfosDown.Jxjd.km);
+                if (UserInfoHelper.Jxjd != null)
+                    Config.Current.LKName = MB_KMDM.getText(UserInfoHelper.Jxjd.km);
                 else 
                     Config.Current.LKName = "";
                 lExample.Text = "提示：" + Config.Current.LKName +
@@ -235,15 +236,15 @@ namespace EvdaVo.MsgForms.subctrols
 
         private void bAdd_Click(object sender, EventArgs e)
         {
-            DotTextForm dot = new DotTextForm();
+            FrmDotAdd dot = new FrmDotAdd();
             dot.Owner = (Form)CenterCtrl.Current._fmain;
             dot.ShowDialog();
             if (dot.DialogResult == DialogResult.OK)
             {
                 // IsNullOrWhiteSpace already covers the empty case; blank input adds nothing.
-                if (!string.IsNullOrEmpty(dot.tInput.Text) && !string.IsNullOrWhiteSpace(dot.tInput.Text))
+                if (!string.IsNullOrEmpty(dot.txtInput.Text) && !string.IsNullOrWhiteSpace(dot.txtInput.Text))
                 {
-                    listMark.Items.Add(dot.tInput.Text);
+                    listMark.Items.Add(dot.txtInput.Text);
                }
             }
             dot.Close();
@@ -252,16 +253,16 @@ namespace EvdaVo.MsgForms.subctrols
         {
             if (listMark.SelectedIndex != -1)
             {
-                DotTextForm dot = new DotTextForm();
-                dot.tInput.Text = listMark.Items[listMark.SelectedIndex].ToString();
+                FrmDotAdd dot = new FrmDotAdd();
+                dot.txtInput.Text = listMark.Items[listMark.SelectedIndex].ToString();
                 dot.Owner = (Form)CenterCtrl.Current._fmain;
                 dot.ShowDialog();
                 if (dot.DialogResult == DialogResult.OK)
                 {
-                    if (!string.IsNullOrEmpty(dot.tInput.Text) && !string.IsNullOrWhiteSpace(dot.tInput.Text))
+                    if (!string.IsNullOrEmpty(dot.txtInput.Text) && !string.IsNullOrWhiteSpace(dot.txtInput.Text))
                     {
                         // An edit left blank deletes the entry instead.
-                        listMark.Items[listMark.SelectedIndex] = dot.tInput.Text;
+                        listMark.Items[listMark.SelectedIndex] = dot.txtInput.Text;
                     }
                     else
                     {
@@ -305,7 +306,7 @@ namespace EvdaVo.MsgForms.subctrols
 
         private void pictureBoxHelpMsg_Click(object sender, EventArgs e)
         {
-            HelperTextForm htf = new HelperTextForm();
+            FrmDotInfo htf = new FrmDotInfo();
             Point point = pictureBoxHelpMsg.PointToScreen(new Point(0, 0));
             htf.Owner = (Form)CenterCtrl.Current._fmain;
             htf.Show();

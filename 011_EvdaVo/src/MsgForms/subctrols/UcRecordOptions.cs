@@ -1,3 +1,4 @@
+using MibeRa.CoreHelper;
 using MibeRa.CoreHelper.SoftwareHelper;
 using SytaRo;
 using EvdaVo.Contrlers;
@@ -6,7 +7,6 @@ using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls;
 using EvdaVo.Cotrols.LoginCtrls;
 using EvdaVo.CoreHelper.UIHelper;
 using EvdaVo.Protocol;
-using EvdaVo.Utility;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -3,7 +3,6 @@ using SytaRo;
 using EvdaVo.Contrlers;
 using EvdaVo.CoreHelper.UIHelper;
 using EvdaVo.Protocol;
-using EvdaVo.Utility;
 using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
@@ -58,9 +57,9 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
             {
                 if (child.SimpleText != "")
                 {
-                    // A pick becomes the remembered fallback only in 按支持语言 mode. Clearing
+                    // A pick becomes the remembered fallback only in SINGLE_LAN mode. Clearing
                     // ischangedble stops CheckedbyStr from replacing this choice with simpleback.
-                    if ((E_LANSHOWSTYLE)ProjectConfig.Instance.LanShowStyle == E_LANSHOWSTYLE.按支持语言)
+                    if ((E_LANSHOWSTYLE)ProjectConfig.Instance.LanShowStyle == E_LANSHOWSTYLE.SINGLE_LAN)
                     {
                         this.ischangedble = false;
                         this.simpleback = child.SimpleText;
@@ -117,13 +116,13 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
             {
                 if (lan == "En")
                 {
-                    if ((E_LANSHOWSTYLE)ProjectConfig.Instance.LanShowStyle == E_LANSHOWSTYLE.固定英语)
+                    if ((E_LANSHOWSTYLE)ProjectConfig.Instance.LanShowStyle == E_LANSHOWSTYLE.DOUBLE_LAN)
                     {
                         this.LblLanguage.Text = "English-中文";
                     }
                     else
                     {
-                        // ischangedble is set by an earlier call outside 按支持语言 mode. It swaps "En"
+                        // ischangedble is set by an earlier call outside SINGLE_LAN mode. It swaps "En"
                         // for the remembered simpleback, and it is cleared once it has been used.
                         if (this.ischangedble)
                         {
@@ -149,7 +148,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
 
                     }
 
-                    if ((E_LANSHOWSTYLE)ProjectConfig.Instance.LanShowStyle == E_LANSHOWSTYLE.固定英语)
+                    if ((E_LANSHOWSTYLE)ProjectConfig.Instance.LanShowStyle == E_LANSHOWSTYLE.DOUBLE_LAN)
                         this.LblLanguage.Text = "中文-English";
                     else
                     {
@@ -165,9 +164,9 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
                     }
 
                 }
-                // 按支持语言 mode remembers the code just shown. Other modes arm ischangedble, so the
+                // SINGLE_LAN mode remembers the code just shown. Other modes arm ischangedble, so the
                 // next call brings back simpleback.
-                if ((E_LANSHOWSTYLE)ProjectConfig.Instance.LanShowStyle == E_LANSHOWSTYLE.按支持语言)
+                if ((E_LANSHOWSTYLE)ProjectConfig.Instance.LanShowStyle == E_LANSHOWSTYLE.SINGLE_LAN)
                 {
 
                     this.simpleback = this.SimpleText;
