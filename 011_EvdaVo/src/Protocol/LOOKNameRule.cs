@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using SytaRo;
+using EvvoZa;
+using MibeRa.CoreHelper.ApplictionHelper;
 using ObleFen;
 using EvdaVo.CoreHelper.UIHelper;
 using System.Runtime.InteropServices.ComTypes;
@@ -111,6 +113,10 @@ namespace EvdaVo.Protocol
                         string timestr = dt.ToString(timeformate.Formats[i - 20]);
                         strname += timestr;
                     }
+                    else if (i >= (int)ENUMWKMC.讲课者)
+                    {
+                        strname += UserText(i);
+                    }
                     else
                     {
                         // Plain-text entries are used up in order. Any failure, such as an
@@ -147,6 +153,10 @@ namespace EvdaVo.Protocol
                     {
                         string timestr = dt.ToString(timeformate.Formats[i - 20]);
                         strname += timestr;
+                    }
+                    else if (i >= (int)ENUMWKMC.讲课者)
+                    {
+                        strname += UserText(i);
                     }
                     else
                     {
@@ -185,6 +195,10 @@ namespace EvdaVo.Protocol
                     else if (i < 30)
                     {
                         strname += timestr;
+                    }
+                    else if (i >= (int)ENUMWKMC.讲课者)
+                    {
+                        strname += UserText(i);
                     }
                     else
                     {
@@ -504,6 +518,10 @@ namespace EvdaVo.Protocol
                 {
                     textBox.Text += timestr;
                 }
+                else if (i >= (int)ENUMWKMC.讲课者)
+                {
+                    textBox.Text += UserText(i);
+                }
                 else
                 {
                     // Needs one NormalNameStrs entry for each 30 code, in the same order.
@@ -511,6 +529,17 @@ namespace EvdaVo.Protocol
                 }
             }
             textBox.Refresh();
+        }
+
+        /// <summary>
+        /// The text of a speaker (40) or subject (41) code: the logged-in user's name, or the subject
+        /// of the user's teaching points. Once the box is edited these become plain text (30).
+        /// </summary>
+        private static string UserText(int rule)
+        {
+            if (rule == (int)ENUMWKMC.讲课者)
+                return UserInfoHelper.UserInfo?.realname ?? string.Empty;
+            return UserInfoHelper.Jxjd != null ? MB_KMDM.getText(UserInfoHelper.Jxjd.km) : string.Empty;
         }
 
         /*取得rule列表中NormalValue的值*/
@@ -546,7 +575,7 @@ namespace EvdaVo.Protocol
             List<int> normalindexs = new List<int>();
             for (int i = WknameRule.Count - 1; i >= 0; i--)
             {
-                if (WknameRule[i] == 30)
+                if (WknameRule[i] >= 30)
                 {
                     normalindexs.Add(i);
                 }

@@ -40,7 +40,8 @@ namespace EvdaVo.Protocol
     public enum ENUMWKMC
     {
         /// <summary>
-        /// The tens digit groups the kind: 1x for time, 2x for date, 30 for text.
+        /// The tens digit groups the kind: 1x for time, 2x for date, 30 for text, 4x for the
+        /// speaker's name and the subject of the logged-in user.
         /// </summary>
         TIME0 = 10,
         TIME1 = 11,
@@ -48,7 +49,9 @@ namespace EvdaVo.Protocol
         DATE0 = 20,
         DATE1 = 21,
         DATE2 = 22,
-        TEXT = 30
+        TEXT = 30,
+        讲课者 = 40,
+        科目 = 41
     }
 
     /// <summary>

@@ -55,7 +55,7 @@ namespace EvdaVo.MsgForms.Msgctrls
             {
                 // The frame sits 5 px outside tInput on every side, with a corner radius of 5. For
                 // the box at (71,204), 452x19, the frame is at (66,199), 462x29.
-                System.Drawing.Drawing2D.GraphicsPath path = UtlCtrlPath.GetRoundedRectPath(new Rectangle(tInput.Location.X-5, tInput.Location.Y-5,
+                System.Drawing.Drawing2D.GraphicsPath path = CoreHelper.UIHelper.ControlsStyle.GetRoundedRectPath(new Rectangle(tInput.Location.X-5, tInput.Location.Y-5,
                     tInput.Width+10, tInput.Height+10), 5);
 
                 g.DrawPath(p, path);

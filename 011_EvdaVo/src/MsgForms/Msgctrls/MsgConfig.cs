@@ -40,8 +40,8 @@ namespace EvdaVo.MsgForms.Msgctrls
         {
             if (current != item)
             {
+                this.Controls.Remove(showlist[current]);
                 current = item;
-                this.Controls.RemoveAt(1);
                 this.Controls.Add(showlist[item]);
                 // The parent follows the new height only when the page actually changed and a
                 // parent exists. Reselecting the current page resizes this panel alone.

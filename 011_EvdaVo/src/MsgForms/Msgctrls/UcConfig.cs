@@ -43,8 +43,8 @@ namespace EvdaVo.MsgForms.Msgctrls
 
             if (current != item)
             {
+                this.Controls.Remove(showlist[current]);
                 current = item;
-                this.Controls.RemoveAt(1);
                 this.Controls.Add(showlist[item]);
                 // The old size is kept so the parent can be moved by half the change and stay
                 // centred. If the height drops from 407 to 307, the parent moves down 50.
@@ -54,8 +54,8 @@ namespace EvdaVo.MsgForms.Msgctrls
                 {
                     this.Height = showlist[item].Height + this.UcConfigHead.Height;
                     Parent.Height = this.Height;
+                    this.Parent.Location = new Point(this.Parent.Location.X + (x - Width) / 2, this.Parent.Location.Y + (y - Height) / 2);
                 }
-                this.Parent.Location = new Point(this.Parent.Location.X + (x - Width) / 2, this.Parent.Location.Y + (y - Height) / 2);
             }
             else
                 this.Height = showlist[item].Height + this.UcConfigHead.Height;

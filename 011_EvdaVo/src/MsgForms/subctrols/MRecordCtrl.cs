@@ -237,7 +237,7 @@ namespace EvdaVo.MsgForms.subctrols
         private void bAdd_Click(object sender, EventArgs e)
         {
             FrmDotAdd dot = new FrmDotAdd();
-            dot.Owner = (Form)CenterCtrl.Current._fmain;
+            dot.Owner = (Form)CenterCtrl.Instance.FrmMain;
             dot.ShowDialog();
             if (dot.DialogResult == DialogResult.OK)
             {
@@ -255,7 +255,7 @@ namespace EvdaVo.MsgForms.subctrols
             {
                 FrmDotAdd dot = new FrmDotAdd();
                 dot.txtInput.Text = listMark.Items[listMark.SelectedIndex].ToString();
-                dot.Owner = (Form)CenterCtrl.Current._fmain;
+                dot.Owner = (Form)CenterCtrl.Instance.FrmMain;
                 dot.ShowDialog();
                 if (dot.DialogResult == DialogResult.OK)
                 {
@@ -308,7 +308,7 @@ namespace EvdaVo.MsgForms.subctrols
         {
             FrmDotInfo htf = new FrmDotInfo();
             Point point = pictureBoxHelpMsg.PointToScreen(new Point(0, 0));
-            htf.Owner = (Form)CenterCtrl.Current._fmain;
+            htf.Owner = (Form)CenterCtrl.Instance.FrmMain;
             htf.Show();
             // Placed after Show, 85 px left of the help icon and just below it.
             htf.Location = new Point(point.X - 85, point.Y + pictureBoxHelpMsg.Height);

@@ -83,7 +83,7 @@ namespace EvdaVo.MsgForms.subctrols
         {
             foreach (Control c in tblayout.Controls)
             {
-                c.ForeColor = GlobalLukePlay.NormalColor;
+                c.ForeColor = GlobalDalbedexPlay.NormalColor;
             }
         }
     }

@@ -94,7 +94,7 @@ namespace EvdaVo.MsgForms.subctrols
         {
             foreach (Control l in tlpFrame.Controls)
             {
-                l.ForeColor = GlobalLukePlay.NormalColor;
+                l.ForeColor = GlobalDalbedexPlay.NormalColor;
             }
         }
     }

@@ -1,4 +1,3 @@
-using MibeRa.CoreHelper;
 using MibeRa.CoreHelper.SoftwareHelper;
 using SytaRo;
 using EvdaVo.Contrlers;
@@ -55,24 +54,24 @@ namespace EvdaVo.MsgForms.subctrols
             SetStyle(ControlStyles.AllPaintingInWmPaint, true); //双缓冲和重绘系统     
 
             #region  多语言             
-            lblTeachLanguage.Text = SoftwareHelper.DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_TeachLanguage", NormalConfig.Current.UILanguage);
-            lblMicroLessonPath.Text = SoftwareHelper.DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_MicroLessonPath", NormalConfig.Current.UILanguage);
-            btnBrowse.Text = SoftwareHelper.DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_Browse", NormalConfig.Current.UILanguage);
-            lblMicroLessonName.Text = SoftwareHelper.DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_MicroLessonName", NormalConfig.Current.UILanguage);
-            lblExample.Text = SoftwareHelper.DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_Example", NormalConfig.Current.UILanguage);
-            lblTag.Text = SoftwareHelper.DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_Tag", NormalConfig.Current.UILanguage);
-            btnAddDate.Text = SoftwareHelper.DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_AddDate", NormalConfig.Current.UILanguage);
-            btnAddTime.Text = SoftwareHelper.DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_AddTime", NormalConfig.Current.UILanguage);
-            lblDate.Text = SoftwareHelper.DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_Date", NormalConfig.Current.UILanguage);
-            lblSetDate.Text = SoftwareHelper.DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_SetDate", NormalConfig.Current.UILanguage);
-            lblSetTime.Text = SoftwareHelper.DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_SetTime", NormalConfig.Current.UILanguage);
-            lblAutoDot.Text = SoftwareHelper.DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_AutoDot", NormalConfig.Current.UILanguage);
-            chkDot.Text = "    " + SoftwareHelper.DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_Dot", NormalConfig.Current.UILanguage);
-            btnAdd.Text = SoftwareHelper.DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_Add", NormalConfig.Current.UILanguage);
-            btnModify.Text = SoftwareHelper.DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_Modify", NormalConfig.Current.UILanguage);
-            btnDelet.Text = SoftwareHelper.DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_Delet", NormalConfig.Current.UILanguage);
-            btnSave.Text = SoftwareHelper.DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_Save", NormalConfig.Current.UILanguage);
-            btnCancel.Text = SoftwareHelper.DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_Cancel", NormalConfig.Current.UILanguage);
+            lblTeachLanguage.Text = DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_TeachLanguage", NormalConfig.Current.UILanguage);
+            lblMicroLessonPath.Text = DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_MicroLessonPath", NormalConfig.Current.UILanguage);
+            btnBrowse.Text = DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_Browse", NormalConfig.Current.UILanguage);
+            lblMicroLessonName.Text = DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_MicroLessonName", NormalConfig.Current.UILanguage);
+            lblExample.Text = DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_Example", NormalConfig.Current.UILanguage);
+            lblTag.Text = DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_Tag", NormalConfig.Current.UILanguage);
+            btnAddDate.Text = DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_AddDate", NormalConfig.Current.UILanguage);
+            btnAddTime.Text = DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_AddTime", NormalConfig.Current.UILanguage);
+            lblDate.Text = DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_Date", NormalConfig.Current.UILanguage);
+            lblSetDate.Text = DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_SetDate", NormalConfig.Current.UILanguage);
+            lblSetTime.Text = DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_SetTime", NormalConfig.Current.UILanguage);
+            lblAutoDot.Text = DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_AutoDot", NormalConfig.Current.UILanguage);
+            chkDot.Text = "    " + DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_Dot", NormalConfig.Current.UILanguage);
+            btnAdd.Text = DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_Add", NormalConfig.Current.UILanguage);
+            btnModify.Text = DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_Modify", NormalConfig.Current.UILanguage);
+            btnDelet.Text = DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_Delet", NormalConfig.Current.UILanguage);
+            btnSave.Text = DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_Save", NormalConfig.Current.UILanguage);
+            btnCancel.Text = DatabaseHelper.Instance.GetUILanguage("UcRecordOptions_Cancel", NormalConfig.Current.UILanguage);
             #endregion
             Intial();
             // Runs after Intial so these labels line up vertically with the controls they
@@ -324,7 +323,7 @@ namespace EvdaVo.MsgForms.subctrols
             {
                 FrmDotEdit frm = new FrmDotEdit();
                 frm.Owner = (Form)CenterCtrl.Instance.FrmMain;
-                frm.lblTag.Text = SoftwareHelper.DatabaseHelper.Instance.GetUILanguage("FrmDotEdit_Tag", NormalConfig.Current.UILanguage);
+                frm.lblTag.Text = DatabaseHelper.Instance.GetUILanguage("FrmDotEdit_Tag", NormalConfig.Current.UILanguage);
                 System.Drawing.Point show = this.PointToScreen(new System.Drawing.Point(Width / 2 - frm.Width / 2, 0));
                 frm.Location = new System.Drawing.Point(show.X, show.Y - 45);
                 frm.Show();
