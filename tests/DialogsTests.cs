@@ -62,7 +62,7 @@ namespace Tests
         public void DialogTextsAreSeededInChineseAndEnglish()
         {
             var db = DatabaseHelper.Instance;
-            foreach (string key in new[] { "FrmUser_UserInfo", "FrmUser_Password", "FrmUser_Logout", "UcGeneralOptions_ExitShowBox",
+            foreach (string key in new[] { "FrmUser_UserInfo", "FrmUser_ChangePassword", "FrmUser_Logout", "UcGeneralOptions_ExitShowBox",
                 "UcGeneralOptions_CheckUpdate", "UcGeneralOptions_Save", "FrmDotAdd_Title", "FrmDotInfo_Info", "FrmDotEdit_Tag",
                 "MsgBox_Cancel", "FrmNetwork_Disconnection" })
             {

@@ -270,7 +270,7 @@ INSERT INTO tbLanguage_UI_Message (Code, Language, Content) VALUES
 ('MsgBox_Cancel', 'zh', '取消'), ('MsgBox_Cancel', 'en', 'Cancel'),
 ('FrmNetwork_Disconnection', 'zh', '网络已断开，请检查网络连接'), ('FrmNetwork_Disconnection', 'en', 'The network is disconnected. Check the connection.'),
 ('FrmUser_UserInfo', 'zh', '个人信息'), ('FrmUser_UserInfo', 'en', 'Profile'),
-('FrmUser_Password', 'zh', '修改密码'), ('FrmUser_Password', 'en', 'Change password'),
+('FrmUser_ChangePassword', 'zh', '修改密码'), ('FrmUser_ChangePassword', 'en', 'Change password'),
 ('FrmUser_Logout', 'zh', '退出登录'), ('FrmUser_Logout', 'en', 'Log out'),
 ('FrmDotAdd_Title', 'zh', '请输入打点词'), ('FrmDotAdd_Title', 'en', 'Enter a mark phrase'),
 ('FrmDotAdd_OK', 'zh', '确定'), ('FrmDotAdd_OK', 'en', 'OK'),
