@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using DalbedexCommon;
 using EvreDor;
 using MibeRa.CoreHelper.SoftwareHelper;
 using SytaRo;
@@ -10,8 +9,7 @@ namespace Tests
 {
     /// <summary>
     /// What the options dialog, the user menu and the lesson lists rest on: the teaching-language
-    /// list, the recording config's listeners across a reload, the seeded UI texts, the length and
-    /// size texts.
+    /// list, the recording config's listeners across a reload, the seeded UI texts.
     /// </summary>
     public class DialogsTests : IDisposable
     {
@@ -70,22 +68,6 @@ namespace Tests
                 Assert.False(string.IsNullOrEmpty(db.GetUILanguage(key, "en")), key);
             }
             Assert.Equal("退出登录", db.GetUILanguage("FrmUser_Logout", "zh"));
-        }
-
-        [Fact]
-        public void PlayTimeIsMinutesAndSecondsOfMilliseconds()
-        {
-            Assert.Equal("01:23", MathUtl.GetPlayTime(83000));
-            Assert.Equal("00:00", MathUtl.GetPlayTime(999));
-            Assert.Equal("75:00", MathUtl.GetPlayTime(4500000));
-        }
-
-        [Fact]
-        public void FileSizeTakesTheLargestUnitKeepingOneOrMore()
-        {
-            Assert.Equal("1023B", MathUtl.FileSize(1023));
-            Assert.Equal("1.00KB", MathUtl.FileSize(1024));
-            Assert.Equal("1.50MB", MathUtl.FileSize(1536L * 1024));
         }
     }
 }

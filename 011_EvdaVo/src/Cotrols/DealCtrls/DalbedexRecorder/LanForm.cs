@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
+using EvdaVo.Cotrols.DealCtrls.LukeRecorder.subCtrls;
 
 namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder
 {

@@ -7,6 +7,7 @@ using System;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
+using EvdaVo.Cotrols.DealCtrls.LukeRecorder.subCtrls;
 namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
 {
     public class CCommbinSel : UserControl
@@ -57,7 +58,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
             {
                 if (child.SimpleText != "")
                 {
-                    // A pick becomes the remembered fallback only in SINGLE_LAN mode. Clearing
+                    // A pick becomes the remembered fallback only in 按支持语言 mode. Clearing
                     // ischangedble stops CheckedbyStr from replacing this choice with simpleback.
                     if ((E_LANSHOWSTYLE)ProjectConfig.Instance.LanShowStyle == E_LANSHOWSTYLE.SINGLE_LAN)
                     {
@@ -122,7 +123,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
                     }
                     else
                     {
-                        // ischangedble is set by an earlier call outside SINGLE_LAN mode. It swaps "En"
+                        // ischangedble is set by an earlier call outside 按支持语言 mode. It swaps "En"
                         // for the remembered simpleback, and it is cleared once it has been used.
                         if (this.ischangedble)
                         {
@@ -164,7 +165,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
                     }
 
                 }
-                // SINGLE_LAN mode remembers the code just shown. Other modes arm ischangedble, so the
+                // 按支持语言 mode remembers the code just shown. Other modes arm ischangedble, so the
                 // next call brings back simpleback.
                 if ((E_LANSHOWSTYLE)ProjectConfig.Instance.LanShowStyle == E_LANSHOWSTYLE.SINGLE_LAN)
                 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Drawing;
 
-namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
+namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder.subCtrls
 {
     public class TreeData
     {

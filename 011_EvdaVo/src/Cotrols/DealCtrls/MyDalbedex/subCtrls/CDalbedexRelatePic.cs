@@ -5,7 +5,6 @@ using System.IO;
 using AlteVia;
 using EvreDor;
 using EvvoZa.alivideo;
-using DalbedexCommon;
 using DalbedexUtility;
 using EvdaVo.CoreHelper.UIHelper;
 
