@@ -24,7 +24,7 @@ namespace EvdaVo.MsgForms.Msgctrls
         public MsgConfig()
         {
             InitializeComponent();
-            showlist.Add(new MNormCtrl());
+            showlist.Add(new UcGeneralOptions());
             this.Controls.Add(showlist[0]);
             showlist[0].Dock = DockStyle.Bottom;
             current = 0;
@@ -40,8 +40,8 @@ namespace EvdaVo.MsgForms.Msgctrls
         {
             if (current != item)
             {
+                this.Controls.Remove(showlist[current]);
                 current = item;
-                this.Controls.RemoveAt(1);
                 this.Controls.Add(showlist[item]);
                 // The parent follows the new height only when the page actually changed and a
                 // parent exists. Reselecting the current page resizes this panel alone.
