@@ -57,7 +57,7 @@ namespace EvdaVo.Cotrols.MachineCtrls
             // Processes pending dispatcher work so the bindings show the labels right away.
             DoEvents();
         }
-        internal void SetSmartPenPenProperty(SmartPenHelper.PenProperty penProperty)
+        internal void SetSmartPenPenProperty(VeldaVo.SmartPenHelper.PenProperty penProperty)
         {
             PenManagementViewModel.PenPropertyModel.Name = penProperty.Name;
             PenManagementViewModel.PenPropertyModel.MacAdress = penProperty.MacAdress;
@@ -89,6 +89,6 @@ namespace EvdaVo.Cotrols.MachineCtrls
             return null;
         }
         public event Action HideForm;
-        public event Action<SmartPenHelper.SendDataEnum, object> SendData;
+        public event Action<VeldaVo.SmartPenHelper.SendDataEnum, object> SendData;
     }
 }

@@ -102,7 +102,7 @@ namespace EvdaVo.View.MachineCtrls
             DoEvents();    
 
         }
-        internal void SetMicrophoneProperty(MicrophoneHelper.MicrophoneProperty microphoneProperty)
+        internal void SetMicrophoneProperty(VeldaVo.MicrophoneHelper.MicrophoneProperty microphoneProperty)
         {
             this.MicrophonePropertyModel.MicrophonePropertyModel.VolumeValue = microphoneProperty.VolumeValue;
             // The battery is shown as text with a percent sign, e.g. 80 becomes "80%".

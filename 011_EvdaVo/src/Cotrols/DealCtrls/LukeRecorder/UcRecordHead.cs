@@ -901,7 +901,7 @@ namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder
                                 SetWindow.SetActivateWindow(GLobalRecord.PowerPointHandle);
                                 break;
                             }
-                            CenterCtrl.Instance.SoftwareCmd.MchAction(new MchAction() { action = E_ACTION.PageDown });
+                            CenterCtrl.Instance.SoftwareCmd.MchAction(new MchAction() { action = E_ACTION.ANIM_NEXT });
                             break;
                         }
                     case "02":
@@ -915,7 +915,7 @@ namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder
                                 SetWindow.SetActivateWindow(GLobalRecord.PowerPointHandle);
                                 break;
                             }
-                            CenterCtrl.Instance.SoftwareCmd.MchAction(new MchAction() { action = E_ACTION.PageUp });
+                            CenterCtrl.Instance.SoftwareCmd.MchAction(new MchAction() { action = E_ACTION.ANIM_PREV });
                             break;
                         }
                     case "08":
