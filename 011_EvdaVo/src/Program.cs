@@ -238,14 +238,23 @@ namespace EvdaVo
                     Logger.SystemInfoLog(" ==========Program.Main(): " + "Start Appliction" + "==========");
                     if (!string.IsNullOrEmpty(loginID) && !loginID.Equals("\r\n", StringComparison.InvariantCultureIgnoreCase))
                     {
-                        QuaroVia.QuaneRixAPI.loginForCAuto
-                       (new QuaroVia.LOLoginForCAuto_InParam
-                       {
-                           loginid = loginID.Substring(8, 10),
-                           token = loginID.Substring(19, loginID.Length - 20)
-                       },
-                       HandlerResult
-                   );
+                        // The answer comes on a pool thread: Main waits for it and handles it on its own
+                        // (UI) thread, or the process would end before the main window opens.
+                        QuaroVia.LOLoginForCAuto_OutParam autoResult = null;
+                        Foundation.Error autoError = null;
+                        using (ManualResetEvent answered = new ManualResetEvent(false))
+                        {
+                            QuaroVia.QuaneRixAPI.loginForCAuto
+                           (new QuaroVia.LOLoginForCAuto_InParam
+                           {
+                               loginid = loginID.Substring(8, 10),
+                               token = loginID.Substring(19, loginID.Length - 20)
+                           },
+                           (result, error) => { autoResult = result; autoError = error; answered.Set(); }
+                       );
+                            answered.WaitOne();
+                        }
+                        HandlerResult(autoResult, autoError);
                     }
                     else
                     {
@@ -354,6 +363,7 @@ namespace EvdaVo
                 // still hold positions 8 to 17.
                 ProjectConfig.Instance.LoginID = str.Substring(8, 10);
                 ProjectVariables.IsNotify = true;
+                Logger.ErrHandler += new Del_UploadLogHandler(Del_UploadLogHandler);
                 Application.EnableVisualStyles();
                 Application.Run(FrmMain = new FrmMain());
             }

@@ -5,6 +5,7 @@ using EvdaVo.MsgForms;
 using EvdaVo.MsgForms.Msgctrls;
 using DalvaRel;
 using System;
+using EvdaVo.UItool;
 using System.Diagnostics;
 using System.Drawing;
 using System.Windows.Forms;

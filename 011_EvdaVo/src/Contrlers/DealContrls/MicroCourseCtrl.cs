@@ -12,7 +12,7 @@ using SytaRo;
 using Foundation;
 using EvdaVo.Cotrols.DealCtrls;
 using System.Windows.Forms;
-using EvdaVo.Core.Model.MicroCourseObject.MicroCourseModel;
+using static EvdaVo.Core.Model.MicroCourseObject.MicroCourseModel;
 using Action = System.Action;
 using System.IO;
 using EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls;
@@ -65,7 +65,6 @@ namespace EvdaVo.Contrlers.DealContrls
 
         MicroCourseDisplayType MicroCourseDisplayType { get; set; } = MicroCourseDisplayType.ALL;
 
-        List<MyWkBase> myWkBases { get; set; } = new List<MyWkBase>();
 
         //本地数据，初始化调用一次
         public List<DalbedexModel> DataLocal { get; set; } = new List<DalbedexModel>();
@@ -253,7 +252,7 @@ namespace EvdaVo.Contrlers.DealContrls
             //获得服务器上的课程
             new Action(() => {
 
-                LukeHomeAPI.searchMyWkxxListV2(new HOSearchMyWkxxListV2_InParam
+                DalbedexHomeAPI.searchMyWkxxListV2(new HOSearchMyWkxxListV2_InParam
                 {
                     loginid = loginid,
                     rows = rows,
@@ -274,7 +273,7 @@ namespace EvdaVo.Contrlers.DealContrls
             //获得服务器上的课程
             new Action(() => {
 
-                LukeHomeAPI.searchMyWkxxListV2(new HOSearchMyWkxxListV2_InParam
+                DalbedexHomeAPI.searchMyWkxxListV2(new HOSearchMyWkxxListV2_InParam
                 {
                     loginid = loginid,
                     rows = rows,

@@ -13,6 +13,7 @@ using System.Linq;
 using System.Windows.Forms;
 using System.Drawing;
 using SytaRo;
+using SoftwareHelper = MibeRa.CoreHelper.SoftwareHelper;
 
 namespace EvdaVo.Cotrols.DealPage
 {

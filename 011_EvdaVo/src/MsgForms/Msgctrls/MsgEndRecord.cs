@@ -7,12 +7,13 @@ using EvdaVo.Protocol;
 using EvvoZa;
 using DalbedexUtility;
 using System;
+using MibeRa.CoreHelper.ApplictionHelper;
 using System.Drawing;
 using System.Windows.Forms;
 
 namespace EvdaVo.MsgForms.Msgctrls
 {
-    public partial class MsgEndRecord : MsgBase, IFormMicAction
+    public partial class MsgEndRecord : MsgBase, Core.Interface.LukeHelper.IFormMicAction
     {
         protected string saveStr = "保存微课";
         Timer timer = null;
@@ -26,9 +27,9 @@ namespace EvdaVo.MsgForms.Msgctrls
         public MsgEndRecord()
         {
             InitializeComponent();
-            if (DalbedexHelper.DalbedexBaseinfosDown.Jxjd != null)
+            if (UserInfoHelper.Jxjd != null)
             {
-                Config.Current.LKName = MB_KMDM.getText(DalbedexHelper.DalbedexBaseinfosDown.Jxjd.km) + DateTime.Now.ToString("yyyyMMdd");
+                Config.Current.LKName = MB_KMDM.getText(UserInfoHelper.Jxjd.km) + DateTime.Now.ToString("yyyyMMdd");
             }
             else
                 Config.Current.LKName = DateTime.Now.ToString("yyyyMMdd");
@@ -45,7 +46,7 @@ namespace EvdaVo.MsgForms.Msgctrls
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            CenterCtrl.Current.formMicAction = this;
+            CenterCtrl.Instance.FormMicAction = this;
             // Subscribed here, after the constructor has shown the gray hint, so only edits made
             // after load stop the countdown.
             TInput.TextChanged += TInput_TextChanged;
@@ -110,7 +111,7 @@ namespace EvdaVo.MsgForms.Msgctrls
             }
         }
 
-        public void RecieveHandlerMic(MchAction action)
+        public void MicCommand(MchAction action)
         {
             // Ignores mic presses once a result has been sent.
             if (isend == false)
@@ -121,7 +122,7 @@ namespace EvdaVo.MsgForms.Msgctrls
                 }
                 else if ("09".Equals(action.in_type))
                 {
-                    CenterCtrl.Current.Timesps = DateTime.Now;
+                    CenterCtrl.Instance.Timesps = DateTime.Now;
                     Config.Current.LKName = this.TInput.Text;
                     GetResult(DialogResult.OK);
                 }

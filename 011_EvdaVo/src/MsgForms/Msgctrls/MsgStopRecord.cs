@@ -11,7 +11,7 @@ using System.Windows.Forms;
 
 namespace EvdaVo.MsgForms.Msgctrls
 {
-    public partial class MsgStopRecord : MsgBase, IFormMicAction
+    public partial class MsgStopRecord : MsgBase, Core.Interface.LukeHelper.IFormMicAction
     {
         public MsgStopRecord()
         {
@@ -26,7 +26,7 @@ namespace EvdaVo.MsgForms.Msgctrls
             base.OnLoad(e);
             // Routes mic presses to this dialog, where "08" continues and "09" ends, matching the
             // two labels.
-            CenterCtrl.Current.formMicAction = this;
+            CenterCtrl.Instance.FormMicAction = this;
         }
 
         void cLbGoon_Click(object sender, EventArgs e)
@@ -39,7 +39,7 @@ namespace EvdaVo.MsgForms.Msgctrls
             closeHandler(DialogResult.OK);
         }
 
-        public void RecieveHandlerMic(MchAction action)
+        public void MicCommand(MchAction action)
         {
             if ("08".Equals(action.in_type))
             {

@@ -86,7 +86,12 @@ namespace EvdaVo.Core.Model.EnumObject
         /// <summary>
         /// 子页面终结
         /// </summary>
-        SubView_Terminal = 5
+        SubView_Terminal = 5,
+
+        /// <summary>
+        /// 笔鼠页面初始化（全局键盘钩子）
+        /// </summary>
+        SubView_PenMouse_Initial = 6
     }
     /// <summary>
     /// 工具条风格枚举

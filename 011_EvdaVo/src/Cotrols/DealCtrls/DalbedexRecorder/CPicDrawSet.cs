@@ -7,6 +7,7 @@ using EvdaVo.Contrlers;
 using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls;
 using EvdaVo.Contrlers.DealContrls;
 using EvdaVo.Protocol;
+using EvdaVo.Cotrols.DealCtrls.LukeRecorder.subCtrls;
 
 
 namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder

@@ -1,15 +1,11 @@
-using EvdaVo.Contrlers.Models;
 using EvdaVo.LukeHelper;
 using EvdaVo.Protocol;
-using EvdaVo.Uitools;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using EvdaVo.Cotrols.DealCtrls;
-using LKDATAMANAGER;
 using EvdaVo.Cotrols.DealCtrls.LukeRecorder.subCtrls;
-using EvdaVo.Cotrols.LogPage;
 
 namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder
 {
@@ -60,7 +56,7 @@ namespace EvdaVo.Contrlers.DealContrls
 
             
             // Captures the screen area given by Rect, not a control.
-            return UItool.PicLoad.CaptureDesktop(Rect);
+            return CoreHelper.UIHelper.PicLoad.CaptureScreenByBitBlt(Rect);
             
         }
 
@@ -68,7 +64,7 @@ namespace EvdaVo.Contrlers.DealContrls
         {
 
            
-            return UItool.PicLoad.captureControl(ShowCtrl);
+            return CoreHelper.UIHelper.PicLoad.CaptureControl(ShowCtrl, ShowCtrl.Size);
             
 
         }

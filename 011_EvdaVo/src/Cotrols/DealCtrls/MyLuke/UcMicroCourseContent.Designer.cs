@@ -200,9 +200,9 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
 
         internal System.Windows.Forms.TableLayoutPanel TlpContent;
         internal System.Windows.Forms.TableLayoutPanel TlpNoCourse;
-        internal UcLukeItem cLukeItem1;
-        internal UcLukeItem cLukeItem2;
-        internal UcLukeItem cLukeItem3;
+        internal EvdaVo.Cotrols.DealCtrls.MyDalbedex.UcDalbedexItem cLukeItem1;
+        internal EvdaVo.Cotrols.DealCtrls.MyDalbedex.UcDalbedexItem cLukeItem2;
+        internal EvdaVo.Cotrols.DealCtrls.MyDalbedex.UcDalbedexItem cLukeItem3;
         internal System.Windows.Forms.PictureBox PicNoCourse;
         internal System.Windows.Forms.Panel PanTag;
         internal EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CLabelShow lblTag;

@@ -17,15 +17,15 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
         /// <summary>
         /// 微课元素集合
         /// </summary>
-        internal List<UcLukeItem> LukeItems { get; set; } = new List<UcLukeItem>();
+        internal List<EvdaVo.Cotrols.DealCtrls.MyDalbedex.UcDalbedexItem> LukeItems { get; set; } = new List<EvdaVo.Cotrols.DealCtrls.MyDalbedex.UcDalbedexItem>();
 
         public UcMicroCourseContent()
         {
             // The three items must exist before InitializeComponent, which sets their properties
             // and adds them to TlpContent but never creates them.
-            cLukeItem1 = new UcLukeItem();
-            cLukeItem2 = new UcLukeItem();
-            cLukeItem3 = new UcLukeItem();
+            cLukeItem1 = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.UcDalbedexItem();
+            cLukeItem2 = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.UcDalbedexItem();
+            cLukeItem3 = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.UcDalbedexItem();
 
             InitializeComponent();
             // A missing translation falls back to empty text rather than null.
@@ -35,7 +35,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
             LukeItems.Add(cLukeItem1);
             LukeItems.Add(cLukeItem2);
             LukeItems.Add(cLukeItem3);
-            foreach (UcLukeItem item in LukeItems)
+            foreach (EvdaVo.Cotrols.DealCtrls.MyDalbedex.UcDalbedexItem item in LukeItems)
             {
                 item.SelectHandler += Item_SelectHandler;
             }
@@ -49,7 +49,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
         public void Stop()
         {
             // Stops every item, including any that show no lesson.
-            foreach (UcLukeItem lukeItem in LukeItems)
+            foreach (EvdaVo.Cotrols.DealCtrls.MyDalbedex.UcDalbedexItem lukeItem in LukeItems)
             {
                 lukeItem.Termination();
             }
@@ -65,7 +65,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
             // Items are told apart by TabIndex (0, 1, 2 from the designer), so each must be
             // distinct. An item sharing the sender's index would stay selected.
             int selIndex = ((Control)sender).TabIndex;
-            foreach (UcLukeItem lukeItem in LukeItems)
+            foreach (EvdaVo.Cotrols.DealCtrls.MyDalbedex.UcDalbedexItem lukeItem in LukeItems)
             {
                 if (selIndex != lukeItem.TabIndex)
                 {
