@@ -1,5 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
+using System.IO;
+using System.Linq;
 using System.Threading;
 
 namespace DalbedexUtility
@@ -17,7 +20,7 @@ namespace DalbedexUtility
         public Process GetCurAppliction()
         {
             Process current = Process.GetCurrentProcess();
-            foreach (Process process in Process.GetProcessesByName(current.ProcessName))
+            foreach (Process process in ProcessesNamed(current.ProcessName))
             {
                 if (process.Id != current.Id)
                 {
@@ -32,7 +35,7 @@ namespace DalbedexUtility
         /// </summary>
         public bool FindAppliction(string name)
         {
-            return Process.GetProcessesByName(name).Length > 0;
+            return ProcessesNamed(name).Length > 0;
         }
 
         /// <summary>
@@ -40,7 +43,7 @@ namespace DalbedexUtility
         /// </summary>
         public void StopAppliction(string name)
         {
-            foreach (Process process in Process.GetProcessesByName(name))
+            foreach (Process process in ProcessesNamed(name))
             {
                 try
                 {
@@ -63,6 +66,40 @@ namespace DalbedexUtility
             {
                 Thread.Sleep(100);
             }
+        }
+    
+        /// <summary>
+        /// The processes of that program. Under Mono another program runs as "mono-sgen X.exe", so those are
+        /// also found: a Mono process with that .exe on its command line (/proc/ID/cmdline).
+        /// </summary>
+        private static Process[] ProcessesNamed(string name)
+        {
+            List<Process> found = new List<Process>(Process.GetProcessesByName(name));
+            if (Type.GetType("Mono.Runtime") == null)
+            {
+                return found.ToArray();
+            }
+            foreach (Process process in Process.GetProcesses())
+            {
+                try
+                {
+                    if (!process.ProcessName.StartsWith("mono", StringComparison.Ordinal) || found.Any(p => p.Id == process.Id))
+                    {
+                        continue;
+                    }
+                    string cmdline = File.ReadAllText("/proc/" + process.Id + "/cmdline");
+                    if (cmdline.Split('\0').Skip(1)
+                        .Any(arg => Path.GetFileName(arg).Equals(name + ".exe", StringComparison.OrdinalIgnoreCase)))
+                    {
+                        found.Add(process);
+                    }
+                }
+                catch (Exception)
+                {
+                    // It ended meanwhile, or its command line cannot be read.
+                }
+            }
+            return found.ToArray();
         }
     }
 }

@@ -54,6 +54,11 @@ namespace BackendServer
         public VersionRecord Latest { get; set; } = new VersionRecord();
 
         /// <summary>
+        /// The error-log entries uploaded so far.
+        /// </summary>
+        public IReadOnlyList<JObject> Logs => logs;
+
+        /// <summary>
         /// Sets a signed-up user's school stage, grade and subject (codes), as the backstage does.
         /// </summary>
         public void SetUserConfig(string phone, string xd, string nj, string km)

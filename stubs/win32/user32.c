@@ -8,3 +8,13 @@ intptr_t ShowWindow(intptr_t hWnd, int nCmdShow) { return 0; }
 
 /* WindowsSystemHelper.SetScreenMode: one screen here, nothing to switch; ERROR_SUCCESS. */
 int32_t SetDisplayConfig(uint32_t numPathArrayElements, void *pathArray, uint32_t numModeInfoArrayElements, void *modeInfoArray, uint32_t flags) { return 0; }
+
+/* Program.Main: no DPI scaling to switch here; reports success. */
+int32_t SetProcessDPIAware(void) { return 1; }
+
+/* Program.Main's second copy asks the first to show itself: no Windows message queue here, so the
+   message is not delivered (FALSE). */
+int32_t PostThreadMessage(int32_t idThread, uint32_t Msg, intptr_t wParam, intptr_t lParam) { return 0; }
+
+/* WindowAPI.FindWindow (Unicode; ShowTask at the UI thread's exit looks for the taskbar): no such window. */
+intptr_t FindWindowW(const void *lpClassName, const void *lpWindowName) { return 0; }
