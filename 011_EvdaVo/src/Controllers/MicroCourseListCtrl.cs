@@ -2,6 +2,7 @@ using MibeRa.Business.MicroCourse;
 using MibeRa.CoreHelper.SoftwareHelper;
 using MibeRa.Core.Model.CodeTable;
 using DalbedexCommon;
+using DalbedexUtility;
 using UpdateDatabaseHelper = JalraTro.UpdateDatabaseHelper;
 using DatabaseOperationType = JalraTro.DatabaseOperationType;
 using SytaRo;

@@ -1,4 +1,5 @@
 using DalbedexCommon;
+using DalbedexUtility;
 using EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls;
 using EvdaVo.UItool;
 using System;
