@@ -3,13 +3,15 @@ using System.Windows.Forms;
 namespace EvdaVo.Cotrols.DealCtrls
 {
     /// <summary>
-    /// 刷新基类：双缓冲绘制的用户控件（UcDrawingPalettePreview、UcRecordHead、CPicPreview 由此派生）
+    /// Base of the recording head and the page previews: a user control painted double-buffered, so its frequent
+    /// refreshes do not flicker.
     /// </summary>
     public class ContrlFreshBase : UserControl
     {
         public ContrlFreshBase()
         {
-            this.SetStyle(ControlStyles.UserPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.AllPaintingInWmPaint, true);
+            DoubleBuffered = true;
+            SetStyle(ControlStyles.UserPaint | ControlStyles.OptimizedDoubleBuffer | ControlStyles.ResizeRedraw | ControlStyles.AllPaintingInWmPaint, true);
         }
     }
 }
