@@ -3,9 +3,9 @@ using EvdaVo.Cotrols.DealPage;
 namespace EvdaVo.Contrlers
 {
     /// <summary>
-    /// Callback that passes a LukeBaseView together with a name.
+    /// Callback that passes a UcBaseView together with a name.
     /// </summary>
-    public delegate void Del_LukeRecieve(LukeBaseView lukeBaseView,string name);
+    public delegate void Del_LukeRecieve(UcBaseView lukeBaseView,string name);
 
 
 

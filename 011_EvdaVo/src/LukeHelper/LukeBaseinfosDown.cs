@@ -98,7 +98,7 @@ namespace EvdaVo.LukeHelper
             paramIn.usertype = "01";
             // 教师
             handler<USGetUserInfo_OutParam> callBack = new handler<USGetUserInfo_OutParam>(HandlerResult2<USGetUserInfo_OutParam>);
-            LukeUserAPI.getUserInfo(paramIn, callBack);
+            DalbedexUserAPI.getUserInfo(paramIn, callBack);
         }
         //
         // 摘要:
@@ -242,7 +242,7 @@ namespace EvdaVo.LukeHelper
         {
             // TopMost is turned off so the installer window can come to the front. Process_Exited
             // turns it back on.
-            EvdaVo.Contrlers.CenterCtrl.Current._fmain.TopMost = false; //如果不取消，启动软件会被压制
+            EvdaVo.Contrlers.CenterCtrl.Instance.FrmMain.TopMost = false; //如果不取消，启动软件会被压制
             string file = Path.Combine(Application.StartupPath, exename);
             if (File.Exists(file))
             {
@@ -254,8 +254,8 @@ namespace EvdaVo.LukeHelper
                 };
                 Process p = Process.Start(info);
                 // A handle value of -1 places the installer window above all other windows.
-                UItool.WindowAPI.SetWindowPos(p.MainWindowHandle, new IntPtr(-1), 0, 0, 0, 0, 0); //做最项置
-                UItool.WindowAPI.SetForegroundWindow(p.MainWindowHandle);    //设计主窗口
+                CoreHelper.UIHelper.WindowAPI.SetWindowPos(p.MainWindowHandle, new IntPtr(-1), 0, 0, 0, 0, 0); //做最项置
+                CoreHelper.UIHelper.WindowAPI.SetForegroundWindow(p.MainWindowHandle);    //设计主窗口
                 p.EnableRaisingEvents = true;
                 // EnableRaisingEvents must be set, or Exited never fires.
                 p.Exited += Process_Exited;   //这个可以监控外部程序关闭的事件
@@ -264,8 +264,8 @@ namespace EvdaVo.LukeHelper
 
         private static void Process_Exited(object sender, EventArgs e)
         {
-            if (EvdaVo.Contrlers.CenterCtrl.Current._fmain != null)
-                EvdaVo.Contrlers.CenterCtrl.Current._fmain.TopMost = true;
+            if (EvdaVo.Contrlers.CenterCtrl.Instance.FrmMain != null)
+                EvdaVo.Contrlers.CenterCtrl.Instance.FrmMain.TopMost = true;
         }
 
         private static string getVersion()

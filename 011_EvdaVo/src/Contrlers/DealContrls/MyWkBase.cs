@@ -1,7 +1,4 @@
-using LukeCommon.ModUpdate;
 using EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls;
-using EvdaVo.Forms.DealForm.MyLuke.CourseShlef;
-using EvdaVo.Forms.DealForm.MyLuke.CourseShlef.course;
 using log4net;
 
 namespace EvdaVo.Contrlers.DealContrls

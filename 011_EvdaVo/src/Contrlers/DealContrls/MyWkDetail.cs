@@ -1,6 +1,4 @@
 using EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls;
-using EvdaVo.Forms.DealForm.MyLuke;
-using EvdaVo.Forms.DealForm.MyLuke.CourseShlef.course;
 using RalviRex;
 using System;
 using JalraTro;
@@ -22,7 +20,7 @@ namespace EvdaVo.Contrlers.DealContrls
             param.loginid = SytaRo.Config.Current.LoginID;
             param.wkid = wkid;
             handler<RalviRex.HOGetWkxxById_OutParam> handlertemp = HandlerResultLoadDetail<HOGetWkxxById_OutParam>;
-            RalviRex.LukeHomeAPI.getWkxxById(param, handlertemp);
+            RalviRex.DalbedexHomeAPI.getWkxxById(param, handlertemp);
 
         }
         /// <summary>

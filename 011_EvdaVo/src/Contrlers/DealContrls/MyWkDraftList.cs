@@ -1,5 +1,3 @@
-using EvdaVo.Forms.DealForm.MyLuke;
-using EvdaVo.Forms.DealForm.MyLuke.CourseShlef.course;
 using JalraTro;
 namespace EvdaVo.Contrlers.DealContrls
 {

@@ -15,21 +15,21 @@ namespace EvdaVo.Contrlers.DealContrls
         public virtual void LoadSever(string loginid)
         { 
         }
-        public virtual int GetNum(DalbedexType dalbedexType)
+        public virtual int GetNum(MicroCourseFileType dalbedexType)
         {
             return 0;
         }
         public virtual void QueryData(string qurystring)
         { 
         }
-        public virtual int GetNumQuerry(DalbedexType dalbedexType)
+        public virtual int GetNumQuerry(MicroCourseFileType dalbedexType)
         {
             return 0;
         }
-        public virtual void Delete(dalbedexModel data, DalbedexType dalbedexType)
+        public virtual void Delete(DalbedexModel data, MicroCourseFileType dalbedexType)
         {
         }
-        public virtual List<dalbedexModel> GetPages(DalbedexType dalbedexType, int begin, int end, bool isquery=false)
+        public virtual List<DalbedexModel> GetPages(MicroCourseFileType dalbedexType, int begin, int end, bool isquery=false)
         {
             return null;
         }
@@ -37,10 +37,10 @@ namespace EvdaVo.Contrlers.DealContrls
         /// Local and server lists are kept apart, and each has its own filtered copy that is used
         /// when isquery is true.
         /// </summary>
-        public List<dalbedexModel> DataLocal = new List<dalbedexModel>();
-        public List<dalbedexModel> DataSever = new List<dalbedexModel>();
-        public List<dalbedexModel> DataLocalquery = new List<dalbedexModel>();
-        public List<dalbedexModel> DataSeverquery = new List<dalbedexModel>();
+        public List<DalbedexModel> DataLocal = new List<DalbedexModel>();
+        public List<DalbedexModel> DataSever = new List<DalbedexModel>();
+        public List<DalbedexModel> DataLocalquery = new List<DalbedexModel>();
+        public List<DalbedexModel> DataSeverquery = new List<DalbedexModel>();
     }
 
 }

@@ -20,6 +20,7 @@ namespace EvdaVo.Contrlers.DealContrls
 
 
         #region SetData
+        //加载源文件
         /// <summary>
         /// 初始化资源数据结构
         /// </summary>
@@ -32,6 +33,7 @@ namespace EvdaVo.Contrlers.DealContrls
             return objectSM;
         }
 
+        //最小页大小依赖
         /// <summary>
         /// 初始化分页信息
         /// </summary>
@@ -42,12 +44,14 @@ namespace EvdaVo.Contrlers.DealContrls
             this.pageModal = new Core.Model.UIObject.PageModal(all, pagesize);
         }
 
+        //设置当前页面
         /// <summary>
         /// 设置现在的页数
         /// </summary>
         /// <param name="curpage"></param>
         public void SetCurPage(int curpage)
         {
+            //判断之前
             // Items covered up to the end of the requested page; for example page 4 with 5 per
             // page gives 20.
             int each_page_count = curpage * this.pageModal.PageEachCount;
@@ -69,6 +73,7 @@ namespace EvdaVo.Contrlers.DealContrls
             }
         }
 
+        //当前页面最小的宽度是100=10*10=100*1，那么编程12应该有5*24，和4*30，最大尽量等于5
         /// <summary>
         /// 获取页情况
         /// </summary>
@@ -78,6 +83,7 @@ namespace EvdaVo.Contrlers.DealContrls
         public Point GetPageNum(int height, int subheight)
         {
             Point result = new Point();
+            //subheight =13-403
             // How many whole thumbnails fit in the height; for example height 500 with thumbnail
             // 120 gives 4.
             int part_n = height / subheight;//矩形部分数
@@ -90,6 +96,7 @@ namespace EvdaVo.Contrlers.DealContrls
             return result;
         }
 
+        //重设文档控制专用
         /// <summary>
         /// 强制刷新
         /// </summary>
@@ -100,6 +107,7 @@ namespace EvdaVo.Contrlers.DealContrls
         }
         #endregion
 
+        //注意需要等待（入栈和出栈的耗时）
         #region Ctrl FunAControlpicGroup
         public void AddPic(string pgname, bool first = false)
         {
@@ -140,6 +148,7 @@ namespace EvdaVo.Contrlers.DealContrls
             else
             {
                 //更新sourcemodel
+                //直接清空元素
                 sourceModal.ClearAll();
                 RecordCtrl.Current.SendMsgIn<string>
                 (
@@ -147,6 +156,7 @@ namespace EvdaVo.Contrlers.DealContrls
                 );
             }
         }
+        //编辑照片更新界面
         public void EditePic(string pgname)
         {
             RecordCtrl.Current.SendMsgIn<string>

@@ -10,6 +10,7 @@ using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls;
 using EvdaVo.Global;
 using EvdaVo.Protocol;
 using EvdaVo.UItool;
+using EvdaVo.Cotrols.DealCtrls.LukeRecorder;
 
 namespace EvdaVo.Cotrols.DealCtrls
 {
@@ -19,7 +20,7 @@ namespace EvdaVo.Cotrols.DealCtrls
         /// Thumbnail side panel. Each CPicShow's Tag holds its index into sourceModal.sourcePaths,
         /// and each row is 60 px plus sourceModal.Space.
         /// </summary>
-        private selectCtrl selectctrl;
+        private SelectCtrl selectctrl;
         SourceModal sourceModal;
         CPicShow Curshow = null;
         System.Drawing.Bitmap bit;
@@ -42,7 +43,7 @@ namespace EvdaVo.Cotrols.DealCtrls
             cpAdd1.Width = this.Width;
             cpAdd1.Height = 60;
             cpAdd1.pAdd.Click += new EventHandler(PAdd_Click);
-            selectctrl = new selectCtrl();
+            selectctrl = new SelectCtrl();
             cpicChPg1.E_SaveEventBeforHandler += new EventHandler(CpicChPg1_E_SaveEventBeforHandler);
         }
         /// <summary>
@@ -52,10 +53,10 @@ namespace EvdaVo.Cotrols.DealCtrls
         /// </summary>
         public void initial(ref SourceModal sourceModal)
         {
-            selectctrl = new selectCtrl();
-            selectctrl.refreshPreImgHandler += new EventHandler(Selectctrl_refreshPreImgHandler);
+            selectctrl = new SelectCtrl();
+            selectctrl.RefreshPreImgHandler += new EventHandler(Selectctrl_refreshPreImgHandler);
             sourceModal.ClearAll();
-            sourceModal = selectctrl.loadSourceModal(sourceModal.directory);
+            sourceModal = selectctrl.LoadSourceModal(sourceModal.directory);
             this.sourceModal = sourceModal;
             // Only the 215 margin is divided by scaleX. For example, a height of 1080 with scaleX
             // 1.25 gives 1080 - 172 = 908.
@@ -91,7 +92,7 @@ namespace EvdaVo.Cotrols.DealCtrls
                                         sourceModal.ModifyData(bit, ipakage.pathname);
                                         // Only repaint the thumbnail if its index lies on the
                                         // screen currently shown.
-                                        if (selectctrl.isInThisPage(curSelectIndex)) Curshow.modifyImg(bit);
+                                        if (selectctrl.IsInThisPage(curSelectIndex)) Curshow.modifyImg(bit);
                                     }
                                     selectctrl.pageModal.SelectIndex = curSelectIndex;
                                     cpicChPg1.showPage();
@@ -232,22 +233,22 @@ namespace EvdaVo.Cotrols.DealCtrls
                         pCenter.Controls.Add(cpAdd1);
                         cpAdd1.Location = new Point(0, 0);
                         pCenter.ResumeLayout(true);
-                        selectctrl.pageModal.CrntnPg++;
+                        selectctrl.pageModal.CurPageNum++;
                         this.Refresh();
                         break;
                     default://改变数量
                         pCenter.SuspendLayout();
                         pCenter.Controls.Clear();
-                        int st = selectctrl.pageModal.Pagesize;
+                        int st = selectctrl.pageModal.PageEachCount;
                         int cou = 0;
                         int height = 0;
                         int sum = sourceModal.sourcePaths.Count;
                         // Screen 0 is treated as 1 so the start index (CrntnPg - 1) * st is never
                         // negative.
-                        if (selectctrl.pageModal.CrntnPg == 0) selectctrl.pageModal.CrntnPg = 1;
+                        if (selectctrl.pageModal.CurPageNum == 0) selectctrl.pageModal.CurPageNum = 1;
                         // For example, with Pagesize 5 and CrntnPg 3 this shows indices 10 to 14,
                         // stopping early at the end of sourcePaths.
-                        for (int j = (selectctrl.pageModal.CrntnPg - 1) * st; j < sum; j++)
+                        for (int j = (selectctrl.pageModal.CurPageNum - 1) * st; j < sum; j++)
                         {
                             CPicShow cpshow = new CPicShow();
                             cpshow.Name = cou.ToString();
@@ -326,9 +327,9 @@ namespace EvdaVo.Cotrols.DealCtrls
             {
                 // Allnum counts the add tile as one entry, so the last page index is Allnum - 2,
                 // and Allnum == 1 means no pages remain.
-                selectctrl.pageModal.Allnum--;
-                selectctrl.pageModal.Refresh(selectctrl.pageModal.Pagesize);
-                if (selectctrl.pageModal.Allnum == 1) Curshow = null;
+                selectctrl.pageModal.PageContentCount--;
+                selectctrl.pageModal.Refresh(selectctrl.pageModal.PageEachCount);
+                if (selectctrl.pageModal.PageContentCount == 1) Curshow = null;
                 int ckIndex = (int)(sender as Control).Tag;
                 // The path is read before DelAfile removes the entry.
                 string ckpath = sourceModal[ckIndex];
@@ -352,18 +353,18 @@ namespace EvdaVo.Cotrols.DealCtrls
                         }
                     }
                 }
-                int st = (selectctrl.pageModal.CrntnPg - 1) * selectctrl.pageModal.Pagesize;
+                int st = (selectctrl.pageModal.CurPageNum - 1) * selectctrl.pageModal.PageEachCount;
                 // This is computed after removal, so it is the y position of the first free row.
                 int height = pCenter.Controls.Count * div;
-                if (selectctrl.pageModal.Allnum % selectctrl.pageModal.Pagesize == 0)
+                if (selectctrl.pageModal.PageContentCount % selectctrl.pageModal.PageEachCount == 0)
                 {
-                    if (selectctrl.pageModal.CrntnPg < selectctrl.pageModal.Numofpg)
+                    if (selectctrl.pageModal.CurPageNum < selectctrl.pageModal.PageCount)
                     {
                         // The first page of the next screen is pulled into the freed last slot.
                         // With Pagesize 5 and CrntnPg 2 that is index 9.
-                        int k = selectctrl.pageModal.CrntnPg * selectctrl.pageModal.Pagesize - 1;
+                        int k = selectctrl.pageModal.CurPageNum * selectctrl.pageModal.PageEachCount - 1;
                         CPicShow cpshow = new CPicShow();
-                        cpshow.Name = (selectctrl.pageModal.Pagesize - 1).ToString();
+                        cpshow.Name = (selectctrl.pageModal.PageEachCount - 1).ToString();
                         cpshow.inital(k, sourceModal.sourcePaths[k]);
                         cpshow.Location = new System.Drawing.Point(0, height);
                         cpshow.DelEventHandler += new EventHandler(PDel_Click);
@@ -379,11 +380,11 @@ namespace EvdaVo.Cotrols.DealCtrls
                 }
                 else
                 {
-                    if (selectctrl.pageModal.CrntnPg != selectctrl.pageModal.Numofpg)
+                    if (selectctrl.pageModal.CurPageNum != selectctrl.pageModal.PageCount)
                     {
-                        int k = selectctrl.pageModal.CrntnPg * selectctrl.pageModal.Pagesize - 1;
+                        int k = selectctrl.pageModal.CurPageNum * selectctrl.pageModal.PageEachCount - 1;
                         CPicShow cpshow = new CPicShow();
-                        cpshow.Name = (selectctrl.pageModal.Pagesize - 1).ToString();
+                        cpshow.Name = (selectctrl.pageModal.PageEachCount - 1).ToString();
                         cpshow.inital(k, sourceModal.sourcePaths[k]);
                         cpshow.Location = new System.Drawing.Point(0, height);
                         cpshow.DelEventHandler += new EventHandler(PDel_Click);
@@ -405,9 +406,9 @@ namespace EvdaVo.Cotrols.DealCtrls
                 // If the selection was at or past the last page, it moves to the new last page. If
                 // that index falls just before this screen's start, the view flips back one
                 // screen.
-                if (curSelectIndex >= selectctrl.pageModal.Allnum - 1)
+                if (curSelectIndex >= selectctrl.pageModal.PageContentCount - 1)
                 {
-                    curSelectIndex = selectctrl.pageModal.Allnum - 2;
+                    curSelectIndex = selectctrl.pageModal.PageContentCount - 2;
                     if (curSelectIndex == st - 1)
                     {
                         cpicChPg1.lSt_Click(null, null);
@@ -418,7 +419,7 @@ namespace EvdaVo.Cotrols.DealCtrls
                     // If the selection lies before this screen, it jumps to the last page.
                     if (curSelectIndex < st)
                     {
-                        curSelectIndex = selectctrl.pageModal.Allnum - 2;
+                        curSelectIndex = selectctrl.pageModal.PageContentCount - 2;
                     }
                 }
                 // An index of -1 means no pages are left, so nothing is opened.
@@ -476,7 +477,7 @@ namespace EvdaVo.Cotrols.DealCtrls
         private void ShowSelPg()
         {
             // The index is clamped to the last real page, since the add tile is not a page.
-            curSelectIndex = Math.Min(selectctrl.pageModal.Allnum - 2, curSelectIndex);
+            curSelectIndex = Math.Min(selectctrl.pageModal.PageContentCount - 2, curSelectIndex);
             string path = sourceModal[curSelectIndex];
             selectctrl.EditePic(path);
             SelectStyle(curSelectIndex);
@@ -490,19 +491,19 @@ namespace EvdaVo.Cotrols.DealCtrls
             // If CrntnPg * Pagesize equals Allnum, the add tile sits in this screen's last slot,
             // so the new page fills it and a new screen with only the add tile is shown. For
             // example, Pagesize 5, CrntnPg 2 and Allnum 10 give a new page index 9.
-            int lastPgnum = selectctrl.pageModal.CrntnPg * selectctrl.pageModal.Pagesize;
-            if (lastPgnum == selectctrl.pageModal.Allnum)
+            int lastPgnum = selectctrl.pageModal.CurPageNum * selectctrl.pageModal.PageEachCount;
+            if (lastPgnum == selectctrl.pageModal.PageContentCount)
             {
                 pCenter.Controls.Clear();
-                selectctrl.pageModal.Allnum++;
-                selectctrl.pageModal.Numofpg++;
-                selectctrl.pageModal.Refresh(selectctrl.pageModal.Pagesize);
-                selectctrl.pageModal.CrntnPg++;
+                selectctrl.pageModal.PageContentCount++;
+                selectctrl.pageModal.PageCount++;
+                selectctrl.pageModal.Refresh(selectctrl.pageModal.PageEachCount);
+                selectctrl.pageModal.CurPageNum++;
                 // Curshow is built for the new page but is not placed in pCenter, because that
                 // page stays on the previous screen.
                 Curshow = new CPicShow();
                 Curshow.Name = (pCenter.Controls.Count - 2).ToString();
-                Curshow.inital(selectctrl.pageModal.Allnum - 2, bit);
+                Curshow.inital(selectctrl.pageModal.PageContentCount - 2, bit);
                 Curshow.DelEventHandler += new EventHandler(PDel_Click);
                 Curshow.EditEventHandler += new EventHandler(CPicShow_Click);
                 Curshow.Height = 60;
@@ -511,11 +512,11 @@ namespace EvdaVo.Cotrols.DealCtrls
             }
             else
             {
-                selectctrl.pageModal.Allnum++;
-                selectctrl.pageModal.Refresh(selectctrl.pageModal.Pagesize);
+                selectctrl.pageModal.PageContentCount++;
+                selectctrl.pageModal.Refresh(selectctrl.pageModal.PageEachCount);
                 Curshow = new CPicShow();
                 Curshow.Name = (pCenter.Controls.Count - 2).ToString();
-                Curshow.inital(selectctrl.pageModal.Allnum - 2, bit);
+                Curshow.inital(selectctrl.pageModal.PageContentCount - 2, bit);
                 Curshow.DelEventHandler += new EventHandler(PDel_Click);
                 Curshow.EditEventHandler += new EventHandler(CPicShow_Click);
                 Curshow.Height = 60;
@@ -549,10 +550,10 @@ namespace EvdaVo.Cotrols.DealCtrls
             InitialData(height, out pt, out pagesize);
             // Rebuilt only when the panel holds fewer controls than the new Pagesize; otherwise
             // the existing thumbnails are kept.
-            if (cot < selectctrl.pageModal.Pagesize)
+            if (cot < selectctrl.pageModal.PageEachCount)
             {
                 pCenter.Controls.Clear();
-                drawOnePage(selectctrl.pageModal.CrntnPg, pt, pagesize);
+                drawOnePage(selectctrl.pageModal.CurPageNum, pt, pagesize);
             }
             pCenter.ResumeLayout(true);
         }
@@ -568,15 +569,15 @@ namespace EvdaVo.Cotrols.DealCtrls
             sourceModal.Space = pt.Y;
             if (selectctrl.pageModal != null)
             {
-                int crtn = selectctrl.pageModal.CrntnPg;
+                int crtn = selectctrl.pageModal.CurPageNum;
                 // The extra entry reserves a slot for the add tile. CrntnPg is restored afterwards
                 // so the current screen survives re-initialisation.
-                selectctrl.intial(sourceModal.sourcePaths.Count + 1, pagesize);
+                selectctrl.Intial(sourceModal.sourcePaths.Count + 1, pagesize);
                 selectctrl.SetCurPage(crtn);
             }
             else
             {
-                selectctrl.intial(sourceModal.sourcePaths.Count + 1, pagesize);
+                selectctrl.Intial(sourceModal.sourcePaths.Count + 1, pagesize);
             }
             cpicChPg1.intial(selectctrl);
 

@@ -119,9 +119,9 @@ namespace EvdaVo.Cotrols.DealPage
 
         public void ReloadItem(string id)
         {
-            var item1 = UcDalbedexItem.cDalbedexItem1;
-            var item2 = UcDalbedexItem.cDalbedexItem2;
-            var item3 = UcDalbedexItem.cDalbedexItem3;
+            var item1 = UcDalbedexItem.cLukeItem1;
+            var item2 = UcDalbedexItem.cLukeItem2;
+            var item3 = UcDalbedexItem.cLukeItem3;
             // Each visible slot is checked separately, so an id shown in two slots reloads twice;
             // hidden slots never trigger a reload.
             if (item1.Visible && item1.DalbedexModel.SQLData["id"] == id)

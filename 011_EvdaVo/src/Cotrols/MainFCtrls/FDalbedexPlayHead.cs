@@ -4,6 +4,7 @@ using EvdaVo.Cotrols.PlayPage;
 using EvdaVo.Global;
 using EvdaVo.Properties;
 using EvdaVo.UItool;
+using EvdaVo.CoreHelper.UIHelper;
 
 namespace EvdaVo.Cotrols.MainFCtrls {
   public partial class FDalbedexPlayHead :UserControl

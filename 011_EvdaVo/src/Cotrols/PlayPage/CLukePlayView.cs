@@ -32,7 +32,7 @@ namespace EvdaVo.Cotrols.PlayPage
         {
             // No URL is set here, so play resumes whatever source the player already holds, and
             // the track bar is not reset.
-            if (data.Data is JalraTro.Myluke)
+            if (data.Data is DalbedexCommon.Myluke)
             {
                 MediaPlayer1.Ctlcontrols.play();
             }

@@ -37,7 +37,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex
             LblInfo.Location = new Point(LblMicroCourseCount.Location.X - LblInfo.Width -15, (this.Height - LblMicroCourseCount.Height) / 2+ LblMicroCourseCount.Height-LblInfo.Height);
             UtiLocalMicroCourse.IsSel = true;
             DisableOther(UtiLocalMicroCourse);
-            this.SetSubControlsFont();
+            ControlsStyle.SetSubControlsFont(this);
         }
         /// <summary>
         /// 窗口加载

@@ -20,26 +20,26 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls
         /// 初始化状态标签
         /// </summary>
         /// <param name="dalbedexStatus">微课状态</param>
-        public void initial(DalbedexStatus dalbedexStatus,String isLocal)
+        public void initial(MicroCourseStatus dalbedexStatus,String isLocal)
         {
             // 根据微课状态加载不同的状态图标
             switch (dalbedexStatus)
             {
                 // A status not listed here keeps the previous image. That starts as the designer's
                 // My_caogao, so Image.Height below has an image to read.
-                case DalbedexStatus.DRAFT: //草稿   
+                case MicroCourseStatus.DRAFT: //草稿   
                     this.lImg.Image = Properties.Resources.My_caogao;
                     break;
-                case DalbedexStatus.BACK: //失败 
+                case MicroCourseStatus.BACK: //失败 
                     this.lImg.Image = Properties.Resources.My_shth;
                     break;
-                case DalbedexStatus.PUBLISHED://发布   
+                case MicroCourseStatus.PUBLISHED://发布   
                     this.lImg.Image = Properties.Resources.My_fabu;
                     break;
-                case DalbedexStatus.AUDITING://待审核   
+                case MicroCourseStatus.AUDITING://待审核   
                     this.lImg.Image = Properties.Resources.My_dsh;
                     break;
-                case DalbedexStatus.AUDITED://审核通过  
+                case MicroCourseStatus.AUDITED://审核通过  
                     this.lImg.Image = Properties.Resources.My_shtg;
                     break;
             }

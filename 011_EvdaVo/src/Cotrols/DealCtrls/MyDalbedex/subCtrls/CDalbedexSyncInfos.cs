@@ -92,7 +92,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls
         public void initial( DalbedexModel data)
         {
             // Titles longer than 50 by StrLength are cut to 50 with "..." added.
-            string title = data.sqlData["wkmc"];
+            string title = data.SQLData["wkmc"];
             if (DalbedexUtility.JsonString.StrLength(title) > 50)
             {
                 this.lCaptn.Text = DalbedexUtility.JsonString.StrCut(title, 50) + "...";
@@ -103,9 +103,9 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls
 
             }
             // long.Parse throws if "wjdx" is not an integer string.
-            this.lbFilesize.Text = MathUtl.FileSize(long.Parse(data.sqlData["wjdx"]));
-            this.wjcount = long.Parse(data.sqlData["wjdx"]);
-            this.ctlUploadDiscribe.Text = MathUtl.FileSize(long.Parse(data.sqlData["wjdx"]));
+            this.lbFilesize.Text = MathUtl.FileSize(long.Parse(data.SQLData["wjdx"]));
+            this.wjcount = long.Parse(data.SQLData["wjdx"]);
+            this.ctlUploadDiscribe.Text = MathUtl.FileSize(long.Parse(data.SQLData["wjdx"]));
             locationLayout();
             // This always resets the control to the "本地" state. The progress bar is left as it
             // was.
