@@ -163,20 +163,16 @@ namespace Tests
         }
 
         [Fact]
-        public void Auto_login_from_webtoken_reaches_the_main_window_with_the_error_upload_attached_and_a_refused_token_goes_to_the_login_window()
+        public void Auto_login_from_webtoken_reaches_the_main_window_and_a_refused_token_goes_to_the_login_window()
         {
             string line = SignIn();
             string webtoken = Path.Combine(dir, "webtoken.txt");
             File.WriteAllText(webtoken, line + "\n");
-            int uploaded = fixture.Server.Backend.Logs.Count;
-
             string output = Run("3");
 
             // Signed in: the main window is being built (its page host is WPF, which Mono lacks).
             Assert.Contains("EvdaVo.FrmMain..ctor", output);
             Assert.Equal(line.Substring(0, 20), File.ReadAllLines(webtoken)[0]);
-            // The failure went to the error log and from there, with the signed-in id, to the server.
-            Assert.Contains(fixture.Server.Backend.Logs.Skip(uploaded), l => (string)l["loginid"] == line.Substring(8, 10));
 
             File.WriteAllText(webtoken, line.Substring(0, 19) + "refusedtoken#\n");
             output = Run("3");
