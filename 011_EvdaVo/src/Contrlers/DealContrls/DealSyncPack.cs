@@ -7,8 +7,8 @@ namespace EvdaVo.Contrlers.DealContrls
     /// </summary>
     public class SyncPackbase
     {
-        public DalbedexType dalbedexType = DalbedexType.LOCAL;
-        public DalbedexShowType dalbedexSType = DalbedexShowType.NONE;
+        public MicroCourseFileType dalbedexType = MicroCourseFileType.LOCAL;
+        public MicroCourseDisplayType dalbedexSType = MicroCourseDisplayType.NONE;
         public bool isQuery = false;
         public string QueryStr = "";
     }
@@ -17,7 +17,7 @@ namespace EvdaVo.Contrlers.DealContrls
     /// </summary>
     public class MyLkSyncPack : Packbase
     {
-        public DalbedexOptEnum dalbedexOptEnum;
+        public MicroCourseOperationType dalbedexOptEnum;
         public string DalbedexID;
         public int CurrentPage;
 

@@ -1,7 +1,4 @@
 using EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls;
-using EvdaVo.Forms.DealForm.MyLuke.CourseShlef;
-using EvdaVo.Forms.DealForm.MyLuke.CourseShlef.course;
-using EvdaVo.Forms.DealForm.subForm.MyLuke.CourseShlef.subform;
 using log4net;
 
 namespace EvdaVo.Contrlers.DealContrls
@@ -11,15 +8,15 @@ namespace EvdaVo.Contrlers.DealContrls
     /// </summary>
     public class Packbase
     {
-        public LukeType lukeType = LukeType.LOCAL;
-        public LukeShowType lukeSType = LukeShowType.NONE;
+        public MicroCourseFileType lukeType = MicroCourseFileType.LOCAL;
+        public MicroCourseDisplayType lukeSType = MicroCourseDisplayType.NONE;
         public bool isQuery = false;
         public string QueryStr = "";
 
     }
     public class MyLkPack : Packbase
     {
-        public LukeOptEnum lukeOptEnum;
+        public MicroCourseOperationType lukeOptEnum;
         public string LukeID;
         public int CurrentPage;
 

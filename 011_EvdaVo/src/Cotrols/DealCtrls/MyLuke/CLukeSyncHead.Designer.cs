@@ -1,6 +1,5 @@
 using log4net;
 using JalraTro;
-using EvdaVo.Factory;
 using System;
 using System.Drawing;
 using System.Windows.Forms;
@@ -73,9 +72,9 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
             {
                 if (ctr.Name != ctrl.Name)
                 {
-                    if (ctr is Cotrols.DealCtrls.MyLuke.subCtrls.CLukeTabItem)
+                    if (ctr is Cotrols.DealCtrls.MyDalbedex.subCtrls.CDalbedexTabItem)
                     {
-                        ((Cotrols.DealCtrls.MyLuke.subCtrls.CLukeTabItem)ctr).IsSel = false;
+                        ((Cotrols.DealCtrls.MyDalbedex.subCtrls.CDalbedexTabItem)ctr).IsSel = false;
                     }
                 }
             }
@@ -198,13 +197,13 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
         private void InitializeComponent()
         {
             this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
-            this.cLukeTypeLabel_alldelete = new EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CLukeTypeLabel();
-            this.cLukeTypeLabel_allselect = new EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CLukeTypeLabel();
-            this.cLukeTypeLabel_allcancel = new EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CLukeTypeLabel();
-            this.cLukeTypeLabel_allstart = new EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CLukeTypeLabel();
-            this.cLukeTypeLabel_allstop = new EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CLukeTypeLabel();
+            this.cLukeTypeLabel_alldelete = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CDalbedexTypeLabel();
+            this.cLukeTypeLabel_allselect = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CDalbedexTypeLabel();
+            this.cLukeTypeLabel_allcancel = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CDalbedexTypeLabel();
+            this.cLukeTypeLabel_allstart = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CDalbedexTypeLabel();
+            this.cLukeTypeLabel_allstop = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CDalbedexTypeLabel();
             this.label = new System.Windows.Forms.Label();
-            this.cLukeTypeLabel_openlocal = new EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CLukeTypeLabel();
+            this.cLukeTypeLabel_openlocal = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CDalbedexTypeLabel();
             this.tableLayoutPanel1.SuspendLayout();
             this.SuspendLayout();
             // 
@@ -362,12 +361,12 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
 
 
         private TableLayoutPanel tableLayoutPanel1;
-        private EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CLukeTypeLabel cLukeTypeLabel_allselect;
-        private EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CLukeTypeLabel cLukeTypeLabel_allcancel;
-        private EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CLukeTypeLabel cLukeTypeLabel_allstart;
-        private EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CLukeTypeLabel cLukeTypeLabel_allstop;
+        private EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CDalbedexTypeLabel cLukeTypeLabel_allselect;
+        private EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CDalbedexTypeLabel cLukeTypeLabel_allcancel;
+        private EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CDalbedexTypeLabel cLukeTypeLabel_allstart;
+        private EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CDalbedexTypeLabel cLukeTypeLabel_allstop;
         private Label label;
-        private EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CLukeTypeLabel cLukeTypeLabel_openlocal;
-        private EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CLukeTypeLabel cLukeTypeLabel_alldelete;
+        private EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CDalbedexTypeLabel cLukeTypeLabel_openlocal;
+        private EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CDalbedexTypeLabel cLukeTypeLabel_alldelete;
     }
 }
