@@ -1,4 +1,5 @@
 using EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls;
+using EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls;
 using System;
 
 namespace EvdaVo.Contrlers.DealContrls
@@ -10,7 +11,7 @@ namespace EvdaVo.Contrlers.DealContrls
    public class MyLukeSyncPageCtrl
     {
         private System.Windows.Forms.Control control;
-        public PageModalFix pageModal = null;
+        public PageSyncModalFix pageModal = null;
         public MyLukeSyncPageCtrl(System.Windows.Forms.Control control)
         {
             this.control = control;
@@ -27,7 +28,7 @@ namespace EvdaVo.Contrlers.DealContrls
         public void ModifyData(int AllNum, int pagesize=3, int currentPageIndex=-1)
         {
             //根据所有项目数量计算总页码
-            pageModal = new PageModalFix(AllNum,pagesize );
+            pageModal = new PageSyncModalFix(AllNum,pagesize );
             // Ceiling division: 10 items at 3 per page gives 4 pages. A pagesize of 0 throws.
             var pagecount =  AllNum % pagesize == 0 ? AllNum / pagesize :  AllNum / pagesize+1;
             // A requested page beyond the last one falls back to page 1, or 0 when there are no
@@ -52,7 +53,7 @@ namespace EvdaVo.Contrlers.DealContrls
                 int index_end = pageModal.CrntnPg * pageModal.Pagesize - 1;
                 int outsizem = pageModal.Allnum - 1;
                 index_end = Math.Min(index_end, outsizem);
-                LukeSyncCtrl.Current.Show(index_frt, index_end);
+                DalbedexSyncCtrl.Instance.Show(index_frt, index_end);
             }
         }
         
@@ -125,7 +126,7 @@ namespace EvdaVo.Contrlers.DealContrls
 
                 int outsizem = pageModal.Allnum - 1;
                 index_end = Math.Min(index_end, outsizem);
-                     LukeSyncCtrl.Current.Show(index_frt, index_end);
+                     DalbedexSyncCtrl.Instance.Show(index_frt, index_end);
             }
         }
         /// <summary>
