@@ -1,4 +1,5 @@
 using EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls;
+using EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls;
 using EvdaVo.UItool;
 
 using System;
@@ -16,7 +17,7 @@ namespace EvdaVo.Contrlers.DealContrls
     {
         Control control;
 
-        PageModalFix pageModal = null;
+        PageSyncModalFix pageModal = null;
        
         public MyLukePageCtrl(Control control)
         {
@@ -38,7 +39,7 @@ namespace EvdaVo.Contrlers.DealContrls
         }
         public void ModifyData(int AllNum,int pagesize=3)
         {
-            pageModal = new PageModalFix(AllNum, pagesize);
+            pageModal = new PageSyncModalFix(AllNum, pagesize);
             // An empty list gets page 0, and then no number button is selected.
             pageModal.CrntnPg =AllNum>0 ? 1 : 0;
             RenderText();
@@ -131,7 +132,7 @@ namespace EvdaVo.Contrlers.DealContrls
                     int max =pageModal.CrntnPg * pageModal.Pagesize-1;
                     int limit = pageModal.Allnum - 1;
                     max = Math.Min(max, limit);
-                    MyLukeCtrl.Current.ShowNew(begin, max, pageModal.CrntnPg);
+                    MicroCourseCtrl.Instance.ShowNew(begin, max, pageModal.CrntnPg);
                 }
             }
            

@@ -65,16 +65,16 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
         /// </summary>
         private void InitializeComponent()
         {
-            this.cPageNum10 = new EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CPageNum();
-            this.cPageNum9 = new EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CPageNum();
-            this.cPageNum8 = new EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CPageNum();
-            this.cPageNum7 = new EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CPageNum();
-            this.cPageNum6 = new EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CPageNum();
-            this.cPageNum5 = new EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CPageNum();
-            this.cPageNum4 = new EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CPageNum();
-            this.cPageNum3 = new EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CPageNum();
-            this.cPageNum2 = new EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CPageNum();
-            this.cPageNum1 = new EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls.CPageNum();
+            this.cPageNum10 = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CPageNum();
+            this.cPageNum9 = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CPageNum();
+            this.cPageNum8 = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CPageNum();
+            this.cPageNum7 = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CPageNum();
+            this.cPageNum6 = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CPageNum();
+            this.cPageNum5 = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CPageNum();
+            this.cPageNum4 = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CPageNum();
+            this.cPageNum3 = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CPageNum();
+            this.cPageNum2 = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CPageNum();
+            this.cPageNum1 = new EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls.CPageNum();
             this.SuspendLayout();
             // 
             // cPageNum10
@@ -261,15 +261,15 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
 
         #endregion
         private Contrlers.DealContrls.MyLukePageCtrl myLukePageCtrl;
-        private subCtrls.CPageNum cPageNum1;
-        private subCtrls.CPageNum cPageNum2;
-        private subCtrls.CPageNum cPageNum3;
-        private subCtrls.CPageNum cPageNum4;
-        private subCtrls.CPageNum cPageNum5;
-        private subCtrls.CPageNum cPageNum6;
-        private subCtrls.CPageNum cPageNum7;
-        private subCtrls.CPageNum cPageNum8;
-        private subCtrls.CPageNum cPageNum9;
-        private subCtrls.CPageNum cPageNum10;
+        private MyDalbedex.subCtrls.CPageNum cPageNum1;
+        private MyDalbedex.subCtrls.CPageNum cPageNum2;
+        private MyDalbedex.subCtrls.CPageNum cPageNum3;
+        private MyDalbedex.subCtrls.CPageNum cPageNum4;
+        private MyDalbedex.subCtrls.CPageNum cPageNum5;
+        private MyDalbedex.subCtrls.CPageNum cPageNum6;
+        private MyDalbedex.subCtrls.CPageNum cPageNum7;
+        private MyDalbedex.subCtrls.CPageNum cPageNum8;
+        private MyDalbedex.subCtrls.CPageNum cPageNum9;
+        private MyDalbedex.subCtrls.CPageNum cPageNum10;
     }
 }
