@@ -126,7 +126,9 @@ namespace Tests
             Process first = Start("3");
             try
             {
-                using (TcpClient waiting = silent.AcceptTcpClient())
+                var accepted = silent.AcceptTcpClientAsync();
+                Assert.True(accepted.Wait(30000), "the first copy did not ask to sign in");
+                using (TcpClient waiting = accepted.Result)
                 {
                     connections++;
                     Assert.False(first.HasExited);
