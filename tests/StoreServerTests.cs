@@ -73,10 +73,11 @@ namespace Tests
         /// </summary>
         static void DownloadBaseInfos()
         {
+            UserInfoHelper.UserInfo = null;
             UserInfoHelper.Jxjd = new AlteVia.VIGetJxjdByOrg_Data();
             UserInfoHelper.DownloadBaseInfos();
-            WaitFor(() => UserInfoHelper.Jxjd == null);
-            Thread.Sleep(500);
+            WaitFor(() => UserInfoHelper.UserInfo != null && UserInfoHelper.Jxjd == null);
+            Thread.Sleep(1500);
         }
 
         [Fact]

@@ -110,14 +110,10 @@ namespace EvdaVo.Contrlers
             FrmMsgFormBase.RefreshWf();
         }
 
-        /// <summary>
-        /// The callback is stored only after the request is sent, so the reply handler must run
-        /// after this method returns.
-        /// </summary>
         public void ProductActivation(Action<bool> action, string serialNum = "")
         {
-            GetRigth(ERIGHTTYPE.PRO_ACTIVE, serialNum);
             ActivateResults = action;
+            GetRigth(ERIGHTTYPE.PRO_ACTIVE, serialNum);
         }
 
         public void GetRigth(ERIGHTTYPE type, string serialNum = "")
