@@ -2,7 +2,8 @@
 // application objects ZalroLio calls, with the members it calls, on a slide show kept in memory.
 // A deck is read from its .pptx (slide count, the click-started animations of each slide, slide
 // size); the show moves through slides and clicks as PowerPoint's does and raises the same
-// application events. Nothing is drawn on screen.
+// application events. Nothing is drawn on screen. WPS Presentation has the same object model: the build
+// compiles this file again in Kingsoft.Office.Interop.Wppapi (ZalroLio.csproj) as WPS's stand-in.
 using System;
 using System.Collections.Generic;
 using System.IO;
