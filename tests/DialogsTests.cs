@@ -1,5 +1,8 @@
 using System;
 using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using EvdaVo.Cotrols.DealCtrls.MyDalbedex;
 using EvreDor;
 using MibeRa.CoreHelper.SoftwareHelper;
 using SytaRo;
@@ -8,8 +11,9 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// What the options dialog, the user menu and the lesson lists rest on: the teaching-language
-    /// list, the recording config's listeners across a reload, the seeded UI texts.
+    /// The lesson lists' message boxes (MsgBox, MsgBox2, MsgBox3) and what the options dialog, the user menu
+    /// and the lesson lists rest on: the teaching-language list, the recording config's listeners across a
+    /// reload, the seeded UI texts.
     /// </summary>
     public class DialogsTests : IDisposable
     {
@@ -68,6 +72,41 @@ namespace Tests
                 Assert.False(string.IsNullOrEmpty(db.GetUILanguage(key, "en")), key);
             }
             Assert.Equal("退出登录", db.GetUILanguage("FrmUser_Logout", "zh"));
+        }
+
+        /// <summary>
+        /// Shows the box modally as its callers do, clicking the label named button (if any) once it is up.
+        /// </summary>
+        static DialogResult Answer(MsgBox box, string button)
+        {
+            if (button != null)
+            {
+                box.Shown += (s, e) => box.BeginInvoke(new Action(() => Ui.Click(Ui.Get<Label>(box, button))));
+            }
+            using (box)
+            {
+                return box.ShowDialog();
+            }
+        }
+
+        [Fact]
+        public void TheQuestionBoxAnswersOkOrCancelByItsButtons()
+        {
+            Assert.Equal(DialogResult.OK, Answer(new MsgBox("File_Delete_Content_Locality", "File_Delete"), "lblOK"));
+            Assert.Equal(DialogResult.Cancel, Answer(new MsgBox("File_Delete_Content_Locality", "File_Delete"), "lblCancel"));
+        }
+
+        [Fact]
+        public void TheNoticeBoxOffersOkOnlyAndThePassingNoticeClosesByItself()
+        {
+            using (MsgBox2 notice = new MsgBox2("MicroCourse_Delete_Content_Sync", "MicroCourse_Delete"))
+            {
+                Assert.Contains(Ui.Get<Label>(notice, "lblOK"), notice.Controls.Cast<Control>());
+                Assert.DoesNotContain(Ui.Get<Label>(notice, "lblCancel"), notice.Controls.Cast<Control>());
+            }
+            var clock = System.Diagnostics.Stopwatch.StartNew();
+            Answer(new MsgBox3("MicroCourse_Sync_Content", "MicroCourse_Sync"), null);
+            Assert.InRange(clock.ElapsedMilliseconds, 2900, 10000);
         }
     }
 }

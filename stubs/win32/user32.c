@@ -18,3 +18,7 @@ int32_t PostThreadMessage(int32_t idThread, uint32_t Msg, intptr_t wParam, intpt
 
 /* WindowAPI.FindWindow (Unicode; ShowTask at the UI thread's exit looks for the taskbar): no such window. */
 intptr_t FindWindowW(const void *lpClassName, const void *lpWindowName) { return 0; }
+
+/* WindowAPI.SetWindowPos (MsgCtrl and UpdateCtrl lay their cover forms over the main window): the forms'
+   own Location/Size, set right after, place them here; reports success. */
+int32_t SetWindowPos(intptr_t hWnd, intptr_t hWndInsertAfter, int32_t x, int32_t y, int32_t cx, int32_t cy, uint32_t uFlags) { return 1; }

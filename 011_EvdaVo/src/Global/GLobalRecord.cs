@@ -37,8 +37,9 @@ namespace EvdaVo.Global
 
         // Pen colours, white, red, yellow, green, blue, black (the order of the pen cursors).
         public static Color[] SelectDrawClrs = new Color[] { Color.White, Color.Red, Color.Yellow, Color.Green, Color.Blue, Color.Black };
-        public static Color NormalColor = Color.DarkGray;
-        public static Color SelectColor = Color.White;
+        // Title bar tabs: the selected one yellow, the others white (the designers' colours).
+        public static Color NormalColor = Color.White;
+        public static Color SelectColor = Color.FromArgb(255, 218, 96);
         public static Font Font = new Font("微软雅黑", 16F);
         public static Color Fcolor = Color.Black;
         public static bool IsPenOpen;

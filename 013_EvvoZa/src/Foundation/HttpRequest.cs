@@ -114,11 +114,11 @@ namespace Foundation
                     ProjectConfig.Instance.Token = result.Headers.Get("token");
                 }
 
-                // The handler runs before the response is closed. If the handler throws, the catch
-                // calls it a second time with an Error.
-                handler(resultStr, null);
+                // The response is closed before the handler runs, so a handler that throws keeps no
+                // connection open. If the handler throws, the catch calls it a second time with an Error.
                 result.Close();
                 result = null;
+                handler(resultStr, null);
             }
             catch (Exception exp)
             {
@@ -319,12 +319,12 @@ namespace Foundation
                     ProjectConfig.Instance.Token = result.Headers.Get("token");
                 }
 
+                result.Close();
+                result = null;
                 if (handler != null)
                 {
                     handler(resultStr, null);
                 }
-                result.Close();
-                result = null;
             }
             catch (Exception exp)
             {
@@ -416,6 +416,8 @@ namespace Foundation
                     ProjectConfig.Instance.Token = result.Headers.Get("token");
                 }
 
+                result.Close();
+                result = null;
                 if (handler != null)
                 {
                     handler(resultStr, null);
@@ -423,8 +425,6 @@ namespace Foundation
                     // failed reply leaves the previous value.
                     IsCallBackRight = 1;
                 }
-                result.Close();
-                result = null;
             }
             catch (Exception exp)
             {
@@ -508,13 +508,13 @@ namespace Foundation
                     ProjectConfig.Instance.Token = result.Headers.Get("token");
                 }
 
+                result.Close();
+                result = null;
                 if (handler != null)
                 {
                     handler(resultStr, null);
                     IsAliCallBackRight = true;
                 }
-                result.Close();
-                result = null;
             }
             catch (Exception exp)
             {
