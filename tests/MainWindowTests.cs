@@ -140,6 +140,26 @@ namespace Tests
         }
 
         [Fact]
+        public void Hovering_the_avatar_opens_the_user_menu_under_it_and_it_closes_once_the_pointer_is_elsewhere()
+        {
+            Cursor.Position = new Point(host.Right + 300, host.Bottom + 300);
+            Button avatar = Ui.Get<Button>(title, "LblUser");
+            typeof(Control).GetMethod("OnMouseEnter", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(avatar, new object[] { EventArgs.Empty });
+            FrmUser menu = Ui.Get<FrmUser>(title, "UserForm");
+            Assert.True(menu.Visible);
+            Point under = title.PointToScreen(new Point(avatar.Left + avatar.Width / 2 - menu.Width / 2, avatar.Bottom));
+            Assert.Equal(under, menu.Location);
+
+            DateTime end = DateTime.Now.AddSeconds(3);
+            while (menu.Visible && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+            Assert.False(menu.Visible);
+        }
+
+        [Fact]
         public void The_restore_button_switches_the_main_window_between_normal_and_maximized()
         {
             main.FormState = FormStyle.Maximized;
@@ -189,6 +209,63 @@ namespace Tests
             Assert.True(cover.IsDisposed);
             Assert.True(prompt.IsDisposed);
             Assert.False(title.NotifyIcon.Visible);
+        }
+    }
+}
+
+namespace Tests
+{
+    /// <summary>
+    /// 011's record start page (UcRecordMainView) as the main window starts it: its Start asks the server for the
+    /// recording licence, which the stand-in always refuses, so choosing a recording shows the activation prompt.
+    /// (The disk-space and microphone notices come after the licence check, so they are not reached.)
+    /// </summary>
+    [Collection("Backend")]
+    public class RecordStartPageTests : IDisposable
+    {
+        readonly Form host = new Form { Size = new Size(1000, 700) };
+
+        public RecordStartPageTests(BackendServerFixture fixture)
+        {
+            Ui.MainWindow(fixture);
+        }
+
+        public void Dispose()
+        {
+            host.Dispose();
+        }
+
+        [Fact]
+        public void Choosing_a_recording_with_the_licence_refused_shows_the_activation_prompt_and_skip_keeps_it_refused()
+        {
+            var page = new EvdaVo.Cotrols.DealPage.UcRecordMainView { Dock = DockStyle.Fill };
+            host.Controls.Add(page);
+            host.Show();
+            GLobalRecord.IsCanRecord = false;
+            page.Start(null);
+            Control ppt = Ui.Get<Control>(page, "CriPPT");
+            // A click while the licence answer is still out asks again.
+            DateTime end = DateTime.Now.AddSeconds(20);
+            while (Foundation.RequestObj.IsCallBackRight != 1 && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(200);
+                if (Foundation.RequestObj.IsCallBackRight == -1) Ui.Click(ppt);
+            }
+            Assert.False(GLobalRecord.IsCanRecord);
+            Assert.False(GLobalRecord.IsOutTime);
+
+            Ui.Click(ppt);
+            MsgFormBase cover = Ui.Get<MsgFormBase>(PermissionsCtrl.Current, "FrmMsgFormBase");
+            Assert.True(cover.Visible);
+            UcActivate prompt = Assert.IsType<UcActivate>(Assert.Single(cover.msgCenter.Controls));
+            Assert.Equal(MibeRa.CoreHelper.SoftwareHelper.DatabaseHelper.Instance.GetUILanguage("Program_Activate", NormalConfig.Current.UILanguage),
+                Ui.Get<Label>(prompt, "lblInfo").Text);
+
+            Ui.Click(Ui.Get<Label>(prompt, "lblSkip"));
+            Assert.True(cover.IsDisposed);
+            Assert.False(GLobalRecord.IsCanRecord);
+            page.Stop();
         }
     }
 }
