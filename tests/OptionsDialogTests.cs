@@ -137,15 +137,18 @@ namespace Tests
         }
 
         [Fact]
-        public void The_recording_page_refuses_to_save_without_a_course_name()
+        public void The_recording_page_refuses_an_empty_or_overlong_course_name()
         {
             File.Delete(RecordConfig.Current.ConfigPath);
             UcConfig options = OpenOptions();
             Ui.Click(Tab(options, "lblRecordOptions"));
             UcRecordOptions recording = Assert.Single(options.Controls.OfType<UcRecordOptions>());
-            Ui.Get<TextBox>(recording, "txtMicorLessonName").Text = "";
+            TextBox name = Ui.Get<TextBox>(recording, "txtMicorLessonName");
+            Button save = Ui.Get<Button>(recording, "btnSave");
+
+            name.Text = "";
             bool told = false;
-            Ui.Answering(() => Ui.Click(Ui.Get<Button>(recording, "btnSave")), () =>
+            Ui.Answering(() => Ui.Click(save), () =>
             {
                 Form message = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name.Contains("MessageBox"));
                 if (message == null) return false;
@@ -154,6 +157,14 @@ namespace Tests
                 return true;
             });
             Assert.True(told);
+
+            // The preview ("示例：" and the name) may hold 33 characters; past that the red hint shows.
+            name.Text = new string('课', 30);
+            Assert.False(Ui.Get<Label>(recording, "lblTag").Visible);
+            name.Text = new string('课', 30) + "一";
+            Ui.Click(save);
+            Assert.True(Ui.Get<Label>(recording, "lblTag").Visible);
+
             Assert.NotNull(MsgCtrl.Current.msgf);
             Assert.False(File.Exists(RecordConfig.Current.ConfigPath));
         }
