@@ -110,34 +110,70 @@ namespace EvdaVo.CoreHelper
             switch (action?.PenAction)
             {
 
-                // The numbers index GLobalRecord.SelectDrawClrs: 1 is red, 2 is yellow.
+                // The numbers 1 to 5 index GLobalRecord.SelectDrawClrs, so that collection must
+                // have entries up to index 5.
+                // VeldaVo's pen colours: PenRed is index 1 (red), PenYellow index 2 (yellow).
+                case E_PEN_ACTION.BLUE_BRUSH:
                 case E_PEN_ACTION.PenRed:
                     {
                         SetPointerTypeColor(1);
                         break;
                     }
+                case E_PEN_ACTION.YELLOW_BRUSH:
                 case E_PEN_ACTION.PenYellow:
                     {
                         SetPointerTypeColor(2);
                         break;
                     }
+                case E_PEN_ACTION.RED_BRUSH:
+                    {
+                        SetPointerTypeColor(3);
+                        break;
+                    }
+                case E_PEN_ACTION.SHINING_BRUSH:
+                    {
+                        SetPointerTypeColor(4);
+                        break;
+                    }
+                case E_PEN_ACTION.PINK_BRUSH:
+                    {
+                        SetPointerTypeColor(5);
+                        break;
+                    }
 
                 // Any pen contact switches to drawing, keeping the local draw mode and the show's
                 // pointer in step.
-                case E_PEN_ACTION.Draw:
+                case E_PEN_ACTION.CLICK:
+                case E_PEN_ACTION.LEFT_KEY_UP:
+                case E_PEN_ACTION.LEFT_KEY_DOWN:
                     {
                         InsertImg.DrawType = DrawPointerType.DrawPen;
                         CurFactory.PointerType = PpSlideShowPointerType.ppSlideShowPointerPen;
                         break;
                     }
+                // PAPER_BACK moves forward and PAPER_FORWARD moves back. Keep this mapping as it
+                // stands unless the device's direction sense is known.
+                case E_PEN_ACTION.PAPER_BACK:
+                    {
+                        CurFactory.SlideNext();
+                        break;
+                    }
+                case E_PEN_ACTION.PAPER_FORWARD:
+                    {
+                        CurFactory.SlidePrevious();
+                        break;
+                    }
                 // Lifting the pen into the air returns to the arrow pointer, so later moves do not
                 // leave ink.
+                case E_PEN_ACTION.PEN_TO_AIR_SIGN:
                 case E_PEN_ACTION.Pointer:
                     {
                         InsertImg.DrawType = DrawPointerType.DrawPointer;
                         CurFactory.PointerType = PpSlideShowPointerType.ppSlideShowPointerArrow;
                         break;
                     }
+                case E_PEN_ACTION.BEGIN_PKT:
+                    break;
             }
         }
         #endregion

@@ -164,7 +164,7 @@ namespace EvdaVo.CoreHelper.HardwareHelper
         {
             if (dot == null && LastDotData != null)
             {
-                if (dot.MouseAction == VeldaVo.SmartPenHelper.DotAction.MOVE && dot.MouseAction == LastDotData.MouseAction)
+                if (dot.PenAction != VeldaVo.SmartPenHelper.E_PEN_ACTION.SWEEP && dot.MouseAction == VeldaVo.SmartPenHelper.DotAction.MOVE && dot.MouseAction == LastDotData.MouseAction)
                 {
                     return;
                 }

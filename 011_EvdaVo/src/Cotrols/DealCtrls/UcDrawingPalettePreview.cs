@@ -226,6 +226,20 @@ namespace EvdaVo.Cotrols.DealCtrls
 		{
 			switch (action.PenAction)
 			{
+				case E_PEN_ACTION.PGDNBUTTON: //切换下页按钮 
+					if (selectctrl.pageModal.PageContentCount <= this.curSelectIndex + 22)
+					{
+						this.PAdd_Click(null, null);
+						return;
+					}
+					else
+					{
+						this.cpicChPg1.lEnd_Click(null, null);
+					}
+					break;
+				case E_PEN_ACTION.PGUPBUTTON: //切换上页按钮
+					this.cpicChPg1.lSt_Click(null, null);
+					break;
 			    default:
 			        break;
 			}

@@ -112,14 +112,20 @@ namespace EvdaVo.MsgForms.Msgctrls
 
             switch (DotData?.PenAction)
             {
-                case E_PEN_ACTION.Start:
+                case E_PEN_ACTION.RECORD_CONTINUE:
+                case E_PEN_ACTION.Start://VeldaVo's pen actions beside the dialog's names
                     GetResult(DialogResult.Cancel);
                     break;
+                case E_PEN_ACTION.STORE_LOCAL_CANCEL:
+                    GetResult(DialogResult.Cancel);
+                    break;
+                case E_PEN_ACTION.STORE_LOCAL_OK:
                 case E_PEN_ACTION.Stop:
                     CenterCtrl.Instance.Timesps = DateTime.Now; //保存微课的时间提示
                     ProjectConfig.Instance.DalbeDexName = this.TInput.Text;
                     GetResult(DialogResult.OK);
                     break;
+                case E_PEN_ACTION.STORE_CLOUD_OK:
                 case E_PEN_ACTION.SaveUpload:
                     CenterCtrl.Instance.Timesps = DateTime.Now; //保存微课的时间提示
                     ProjectConfig.Instance.DalbeDexName = this.TInput.Text;

@@ -58,9 +58,14 @@ namespace EvdaVo.MsgForms.Msgctrls
         {
             switch (action?.PenAction)
             {
-                case E_PEN_ACTION.Start:
+                case E_PEN_ACTION.RECORD_CONTINUE:
+                case E_PEN_ACTION.Start://VeldaVo's pen actions beside the dialog's names
                     CloseHandler(DialogResult.Cancel);
                     break;
+                case E_PEN_ACTION.STORE_LOCAL_CANCEL:
+                    CloseHandler(DialogResult.Cancel);
+                    break;
+                case E_PEN_ACTION.STORE_LOCAL_OK:
                 case E_PEN_ACTION.Stop:
                     CloseHandler(DialogResult.OK);
                     break;

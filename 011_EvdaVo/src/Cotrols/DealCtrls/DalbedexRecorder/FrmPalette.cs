@@ -152,15 +152,50 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder
                 // Each color action stores an index into GLobalRecord.SelectDrawClrs, applies that
                 // color to the active tool and then highlights the button whose Tag equals the
                 // index.
-                case E_PEN_ACTION.PenRed:
+                case E_PEN_ACTION.E_PA_CHOOSE_BRUSH_COLOR_MAGENTA:
+                case E_PEN_ACTION.PenRed://VeldaVo's pen colours: index 1 is red, 2 yellow
                     ColorIndex = 1;
                     SltColor = GLobalRecord.SelectDrawClrs[ColorIndex];
                     ShowColor(InsertImg.DrawType);
                     break;
+                case E_PEN_ACTION.E_PA_CHOOSE_BRUSH_COLOR_YELLOW:
                 case E_PEN_ACTION.PenYellow:
                     ColorIndex = 2;
                     SltColor = GLobalRecord.SelectDrawClrs[ColorIndex];
                     ShowColor(InsertImg.DrawType);
+                    break;
+                case E_PEN_ACTION.E_PA_CHOOSE_BRUSH_COLOR_CYAN:
+                    ColorIndex = 3;
+                    SltColor = GLobalRecord.SelectDrawClrs[ColorIndex];
+                    ShowColor(InsertImg.DrawType);
+                    break;
+                case E_PEN_ACTION.E_PA_CHOOSE_BRUSH_COLOR_GREEN:
+                    ColorIndex = 4;
+                    SltColor = GLobalRecord.SelectDrawClrs[ColorIndex];
+                    ShowColor(InsertImg.DrawType);
+                    break;
+                case E_PEN_ACTION.E_PA_CHOOSE_BRUSH_COLOR_RED:
+                    ColorIndex = 5;
+                    SltColor = GLobalRecord.SelectDrawClrs[ColorIndex];
+                    ShowColor(InsertImg.DrawType);
+                    break;
+                // Size actions always write to the pen's draw source. They then move the slider
+                // and run the value handler by hand, because SetValue alone is not shown to raise
+                // the change event. The handler also writes PenFrame for whichever tool is active.
+                case E_PEN_ACTION.E_PA_CHOOSE_BRUSH_SIZE_S:
+                    RecordCtrl.recordModal.drawModal.CurDrawSource[DrawPointerType.DrawPen].Thickness = 1;
+                    cRollPx1.SetValue(1);
+                    CRollPx1_E_ValueChHandler(1, null);
+                    break;
+                case E_PEN_ACTION.E_PA_CHOOSE_BRUSH_SIZE_M:
+                    RecordCtrl.recordModal.drawModal.CurDrawSource[DrawPointerType.DrawPen].Thickness = 3;
+                    cRollPx1.SetValue(3);
+                    CRollPx1_E_ValueChHandler(3, null);
+                    break;
+                case E_PEN_ACTION.E_PA_CHOOSE_BRUSH_SIZE_L:
+                    RecordCtrl.recordModal.drawModal.CurDrawSource[DrawPointerType.DrawPen].Thickness = 5;
+                    cRollPx1.SetValue(5);
+                    CRollPx1_E_ValueChHandler(5, null);
                     break;
             }
         }

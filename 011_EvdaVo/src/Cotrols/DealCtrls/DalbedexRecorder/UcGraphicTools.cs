@@ -795,7 +795,8 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder
                     switch (action.PenAction)
                     {
                         // Lifting the pen returns to the pointer so the mouse can select again.
-                        case VeldaVo.SmartPenHelper.E_PEN_ACTION.Pointer://笔抬起
+                        case VeldaVo.SmartPenHelper.E_PEN_ACTION.E_PEN_ACTION_PENUP://笔抬起
+                        case VeldaVo.SmartPenHelper.E_PEN_ACTION.Pointer:
                             SetGraphicIcon(PicPointer);
                             PictureBox_Click(PicPointer, null);
                             break;

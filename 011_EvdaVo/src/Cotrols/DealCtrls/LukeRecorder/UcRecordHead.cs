@@ -1404,12 +1404,21 @@ namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder
                 }
                 switch (DotData?.PenAction)
                 {
-                    case E_PEN_ACTION.PenRed:
+                    case E_PEN_ACTION.DrawColor_1:
+                    case E_PEN_ACTION.DrawColor_2:
+                    case E_PEN_ACTION.DrawColor_3:
+                    case E_PEN_ACTION.DrawColor_4:
+                    case E_PEN_ACTION.DrawColor_5:
+                    case E_PEN_ACTION.DrawColor_6:
+                    case E_PEN_ACTION.DrawSize_1:
+                    case E_PEN_ACTION.DrawSize_2:
+                    case E_PEN_ACTION.PenRed://VeldaVo's pen actions beside the names above
                     case E_PEN_ACTION.PenYellow:
                         {
                             PenPropertySet(DotData);
                             break;
                         }
+                    case E_PEN_ACTION.StartUp:
                     case E_PEN_ACTION.Start:
                         {
                             // Button commands act only on DrawingOver, when the pen lifts. That
@@ -1427,6 +1436,7 @@ namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder
                             }
                             break;
                         }
+                    case E_PEN_ACTION.StartPause:
                     case E_PEN_ACTION.Pause:
                         {
                             if (DotData.MouseAction == DotAction.DrawingOver)
@@ -1436,6 +1446,7 @@ namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder
                             }
                             break;
                         }
+                    case E_PEN_ACTION.End:
                     case E_PEN_ACTION.Stop:
                         {
                             if (DotData.MouseAction == DotAction.DrawingOver)
@@ -1445,6 +1456,7 @@ namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder
                             }
                             break;
                         }
+                    case E_PEN_ACTION.Save:
                     case E_PEN_ACTION.SaveUpload:
                         {
                             // Save ends like End but passes 3, which ShowEndForm uses to switch
@@ -1456,6 +1468,37 @@ namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder
                             }
                             break;
                         }
+                    case E_PEN_ACTION.GoBack:
+                        {
+                            if (DotData.MouseAction == DotAction.DrawingOver)
+                            {
+                                this.Bback_Click(2, null);
+                            }
+                            break;
+                        }
+                    case E_PEN_ACTION.PageDown://智能笔页面操作：ppt下一页，截屏录制，绘图录制
+                    case E_PEN_ACTION.PageUp:
+                    {
+                            switch (RecordCom.Type)
+                            {
+                                case RecordType.DrawingPaletteRecording:
+                                    if (DotData.MouseAction == DotAction.DrawingOver)
+                                        E_PenPageHandler?.Invoke(DotData);
+                                    break;
+                                case RecordType.PowerPointRecording:
+                                    if (DotData.MouseAction == DotAction.DrawingOver)
+                                        CenterCtrl.Instance.SoftwareCmd.MchAction(DotData);
+                                    // The PowerPoint window is re-activated on every page dot, not
+                                    // only on pen lift, whenever a handle is known.
+                                    if (GLobalRecord.PowerPointHandle != IntPtr.Zero)
+                                    {
+                                        SetWindow.SetActivateWindow(GLobalRecord.PowerPointHandle);
+                                    }
+                                    break;
+                            }
+                            break;
+                    }
+                    case E_PEN_ACTION.Hid:
                     case E_PEN_ACTION.Pointer:
                         {
                             if (DotData.MouseAction == DotAction.DrawingOver)
@@ -1515,7 +1558,9 @@ namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder
                     }
                     else
                     {
-                        if (action.PenAction == E_PEN_ACTION.PenRed || action.PenAction == E_PEN_ACTION.PenYellow)
+                        if (action.PenAction == E_PEN_ACTION.DrawColor_1 || action.PenAction == E_PEN_ACTION.DrawColor_2 ||
+                            action.PenAction == E_PEN_ACTION.DrawSize_1 || action.PenAction == E_PEN_ACTION.DrawSize_2 ||
+                          action.PenAction == E_PEN_ACTION.DrawColor_3 || action.PenAction == E_PEN_ACTION.PenRed || action.PenAction == E_PEN_ACTION.PenYellow)
                         {
                             E_PenChsColorHandler?.Invoke(action);
                         }
