@@ -3,7 +3,7 @@ namespace VeldaVo.SmartPenHelper
     /// <summary>
     /// Stroke phase of a dot. Down, Move and Up have the numbers of ObriRex.DotType (a pen dot is
     /// converted by value) and the names of TouchAction (a touch point is converted by name).
-    /// MOVE is another name of Move.
+    /// MOVE is another name of Move; DrawingOver (the pen lifted, which EvdaVo's button commands wait for) of Up.
     /// </summary>
     public enum DotAction
     {
@@ -13,8 +13,8 @@ namespace VeldaVo.SmartPenHelper
         Up = 3,
         PenUp,
         Drawing,
-        DrawingOver,
         NoStroke,
-        MOVE = Move
+        MOVE = Move,
+        DrawingOver = Up
     }
 }

@@ -409,6 +409,7 @@ namespace EvdaVo.Contrlers.DealContrls
             {
                 // Exceptions from undo are written to the console and reported as null, the same
                 // as "nothing to undo".
+                if (pageName == "") pageName = "0"; // where AddAOpter keeps an unnamed page's steps
                 return AllTmpData.ContainsKey(pageName) ? AllTmpData[pageName].BackAOpter() : null;
             }
             catch (Exception ex)
@@ -430,6 +431,7 @@ namespace EvdaVo.Contrlers.DealContrls
         {
             try
             {
+                if (pageName == "") pageName = "0"; // where AddAOpter keeps an unnamed page's steps
                 return AllTmpData.ContainsKey(pageName) ? AllTmpData[pageName].FrontAOpter() : null;
             }
             catch (Exception ex)

@@ -244,7 +244,8 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
                     this.Invalidate();
                     break;
                 case LKRECORD.REBACK_ERASEIMG:
-                    this.EditCtrl.RenderLays();
+                    // 只有按像素擦过的页有橡皮层可合回
+                    if (this.EditCtrl.CurrentPg.IsHasePErase) this.EditCtrl.RenderLays();
                     break;
             }
         }

@@ -1,0 +1,191 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using EvdaVo.Contrlers.DealContrls;
+using EvdaVo.Cotrols.DealCtrls;
+using EvdaVo.Cotrols.DealPage;
+using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls;
+using EvdaVo.Protocol;
+using EvdaVo.Core.Model.EnumObject;
+using EvdaVo.Cotrols.DealCtrls.LukeRecorder;
+using System.Diagnostics;
+using System.Threading;
+using EvdaVo.CoreHelper.HardwareHelper;
+using EvdaVo.Global;
+using EvdaVo.MsgForms.Msgctrls;
+using EvdaVo.Contrlers;
+using EvvoZa.alivideo;
+using JalraTro;
+using SytaRo;
+using Xunit;
+using Xunit.Abstractions;
+
+namespace Tests
+{
+    [Collection("Recording view")]
+    public class RecordingViewTests : IDisposable
+    {
+        readonly ITestOutputHelper output;
+        readonly Form host = new Form() { ClientSize = new Size(1000, 700), ShowInTaskbar = false };
+        readonly CPicEdite canvas = new CPicEdite() { Dock = DockStyle.Fill };
+        readonly UcDrawingPalettePreview preview = new UcDrawingPalettePreview() { Dock = DockStyle.Right };
+        readonly UcRecordSubView view = new UcRecordSubView();
+        readonly string dir = Path.Combine(Path.GetTempPath(), "board" + Guid.NewGuid().ToString("N"));
+
+        public RecordingViewTests(ITestOutputHelper output)
+        {
+            this.output = output;
+            Directory.CreateDirectory(dir);
+            RecordCtrl.recordModal.sourceModal.DirWorkspace = dir;
+            host.Controls.Add(canvas);
+            host.Controls.Add(preview);
+            RecordCtrl.Current.Intial(new Dictionary<TypeILKRecorderCtrl, ILKRecorderCtrl>()
+            {
+                { TypeILKRecorderCtrl.CPICEDITE, canvas },
+                { TypeILKRecorderCtrl.CPICPREVIEW, preview }
+            });
+            // The page strip's thumbnails come from the recording view's handler (UcRecordSubView), over this canvas.
+            view.GetType().GetField("PicEdite", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(view, canvas);
+            RecordCtrl.Current.E_GetCtrlImgHandler += (Del_GetImg)Delegate.CreateDelegate(typeof(Del_GetImg), view, "Current_E_GetCtrlImgHandler");
+            host.Show();
+            preview.initial(ref RecordCtrl.recordModal.sourceModal);
+            Application.DoEvents();
+        }
+
+        public void Dispose()
+        {
+            RecordCtrl.Current.E_GetCtrlImgHandler -= (Del_GetImg)Delegate.CreateDelegate(typeof(Del_GetImg), view, "Current_E_GetCtrlImgHandler");
+            preview.Stop();
+            view.Dispose();
+            InsertImg.DrawType = DrawPointerType.Other;
+            host.Dispose();
+            Directory.Delete(dir, true);
+        }
+
+        static object Call(object o, string name, params object[] args) =>
+            o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
+        static T Field<T>(object o, string name) =>
+            (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+
+        CPicShow Thumbnail(int page) =>
+            Field<Panel>(preview, "pCenter").Controls.OfType<CPicShow>().Single(t => (int)t.Tag == page);
+
+        [Fact]
+        public void New_pages_save_the_drawn_one_and_a_click_on_its_thumbnail_brings_it_back()
+        {
+            var select = Field<SelectCtrl>(preview, "selectctrl");
+            // The strip's add button: the first click makes the board its first page, the next one a new page.
+            Call(preview, "PAdd_Click", null, null);
+            CanvasTests.Drag(canvas, DrawPointerType.DrawRectangle, new Point(100, 100), new Point(200, 140));
+            Call(preview, "PAdd_Click", null, null);
+
+            Assert.Equal(3, select.pageModal.PageContentCount); // two pages and the add slot
+            Assert.Equal(1, select.pageModal.SelectIndex);
+            string first = RecordCtrl.recordModal.sourceModal[0], second = RecordCtrl.recordModal.sourceModal[1];
+            Assert.True(File.Exists(Path.Combine(dir, first + ".bmp")));
+            Assert.Equal(second, CPicEdite.Pgname);
+            Assert.DoesNotContain(canvas.Controls.OfType<CEditbase>(), c => c.IsExist && c.Visible && c.Bounds.Width < canvas.Width);
+            Assert.Null(canvas.Image);
+
+            Call(preview, "CPicShow_Click", Thumbnail(0), null);
+
+            Assert.Equal(0, select.pageModal.SelectIndex);
+            Assert.Equal(first, CPicEdite.Pgname);
+            Color ink = RecordCtrl.recordModal.drawModal.CurDrawSource[DrawPointerType.DrawRectangle].Color;
+            Assert.Equal(ink.ToArgb(), ((Bitmap)canvas.Image).GetPixel(100, 120).ToArgb());
+        }
+    }
+
+    /// <summary>
+    /// A whiteboard recording as the toolbar (UcRecordHead) drives 011's VideoRecorder: frames from the canvas, pause
+    /// and continue, and the end dialog's "save locally", whose course lands in the local store (MicroCourseOperation).
+    /// </summary>
+    [Collection("Store")]
+    public class WhiteboardRecordingTests : IDisposable
+    {
+        readonly Form host = new Form() { ClientSize = new Size(640, 480), ShowInTaskbar = false };
+        readonly CPicEdite canvas = new CPicEdite() { Dock = DockStyle.Fill };
+        readonly UcRecordSubView view = new UcRecordSubView();
+        readonly string workSpace = Path.Combine(Path.GetTempPath(), "wbrec_" + Guid.NewGuid().ToString("N"));
+        readonly string dbFolder = Path.Combine(Path.GetTempPath(), "wbrecdb_" + Guid.NewGuid().ToString("N")) + "/";
+        readonly string phone = "138" + Guid.NewGuid().ToString("N").Substring(0, 8);
+        readonly string oldDbPath = ProjectDatabaseConfig.Instance.DatabasePath;
+        // VideoOpter runs ffmpeg.exe from the program's folder; the test host's is the SDK's.
+        readonly string hostFfmpeg = Path.Combine(Application.StartupPath, "ffmpeg.exe");
+        readonly bool ownFfmpeg;
+
+        public WhiteboardRecordingTests()
+        {
+            ProjectDatabaseConfig.Instance.DatabasePath = dbFolder;
+            ProjectConfig.Instance.LoginID = "L10";
+            ProjectConfig.Instance.LoginPhone = phone;
+            if (!File.Exists(hostFfmpeg))
+            {
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ffmpeg.exe"), hostFfmpeg);
+                ownFfmpeg = true;
+            }
+            RecordCtrl.recordModal.sourceModal.DirWorkspace = workSpace;
+            host.Controls.Add(canvas);
+            RecordCtrl.Current.Intial(new Dictionary<TypeILKRecorderCtrl, ILKRecorderCtrl>() { { TypeILKRecorderCtrl.CPICEDITE, canvas } });
+            host.Show();
+            Application.DoEvents();
+            // As UcRecordSubView.StartDrawingPalette joins them: the canvas is the recorded control and region.
+            GLobalRecord.Control = canvas;
+            typeof(UcRecordSubView).GetField("PicEdite", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(view, canvas);
+            typeof(UcRecordSubView).GetMethod("PicEdite_SizeChanged", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(view, new object[] { null, null });
+        }
+
+        public void Dispose()
+        {
+            InsertImg.DrawType = DrawPointerType.Other;
+            GLobalRecord.Control = null;
+            host.Dispose();
+            view.Dispose();
+            ProjectDatabaseConfig.Instance.DatabasePath = oldDbPath;
+            if (ownFfmpeg) File.Delete(hostFfmpeg);
+            foreach (var dir in new[] { workSpace, dbFolder, Path.Combine(Application.StartupPath, phone) })
+                if (Directory.Exists(dir)) Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void The_drawn_board_is_recorded_and_saved_locally_under_the_name_in_the_end_dialog()
+        {
+            CanvasTests.Drag(canvas, DrawPointerType.DrawRectangle, new Point(100, 100), new Point(300, 200));
+            VideoRecorder recorder = VideoRecorder.Instance;
+            Assert.True(recorder.StartRecording(workSpace, ELANG.CHINESE));
+            Thread.Sleep(1200);
+            recorder.PauseRecording();
+            Thread.Sleep(300);
+            recorder.ContinueRecording();
+            Thread.Sleep(1200);
+
+            // The end dialog's "save locally" with the name typed in. (It then activates the main window, which
+            // does not exist here.)
+            var dialog = new UcRecordEnd();
+            ((TextBox)typeof(UcRecordEnd).GetField("TInput", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = "Whiteboard lesson";
+            try { typeof(UcRecordEnd).GetMethod("CSave_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, null }); }
+            catch (TargetInvocationException) { }
+            Assert.Equal(DialogResult.OK, MsgCtrl.Current.DialogResult);
+
+            // UcRecordHead.EndRecord on OK.
+            recorder.EndRecording(true);
+
+            Dictionary<string, string> course = Assert.Single(UpdateDatabaseHelper.QuerySQLDataList(Sql_zd.id, ""));
+            Assert.Equal("Whiteboard lesson", course[Sql_zd.wkmc]);
+            string video = recorder.RecorderOperation.MicroCourseVideoPathFile.Replace('\\', '/');
+            string frame = Path.Combine(workSpace, "frame.png");
+            var info = new ProcessStartInfo("ffmpeg", $"-v error -y -i \"{video}\" -frames:v 1 \"{frame}\"") { UseShellExecute = false };
+            using (var ffmpeg = Process.Start(info)) ffmpeg.WaitForExit();
+            using (var first = new Bitmap(frame))
+            {
+                Assert.Equal(new Size(640, 480), first.Size);
+                Assert.True(first.GetPixel(100, 150).GetBrightness() < 0.3f); // the rectangle's left edge
+                Assert.True(first.GetPixel(200, 150).GetBrightness() > 0.7f); // the white board inside it
+            }
+        }
+    }
+}
