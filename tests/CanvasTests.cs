@@ -7,6 +7,7 @@ using System.Reflection;
 using System.Windows.Forms;
 using EvdaVo.Contrlers.DealContrls;
 using EvdaVo.Core.Model.EnumObject;
+using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder;
 using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls;
 using EvdaVo.Cotrols.DealCtrls.LukeRecorder;
 using EvdaVo.Protocol;
@@ -134,6 +135,70 @@ namespace Tests
             RecordCtrl.Current.SendMsg(UserAction.GoUp);
             Assert.True(EditCtrl.SubCtrlNames["1"].IsExist);
             Assert.True(canvas.Controls.ContainsKey("1"));
+        }
+
+        /// <summary>
+        /// The eraser tool as UcGraphicTools chooses it, then one of FrmEraser's modes.
+        /// </summary>
+        static void Eraser(string mode)
+        {
+            InsertImg.DrawType = DrawPointerType.DrawEraser;
+            InsertImg.delAction = DelAction.NONE;
+            using (var eraser = new FrmEraser() { ShowInTaskbar = false })
+            {
+                eraser.Show();
+                ((Button)typeof(FrmEraser).GetField(mode, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(eraser)).PerformClick();
+            }
+        }
+
+        [Fact]
+        public void The_object_eraser_removes_the_element_under_the_point_and_undo_restores_it()
+        {
+            Drag(canvas, DrawPointerType.DrawRectangle, new Point(100, 100), new Point(200, 140));
+            Eraser("BtnObject");
+
+            Mouse(canvas, "OnMouseDown", 150, 150); // off the stroke
+            Assert.True(EditCtrl.SubCtrlNames["0"].IsExist);
+            Mouse(canvas, "OnMouseDown", 100, 120);
+            Assert.False(EditCtrl.SubCtrlNames["0"].IsExist);
+            Assert.False(canvas.Controls.ContainsKey("0"));
+
+            RecordCtrl.Current.BackEraseImg();
+            RecordCtrl.Current.SendMsg(UserAction.GoBack);
+            Assert.True(EditCtrl.SubCtrlNames["0"].IsExist);
+        }
+
+        [Fact]
+        public void The_pixel_eraser_wipes_the_ink_it_passes_over_and_leaves_the_rest()
+        {
+            Drag(canvas, DrawPointerType.DrawRectangle, new Point(100, 100), new Point(200, 140));
+            Eraser("BtnPoint");
+
+            Mouse(canvas, "OnMouseDown", 100, 105);
+            Mouse(canvas, "OnMouseMove", 100, 135);
+
+            Assert.Equal(0, At(100, 120).A);
+            Assert.Equal(Ink.ToArgb(), At(150, 140).ToArgb());
+            Assert.Equal(Ink.ToArgb(), At(200, 120).ToArgb());
+        }
+
+        [Fact]
+        public void A_background_chosen_in_its_window_goes_onto_the_board()
+        {
+            using (var background = new FrmBackground())
+            {
+                Control paper = background.Controls.OfType<PictureBox>().ElementAt(1);
+                Control black = background.Controls.OfType<Label>().Single(l => l.BackColor.ToArgb() == Color.Black.ToArgb());
+                MethodInfo click = typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic);
+
+                click.Invoke(paper, new object[] { EventArgs.Empty });
+                Assert.Same(VeldaVo.PenPaperMap.Images[1], canvas.BackgroundImage);
+                Assert.Equal(1, canvas.Tag);
+
+                click.Invoke(black, new object[] { EventArgs.Empty });
+                Assert.Null(canvas.BackgroundImage);
+                Assert.Equal(Color.Black.ToArgb(), canvas.BackColor.ToArgb());
+            }
         }
     }
 }

@@ -54,6 +54,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
             this.EditCtrl = new EditCtrl(this);
             InsertImg.E_InsertImgHandler += InsertImg_E_InsertImgHandler;
             this.MouseDown += CPicEdite_MouseDown;
+            this.MouseMove += CPicEdite_MouseMove;
         }
 
         #region 插入
@@ -67,6 +68,14 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
             {
                 this.Invoke(new Action(() => InsertImg_E_InsertImgHandler(img)));
                 return;
+            }
+            // 绘图工具的“插图”（PictureType.File，未带图片）：选一张图片文件插入
+            if (InsertImg.DrawType == DrawPointerType.InsertPic && img.Img == null && img.PictureType == PictureType.File)
+            {
+                string path = CoreHelper.BusinessHelper.WinDialogHelper.ShowOpenFileDialog(string.Empty, "Images|*.jpg;*.jpeg;*.png;*.bmp;*.gif");
+                if (string.IsNullOrEmpty(path)) return;
+                img.Img = DalbedexUtility.ImageOpt.ReadImgFile(path);
+                img.DrawPointerType = DrawPointerType.InsertPic;
             }
             switch (img.DrawPointerType)
             {
@@ -119,17 +128,13 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
         /// </summary>
         private void CPicEdite_MouseDown(object sender, MouseEventArgs e)
         {
-            if (InsertImg.DrawType != DrawPointerType.DrawPointer) return;
-            Point screen = this.PointToScreen(e.Location);
-            CEditbase hit = null;
-            for (int i = 0; i < this.Controls.Count; i++)
+            if (InsertImg.DrawType == DrawPointerType.DrawEraser)
             {
-                if (this.Controls[i] is CEditbase c && c.IsExist && c.IsHit(screen))
-                {
-                    hit = c;
-                    break;
-                }
+                Erase(e.Location, true);
+                return;
             }
+            if (InsertImg.DrawType != DrawPointerType.DrawPointer) return;
+            CEditbase hit = HitAt(e.Location);
             if (hit == this.SelCtrl) return;
             DrawRefresh();
             if (hit == null) return;
@@ -137,6 +142,50 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
             hit.FocusOn();
             hit.InstalMouseEnvet();
             if (hit is CEditText text) SelectFont?.Invoke(text);
+        }
+
+        private CEditbase HitAt(Point location)
+        {
+            Point screen = this.PointToScreen(location);
+            for (int i = 0; i < this.Controls.Count; i++)
+            {
+                if (this.Controls[i] is CEditbase c && c.IsExist && c.IsHit(screen))
+                    return c;
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// 橡皮擦：对象模式删去命中的元素（记入撤销历史）；像素模式在橡皮层上擦，再合成到画布
+        /// </summary>
+        private void Erase(Point location, bool isStart)
+        {
+            switch (InsertImg.delAction)
+            {
+                case DelAction.ObjectToWipe:
+                    if (!isStart) break;
+                    CEditbase hit = HitAt(location);
+                    if (hit == null) break;
+                    this.Controls.Remove(hit);
+                    this.EditCtrl.Refresh();
+                    break;
+                case DelAction.PointToWipe:
+                    if (isStart && !this.EditCtrl.CurrentPg.IsHasePErase)
+                    {
+                        this.EditCtrl.GetEraseLayer();
+                        this.EditCtrl.CurrentPg.IsHasePErase = true;
+                    }
+                    if (!this.EditCtrl.CurrentPg.IsHasePErase) break;
+                    this.EditCtrl.DelPt(location, isStart);
+                    this.EditCtrl.RenderLays();
+                    break;
+            }
+        }
+
+        private void CPicEdite_MouseMove(object sender, MouseEventArgs e)
+        {
+            if (InsertImg.DrawType == DrawPointerType.DrawEraser && e.Button == MouseButtons.Left)
+                Erase(e.Location, false);
         }
 
         /// <summary>
