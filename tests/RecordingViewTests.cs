@@ -21,6 +21,12 @@ using EvdaVo.Contrlers;
 using EvvoZa.alivideo;
 using JalraTro;
 using SytaRo;
+using System.IO.Compression;
+using EvdaVo.Core.Interface;
+using EvdaVo.CoreHelper;
+using VeldaVo.SmartPenHelper;
+using ZalroLio.Office;
+using ZalroLio.Office.Factory;
 using Xunit;
 using Xunit.Abstractions;
 
@@ -185,6 +191,68 @@ namespace Tests
                 Assert.Equal(new Size(640, 480), first.Size);
                 Assert.True(first.GetPixel(100, 150).GetBrightness() < 0.3f); // the rectangle's left edge
                 Assert.True(first.GetPixel(200, 150).GetBrightness() > 0.7f); // the white board inside it
+            }
+        }
+    }
+
+    /// <summary>
+    /// The smart pen's actions (VeldaVo's E_PEN_ACTION) on a PowerPoint show, through PowerPointHelper.MchAction as
+    /// UcRecordHead hands them on, with the show opened on the PowerPoint stand-in as Open's task does.
+    /// </summary>
+    public class PenActionTests : IDisposable
+    {
+        readonly string folder = Path.Combine(Path.GetTempPath(), "penppt-" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            if (Directory.Exists(folder)) Directory.Delete(folder, true);
+        }
+
+        string Deck(int slides)
+        {
+            Directory.CreateDirectory(folder);
+            string path = Path.Combine(folder, "deck.pptx");
+            using (ZipArchive zip = ZipFile.Open(path, ZipArchiveMode.Create))
+            {
+                Write(zip, "ppt/presentation.xml", "<p:presentation><p:sldSz cx=\"9144000\" cy=\"6858000\"/></p:presentation>");
+                for (int i = 1; i <= slides; i++)
+                    Write(zip, $"ppt/slides/slide{i}.xml", "<p:sld><p:timing></p:timing></p:sld>");
+            }
+            return path;
+        }
+
+        static void Write(ZipArchive zip, string name, string text)
+        {
+            using (var writer = new StreamWriter(zip.CreateEntry(name).Open())) writer.Write(text);
+        }
+
+        [Fact]
+        public void Pen_colour_pointer_and_paper_page_actions_reach_the_show()
+        {
+            PowerPointHelper helper = PowerPointHelper.Instance;
+            var factory = (MicrosoftPowerPointOperationFactory)PowerPointFactory.Instance.CreatMicrosoftFactory();
+            Assert.True(factory.Open(Deck(3)));
+            typeof(PowerPointHelper).GetProperty("CurFactory", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(helper, factory);
+            try
+            {
+                helper.MchAction(new DotData() { PenAction = E_PEN_ACTION.PenRed });
+                Assert.Equal(PpSlideShowPointerType.ppSlideShowPointerPen, factory.PointerType);
+                Assert.Equal(DrawPointerType.DrawPen, InsertImg.DrawType);
+
+                helper.MchAction(new DotData() { PenAction = E_PEN_ACTION.Pointer });
+                Assert.Equal(PpSlideShowPointerType.ppSlideShowPointerArrow, factory.PointerType);
+                Assert.Equal(DrawPointerType.DrawPointer, InsertImg.DrawType);
+
+                // The first commit's paper-page names: PAPER_BACK moves on, PAPER_FORWARD back.
+                helper.MchAction(new DotData() { PenAction = E_PEN_ACTION.PAPER_BACK });
+                Assert.Equal(2, factory.SlidePosition());
+                helper.MchAction(new DotData() { PenAction = E_PEN_ACTION.PAPER_FORWARD });
+                Assert.Equal(1, factory.SlidePosition());
+            }
+            finally
+            {
+                ((ISoftwartCommand)helper).Close();
+                InsertImg.DrawType = DrawPointerType.Other;
             }
         }
     }
