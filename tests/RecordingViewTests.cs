@@ -171,7 +171,7 @@ namespace Tests
 
             // The end dialog's "save locally" with the name typed in. (It then activates the main window, which
             // does not exist here.)
-            var dialog = new UcRecordEnd();
+            var dialog = new UcRecordPenEnd(); // the end dialog UcRecordHead.ShowEndForm shows
             ((TextBox)typeof(UcRecordEnd).GetField("TInput", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog)).Text = "Whiteboard lesson";
             try { typeof(UcRecordEnd).GetMethod("CSave_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, null }); }
             catch (TargetInvocationException) { }
