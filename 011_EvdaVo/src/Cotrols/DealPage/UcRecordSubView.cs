@@ -270,10 +270,11 @@ namespace EvdaVo.Cotrols.DealPage
         }
 
         /// <summary>
-        /// 录制开始：显示字幕条
+        /// 录制开始：工具条打开录制器（StartRecord），显示字幕条
         /// </summary>
         private void RecordHead_StartLukeHandler(object sender, EventArgs e)
         {
+            RecordHead.StartRecord(sender, e);
             if (!RecordCtrl.recordModal.drawModal.IsShowSubtitle) return;
             Point start = PicEdite != null ? PicEdite.PointToScreen(new Point(0, PicEdite.Height - FrmSubtitle.Instance.Height))
                 : new Point(GLobalRecord.Rect.Left, GLobalRecord.Rect.Top + GLobalRecord.Rect.Height - FrmSubtitle.Instance.Height);
