@@ -12,6 +12,7 @@ using EvdaVo.Contrlers;
 using EvdaVo.Contrlers.DealContrls;
 using EvdaVo.Core.Model.EnumObject;
 using EvdaVo.CoreHelper.HardwareHelper;
+using EvdaVo.Cotrols.DealCtrls;
 using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls;
 using EvdaVo.Cotrols.DealCtrls.LukeRecorder;
 using EvdaVo.Cotrols.DealPage;
@@ -27,75 +28,77 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// Live captions as the recording toolbar (UcRecordHead) joins them: the microphone's audio from 011's VideoRecorder
-    /// goes to ASRHelper (the Aliyun recognition stand-in), whose results reach the caption strip FrmSubtitle and the
-    /// course's subtitle file. The Aliyun right (GLobalRecord.IsPermissionVoiceRecognition) comes from the licence
-    /// server, whose stand-in always refuses: the test starts behind it. ASRHelper asks the backend (stand-in) for the
-    /// subject's recognition key. The strip writes through the main window's Invoke; FrmMain cannot be built under
-    /// Mono (its start-up loads WPF pages), so a bare form of its type stands for it.
+    /// The recording toolbar (UcRecordHead) in its view (UcRecordSubView) over a whiteboard canvas, joined as
+    /// UcRecordSubView.Start and UcRecordHead.StartServer join them (Start's drawing tools and StartServer's camera
+    /// panel name WPF types, so neither runs under Mono). The toolbar and the caption strip reach the main window
+    /// (activate, Invoke, dialogs' owner); FrmMain cannot be built under Mono (its start-up loads the WPF pages), so a
+    /// bare form of its type stands for it.
     /// </summary>
-    [Collection("Backend")]
-    public class CaptionsTests : IDisposable
+    sealed class RecordingToolbar : IDisposable
     {
-        readonly Form host = new Form() { ClientSize = new Size(640, 480), ShowInTaskbar = false };
-        readonly CPicEdite canvas = new CPicEdite() { Dock = DockStyle.Fill };
-        readonly UcRecordSubView view = new UcRecordSubView();
-        readonly UcRecordHead head;
+        public readonly Form Host = new Form() { ClientSize = new Size(640, 480), ShowInTaskbar = false };
+        public readonly CPicEdite Canvas = new CPicEdite() { Dock = DockStyle.Fill };
+        public readonly UcDrawingPalettePreview Strip;
+        public readonly UcRecordSubView View = new UcRecordSubView();
+        public readonly UcRecordHead Head;
+        public readonly string WorkSpace = Path.Combine(Path.GetTempPath(), "headrec_" + Guid.NewGuid().ToString("N"));
+        public readonly string Phone = "139" + Guid.NewGuid().ToString("N").Substring(0, 8);
         readonly FrmMain main = (FrmMain)FormatterServices.GetUninitializedObject(typeof(FrmMain));
-        readonly string workSpace = Path.Combine(Path.GetTempPath(), "asrrec_" + Guid.NewGuid().ToString("N"));
-        readonly string dbFolder = Path.Combine(Path.GetTempPath(), "asrrecdb_" + Guid.NewGuid().ToString("N")) + "/";
-        readonly string phone = "139" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        readonly string oldDbPath = ProjectDatabaseConfig.Instance.DatabasePath;
         readonly string oldDir = GlobalMicroCourseVideo.MyDalbedexDir;
-        readonly string hostFfmpeg = Path.Combine(Application.StartupPath, "ffmpeg.exe");
-        readonly bool ownFfmpeg;
 
-        public CaptionsTests()
+        public RecordingToolbar(bool withStrip = false)
         {
-            ProjectDatabaseConfig.Instance.DatabasePath = dbFolder;
             ProjectConfig.Instance.LoginID = "L11";
-            ProjectConfig.Instance.LoginPhone = phone;
-            UserInfoHelper.UserInfo = new DalvaRel.USGetUserInfo_Data { sysUserConfig = new List<DalvaRel.USSysUserConfig_sub> { new DalvaRel.USSysUserConfig_sub { km = "13" } } };
-            GlobalMicroCourseVideo.MyDalbedexDir = workSpace;
-            if (!File.Exists(hostFfmpeg))
-            {
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ffmpeg.exe"), hostFfmpeg);
-                ownFfmpeg = true;
-            }
+            ProjectConfig.Instance.LoginPhone = Phone;
+            GlobalMicroCourseVideo.MyDalbedexDir = WorkSpace;
+            RecordCtrl.recordModal.sourceModal.DirWorkspace = WorkSpace;
+            Directory.CreateDirectory(WorkSpace);
             typeof(Form).GetConstructor(Type.EmptyTypes).Invoke(main, null);
             IntPtr mainHandle = main.Handle;
             CenterCtrl.Instance.FrmMain = main;
-            GLobalRecord.IsPermissionVoiceRecognition = true;
 
-            host.Controls.Add(canvas);
-            RecordCtrl.Current.Intial(new Dictionary<TypeILKRecorderCtrl, ILKRecorderCtrl>() { { TypeILKRecorderCtrl.CPICEDITE, canvas } });
-            host.Show();
+            Host.Controls.Add(Canvas);
+            var panels = new Dictionary<TypeILKRecorderCtrl, ILKRecorderCtrl>() { { TypeILKRecorderCtrl.CPICEDITE, Canvas } };
+            if (withStrip)
+            {
+                Strip = new UcDrawingPalettePreview() { Dock = DockStyle.Right };
+                Host.Controls.Add(Strip);
+                panels.Add(TypeILKRecorderCtrl.CPICPREVIEW, Strip);
+            }
+            RecordCtrl.Current.Intial(panels);
+            Host.Show();
             Application.DoEvents();
-            GLobalRecord.Control = canvas;
-            typeof(UcRecordSubView).GetField("PicEdite", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(view, canvas);
-            Call(view, "PicEdite_SizeChanged", null, null);
+            GLobalRecord.Control = Canvas;
+            typeof(UcRecordSubView).GetField("PicEdite", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(View, Canvas);
+            Call(View, "PicEdite_SizeChanged", null, null);
+            RecordCtrl.Current.E_GetCtrlImgHandler += ViewImage;
+            Strip?.initial(ref RecordCtrl.recordModal.sourceModal);
 
-            // UcRecordSubView.Start's part of the join: the record type, the toolbar's set-up and its events.
-            head = (UcRecordHead)typeof(UcRecordSubView).GetField("RecordHead", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(view);
-            IntPtr headHandle = head.Handle;
-            head.SetRecordType(SubViewModel_Record.DrawingPaletteRecording);
-            head.Initialize();
-            head.StartLukeHandler += Handler(view, "RecordHead_StartLukeHandler");
-            head.EndLukeHandler += Handler(view, "RecordHead_EndLukeHandler");
-            head.E_ShowWordLukeHandler += FrmSubtitle.Instance.E_ShowWordDalbedexHandler;
-            // UcRecordHead.StartServer's (it names the WPF camera panel, so it does not run under Mono).
-            typeof(UcRecordHead).GetProperty("VideoRecorderHelper", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(head, VideoRecorder.Instance);
+            Head = (UcRecordHead)typeof(UcRecordSubView).GetField("RecordHead", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(View);
+            IntPtr headHandle = Head.Handle;
+            Head.SetRecordType(SubViewModel_Record.DrawingPaletteRecording);
+            Head.SetStyle(SubViewModel_Record.DrawingPaletteRecording);
+            Head.Initialize();
+            Head.StartLukeHandler += Handler(View, "RecordHead_StartLukeHandler");
+            Head.EndLukeHandler += Handler(View, "RecordHead_EndLukeHandler");
+            Head.E_ShowWordLukeHandler += FrmSubtitle.Instance.E_ShowWordDalbedexHandler;
+            typeof(UcRecordHead).GetProperty("VideoRecorderHelper", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(Head, VideoRecorder.Instance);
             VideoRecorder.Instance.RecorderOperation.E_ReciveHandler += Receive;
         }
 
-        Action<object> Receive => (Action<object>)Delegate.CreateDelegate(typeof(Action<object>), head, "Recorder_E_ReciveHandler");
+        Action<object> Receive => (Action<object>)Delegate.CreateDelegate(typeof(Action<object>), Head, "Recorder_E_ReciveHandler");
+
+        Del_GetImg ViewImage => (Del_GetImg)Delegate.CreateDelegate(typeof(Del_GetImg), View, "Current_E_GetCtrlImgHandler");
 
         static EventHandler Handler(object target, string name) => (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), target, name);
 
-        static object Call(object o, string name, params object[] args) =>
+        public static object Call(object o, string name, params object[] args) =>
             o.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(o, args);
 
-        static void PumpUntil(Func<bool> done, int seconds)
+        public static T Field<T>(object o, string name) =>
+            (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+
+        public static void PumpUntil(Func<bool> done, int seconds)
         {
             DateTime until = DateTime.Now.AddSeconds(seconds);
             while (!done() && DateTime.Now < until)
@@ -105,32 +108,80 @@ namespace Tests
             }
         }
 
+        /// <summary>Recording: the recorder opened (StartRecord shows the stop button) and not paused.</summary>
+        public bool Recording => Field<PictureBox>(Head, "BtnStopRecording").Visible && Field<bool>(Head, "isStart");
+
         public void Dispose()
         {
+            // The end dialog's "discard" (McCallBack on Abort) when a recording is still open.
+            if (RecordCom.IsRecording) Call(Head, "EndRecord", false);
+            MsgCtrl.Current.Close();
+            Call(Head, "CloseFrmPause");
             VideoRecorder.Instance.RecorderOperation.E_ReciveHandler -= Receive;
-            head.StartLukeHandler -= Handler(view, "RecordHead_StartLukeHandler");
-            head.EndLukeHandler -= Handler(view, "RecordHead_EndLukeHandler");
-            head.E_ShowWordLukeHandler -= FrmSubtitle.Instance.E_ShowWordDalbedexHandler;
-            GLobalRecord.IsPermissionVoiceRecognition = false;
+            RecordCtrl.Current.E_GetCtrlImgHandler -= ViewImage;
+            Head.StartLukeHandler -= Handler(View, "RecordHead_StartLukeHandler");
+            Head.EndLukeHandler -= Handler(View, "RecordHead_EndLukeHandler");
+            Head.E_ShowWordLukeHandler -= FrmSubtitle.Instance.E_ShowWordDalbedexHandler;
+            Strip?.Stop();
             GLobalRecord.Control = null;
-            RecordCom.IsRecording = false;
+            InsertImg.DrawType = DrawPointerType.Other;
             FrmSubtitle.Instance.Visible = false;
             typeof(CenterCtrl).GetField("frmMain", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(CenterCtrl.Instance, null);
             ProjectConfig.Instance.mainf = null;
             main.Dispose();
-            host.Dispose();
-            view.Dispose();
-            UserInfoHelper.UserInfo = null;
+            Host.Dispose();
+            View.Dispose();
             GlobalMicroCourseVideo.MyDalbedexDir = oldDir;
+            foreach (var dir in new[] { WorkSpace, Path.Combine(Application.StartupPath, Phone) })
+                if (Directory.Exists(dir)) Directory.Delete(dir, true);
+        }
+    }
+
+    /// <summary>
+    /// Live captions as the recording toolbar joins them: the microphone's audio from 011's VideoRecorder goes to
+    /// ASRHelper (the Aliyun recognition stand-in), whose results reach the caption strip FrmSubtitle and the course's
+    /// subtitle file. The Aliyun right (GLobalRecord.IsPermissionVoiceRecognition) comes from the licence server,
+    /// whose stand-in always refuses: the test starts behind it. ASRHelper asks the backend (stand-in) for the
+    /// subject's recognition key.
+    /// </summary>
+    [Collection("Backend")]
+    public class CaptionsTests : IDisposable
+    {
+        readonly RecordingToolbar toolbar;
+        readonly string dbFolder = Path.Combine(Path.GetTempPath(), "asrrecdb_" + Guid.NewGuid().ToString("N")) + "/";
+        readonly string oldDbPath = ProjectDatabaseConfig.Instance.DatabasePath;
+        // VideoOpter runs ffmpeg.exe from the program's folder; the test host's is the SDK's.
+        readonly string hostFfmpeg = Path.Combine(Application.StartupPath, "ffmpeg.exe");
+        readonly bool ownFfmpeg;
+
+        public CaptionsTests()
+        {
+            ProjectDatabaseConfig.Instance.DatabasePath = dbFolder;
+            // What sign-in leaves: the user's subject, whose recognition key ASRHelper looks up.
+            UserInfoHelper.UserInfo = new DalvaRel.USGetUserInfo_Data { sysUserConfig = new List<DalvaRel.USSysUserConfig_sub> { new DalvaRel.USSysUserConfig_sub { km = "13" } } };
+            if (!File.Exists(hostFfmpeg))
+            {
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ffmpeg.exe"), hostFfmpeg);
+                ownFfmpeg = true;
+            }
+            GLobalRecord.IsPermissionVoiceRecognition = true;
+            toolbar = new RecordingToolbar();
+        }
+
+        public void Dispose()
+        {
+            toolbar.Dispose();
+            GLobalRecord.IsPermissionVoiceRecognition = false;
+            UserInfoHelper.UserInfo = null;
             ProjectDatabaseConfig.Instance.DatabasePath = oldDbPath;
             if (ownFfmpeg) File.Delete(hostFfmpeg);
-            foreach (var dir in new[] { workSpace, dbFolder, Path.Combine(Application.StartupPath, phone) })
-                if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            if (Directory.Exists(dbFolder)) Directory.Delete(dbFolder, true);
         }
 
         [Fact]
         public void Recognised_speech_shows_in_the_caption_strip_and_lands_in_the_courses_subtitle_file()
         {
+            UcRecordHead head = toolbar.Head;
             // What the strip shows when each finished sentence has gone through it.
             var sentences = new List<(string Text, string Shown, bool Visible)>();
             EventHandler seen = (sender, e) =>
@@ -142,12 +193,12 @@ namespace Tests
             head.E_ShowWordLukeHandler += seen;
             try
             {
-                Call(head, "BtnRecording_Click", null, null); // the toolbar's start button
+                RecordingToolbar.Call(head, "BtnRecording_Click", null, null); // the toolbar's start button
                 // The microphone stand-in sounds 1.5 s of tone, then 0.5 s of quiet: one sentence.
-                PumpUntil(() => { lock (sentences) return sentences.Count > 0; }, 20);
+                RecordingToolbar.PumpUntil(() => { lock (sentences) return sentences.Count > 0; }, 20);
                 // The end dialog's "save" (UcRecordHead.McCallBack on OK).
                 ProjectConfig.Instance.ShowTime = "00:00:02";
-                Call(head, "EndRecord", true);
+                RecordingToolbar.Call(head, "EndRecord", true);
             }
             finally
             {

@@ -154,11 +154,13 @@ namespace EvdaVo.CoreHelper
                 // PAPER_BACK moves forward and PAPER_FORWARD moves back. Keep this mapping as it
                 // stands unless the device's direction sense is known.
                 case E_PEN_ACTION.PAPER_BACK:
+                case E_PEN_ACTION.PageDown://UcRecordHead's names for the pen's page commands
                     {
                         CurFactory.SlideNext();
                         break;
                     }
                 case E_PEN_ACTION.PAPER_FORWARD:
+                case E_PEN_ACTION.PageUp:
                     {
                         CurFactory.SlidePrevious();
                         break;

@@ -227,7 +227,8 @@ namespace EvdaVo.Cotrols.DealCtrls
 			switch (action.PenAction)
 			{
 				case E_PEN_ACTION.PGDNBUTTON: //切换下页按钮 
-					if (selectctrl.pageModal.PageContentCount <= this.curSelectIndex + 22)
+				case E_PEN_ACTION.PageDown://the name UcRecordHead hands the pen's page commands on under
+					if (selectctrl.pageModal.PageContentCount <= this.curSelectIndex + 2)
 					{
 						this.PAdd_Click(null, null);
 						return;
@@ -238,6 +239,7 @@ namespace EvdaVo.Cotrols.DealCtrls
 					}
 					break;
 				case E_PEN_ACTION.PGUPBUTTON: //切换上页按钮
+				case E_PEN_ACTION.PageUp:
 					this.cpicChPg1.lSt_Click(null, null);
 					break;
 			    default:
