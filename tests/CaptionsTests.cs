@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Runtime.Serialization;
 using System.Text.RegularExpressions;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using EvdaVo;
 using EvdaVo.Contrlers;
@@ -98,7 +99,7 @@ namespace Tests
         public static T Field<T>(object o, string name) =>
             (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
 
-        public static void PumpUntil(Func<bool> done, int seconds)
+        public static void PumpUntil(Func<bool> done, double seconds)
         {
             DateTime until = DateTime.Now.AddSeconds(seconds);
             while (!done() && DateTime.Now < until)
@@ -153,6 +154,7 @@ namespace Tests
         // VideoOpter runs ffmpeg.exe from the program's folder; the test host's is the SDK's.
         readonly string hostFfmpeg = Path.Combine(Application.StartupPath, "ffmpeg.exe");
         readonly bool ownFfmpeg;
+        readonly bool oldShowSubtitle = RecordCtrl.recordModal.drawModal.IsShowSubtitle;
 
         public CaptionsTests()
         {
@@ -171,6 +173,7 @@ namespace Tests
         public void Dispose()
         {
             toolbar.Dispose();
+            RecordCtrl.recordModal.drawModal.IsShowSubtitle = oldShowSubtitle;
             GLobalRecord.IsPermissionVoiceRecognition = false;
             UserInfoHelper.UserInfo = null;
             ProjectDatabaseConfig.Instance.DatabasePath = oldDbPath;
@@ -217,5 +220,57 @@ namespace Tests
             Dictionary<string, string> course = Assert.Single(UpdateDatabaseHelper.QuerySQLDataList(Sql_zd.id, ""));
             Assert.Equal(Path.GetFileName(file), course[Sql_zd.zmwj]);
         }
-    }
+    
+        [Fact]
+        public void A_caption_stays_three_seconds_after_the_last_one_and_is_then_cleared()
+        {
+            // The strip as UcRecordSubView shows it when a recording starts; the recogniser's results come on its own thread.
+            FrmSubtitle strip = FrmSubtitle.Instance;
+            strip.Intial(new Point(0, 480));
+            strip.ClearStr();
+            strip.Show();
+            Action<string> result = text =>
+            {
+                Task handled = Task.Run(() => strip.E_ShowWordDalbedexHandler(new SubtitleModel { SubtitleText = new List<string> { text } }, null));
+                RecordingToolbar.PumpUntil(() => handled.IsCompleted, 5);
+            };
+
+            result("one");
+            RecordingToolbar.PumpUntil(() => false, 2);
+            result("two");
+            RecordingToolbar.PumpUntil(() => false, 1.5);
+            Assert.Equal("two", strip.LblSubtitle.Text); // 3.5 s after "one", 1.5 s after "two"
+            RecordingToolbar.PumpUntil(() => strip.LblSubtitle.Text == "", 3);
+            Assert.Equal("", strip.LblSubtitle.Text);
+        }
+
+        [Fact]
+        public void With_the_caption_switch_off_nothing_is_recognised_and_the_course_has_no_subtitle_file()
+        {
+            UcRecordHead head = toolbar.Head;
+            RecordingToolbar.Call(UcRecordHead.CdsSubtitle, "CDoubleSel_MouseUp", null, null); // the toolbar's caption switch
+            Assert.False(RecordCtrl.recordModal.drawModal.IsShowSubtitle);
+            int results = 0;
+            EventHandler seen = (sender, e) => Interlocked.Increment(ref results);
+            head.E_ShowWordLukeHandler += seen;
+            try
+            {
+                RecordingToolbar.Call(head, "BtnRecording_Click", null, null);
+                RecordingToolbar.PumpUntil(() => toolbar.Recording, 10);
+                Assert.False(FrmSubtitle.Instance.Visible);
+                RecordingToolbar.PumpUntil(() => false, 2.5); // long enough for a sentence
+                ProjectConfig.Instance.ShowTime = "00:00:02";
+                RecordingToolbar.Call(head, "EndRecord", true);
+            }
+            finally
+            {
+                head.E_ShowWordLukeHandler -= seen;
+            }
+
+            Assert.Equal(0, results);
+            Assert.False(File.Exists(VideoRecorder.Instance.RecorderOperation.MicroCourseSubtitlePathFile.Replace('\\', '/')));
+            Dictionary<string, string> course = Assert.Single(UpdateDatabaseHelper.QuerySQLDataList(Sql_zd.id, ""));
+            Assert.Equal("0", course[Sql_zd.sfyzm]);
+        }
+}
 }

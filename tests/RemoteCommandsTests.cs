@@ -85,9 +85,6 @@ namespace Tests
         [Fact]
         public void Pen_buttons_start_colour_turn_the_page_and_pause_on_the_pens_lift()
         {
-            Pen(E_PEN_ACTION.Start, DotAction.Down);
-            Application.DoEvents();
-            Assert.False(RecordCom.IsRecording);
             Pen(E_PEN_ACTION.Start, DotAction.Up);
             RecordingToolbar.PumpUntil(() => toolbar.Recording, 10);
             Assert.True(toolbar.Recording);
@@ -107,6 +104,29 @@ namespace Tests
 
             Pen(E_PEN_ACTION.Pause, DotAction.Up);
             Assert.False(toolbar.Recording);
+        }
+
+        [Fact]
+        public void Pen_buttons_act_on_the_lift_start_never_pauses_and_pause_never_starts()
+        {
+            Pen(E_PEN_ACTION.Pause, DotAction.Up);
+            Pen(E_PEN_ACTION.Start, DotAction.Down);
+            Application.DoEvents();
+            Assert.False(RecordCom.IsRecording);
+
+            Pen(E_PEN_ACTION.Start, DotAction.Up);
+            RecordingToolbar.PumpUntil(() => toolbar.Recording, 10);
+            Pen(E_PEN_ACTION.Start, DotAction.Up);
+            Pen(E_PEN_ACTION.Pause, DotAction.Down);
+            Assert.True(toolbar.Recording);
+
+            Pen(E_PEN_ACTION.Pause, DotAction.Up);
+            Assert.False(toolbar.Recording);
+            Assert.True(PauseOverlay.Visible);
+            Pen(E_PEN_ACTION.Pause, DotAction.Up);
+            Assert.False(toolbar.Recording);
+            Pen(E_PEN_ACTION.Start, DotAction.Up);
+            Assert.True(toolbar.Recording);
         }
 
         [Fact]
