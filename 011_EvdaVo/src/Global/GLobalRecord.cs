@@ -65,7 +65,7 @@ namespace EvdaVo.Global
         // Recording run.
         public static bool IsSaveUpload;
         public static bool IsOutRecordTm;
-        // Minutes one recording may last.
-        public static int OneLimitTime = 60;
+        // Minutes one recording may last (the record start page: 45 minutes at most; UcRecordHead compares the minute field, 0..59).
+        public static int OneLimitTime = 45;
     }
 }
