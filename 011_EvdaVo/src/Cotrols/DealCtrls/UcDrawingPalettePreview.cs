@@ -226,6 +226,22 @@ namespace EvdaVo.Cotrols.DealCtrls
 		{
 			switch (action.PenAction)
 			{
+				case E_PEN_ACTION.PGDNBUTTON: //切换下页按钮 
+				case E_PEN_ACTION.PageDown://the name UcRecordHead hands the pen's page commands on under
+					if (selectctrl.pageModal.PageContentCount <= this.curSelectIndex + 2)
+					{
+						this.PAdd_Click(null, null);
+						return;
+					}
+					else
+					{
+						this.cpicChPg1.lEnd_Click(null, null);
+					}
+					break;
+				case E_PEN_ACTION.PGUPBUTTON: //切换上页按钮
+				case E_PEN_ACTION.PageUp:
+					this.cpicChPg1.lSt_Click(null, null);
+					break;
 			    default:
 			        break;
 			}
