@@ -15,6 +15,9 @@ namespace Tests
     /// and the lesson lists rest on: the teaching-language list, the recording config's listeners across a
     /// reload, the seeded UI texts.
     /// </summary>
+    /// <remarks>In the Backend collection: the recording config and the login id are process-wide, and the
+    /// server tests read them too.</remarks>
+    [Collection("Backend")]
     public class DialogsTests : IDisposable
     {
         private readonly string folder = Path.Combine(Path.GetTempPath(), "dlgtest_" + Guid.NewGuid().ToString("N")) + "/";
