@@ -52,6 +52,8 @@ namespace Tests
             toolbar.Head.E_PenPageHandler -= toolbar.Strip.RecieveHandlerPen;
             toolbar.Dispose();
             palette.Dispose();
+            // The pen's dots marked it open; the canvas tests draw with the mouse.
+            GLobalRecord.IsPenOpen = false;
         }
 
         /// <summary>A button of the remote; its frame is handled on the port's thread, the toolbar's part on this one.</summary>
