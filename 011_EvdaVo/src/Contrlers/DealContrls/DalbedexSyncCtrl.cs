@@ -551,8 +551,9 @@ namespace EvdaVo.Contrlers.DealContrls
 
         public bool Share()
         {
-            // The lesson id is put into the query string as it stands, without URL encoding.
-            string share_url = "https://share.example/shareMiniprogram/?from=share&wkid=" + lkID.id + "&spgkly=01";
+            // The lesson id (Data.id, as the course cards' models carry it) is put into the query
+            // string as it stands, without URL encoding.
+            string share_url = "https://share.example/shareMiniprogram/?from=share&wkid=" + lkID.Data.id + "&spgkly=01";
             string imgPath = MibeRa.CoreHelper.UIHelper.QrcodeHelper.Instance.CreateQrcode(share_url);
             UcShareQrCode fshare = new UcShareQrCode(imgPath);
             fshare.TopMost = true;
