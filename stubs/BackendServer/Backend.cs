@@ -40,6 +40,7 @@ namespace BackendServer
         readonly Dictionary<string, string> qrCodes = new Dictionary<string, string>();  // qrcode -> loginid once confirmed
         readonly List<JObject> courses = new List<JObject>();
         readonly List<JObject> logs = new List<JObject>();
+        readonly List<JObject> comments = new List<JObject>(); // posted from the web site and the phone app, not by the program
         readonly Dictionary<string, JArray> codeTable = new Dictionary<string, JArray>();
         readonly Dictionary<string, string[][]> languages = new Dictionary<string, string[][]>
         {
@@ -67,6 +68,17 @@ namespace BackendServer
             {
                 User user = users[phone];
                 user.SysUserConfig = new JArray { new JObject { ["id"] = "1", ["loginid"] = user.LoginId, ["xd"] = xd, ["nj"] = nj, ["km"] = km } };
+            }
+        }
+
+        /// <summary>
+        /// Adds a viewer's comment on a course (wkid), as the web site and the phone app post them.
+        /// </summary>
+        public void AddComment(string wkid, string name, string text, string time)
+        {
+            lock (gate)
+            {
+                comments.Add(new JObject { ["id"] = Guid.NewGuid().ToString("N"), ["wkid"] = wkid, ["plrname"] = name, ["plnr"] = text, ["plsj"] = time, ["hfnr"] = "" });
             }
         }
 
@@ -103,7 +115,7 @@ namespace BackendServer
                 { "/dalbedex/home/getWkxxById", CourseById },
                 { "/dalbedex/home/searchMyWkxxList", SearchCourses },
                 { "/dalbedex/home/searchMyWkxxListV2", SearchCourses },
-                { "/dalbedex/home/getPlxxList", b => Page(new List<JObject>(), b) }, // nobody posts comments here
+                { "/dalbedex/home/getPlxxList", b => Page(comments.Where(c => (string)c["wkid"] == (string)b["wkid"]).ToList(), b) },
                 { "/dalbedex/common/getCZuiXinBanBen", LatestVersion },
                 { "/dalbedex/common/searchCodeAndCodedesc", SearchCodes },
                 { "/dalbedex/common/getLanguageByRegion", LanguagesOfRegion },

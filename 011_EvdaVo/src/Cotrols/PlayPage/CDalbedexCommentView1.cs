@@ -210,7 +210,7 @@ namespace EvdaVo.Cotrols.PlayPage
                             this.pagebuttonList[i].Visible = true;
 
                         //共有几个页码
-                        int pagenum = pageCount / 10 + 1;
+                        int pagenum = (pageCount + 9) / 10;
 
                         // Up to eight pages fit in one group: surplus buttons are hidden, both
                         // arrows are disabled, and the rest are centred.
