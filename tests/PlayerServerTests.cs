@@ -7,8 +7,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using AlteVia;
 using DalbedexCommon;
-using EvdaVo;
-using EvdaVo.Contrlers;
 using EvdaVo.Cotrols.PlayPage;
 using QuaroVia;
 using RalviRex;
@@ -18,15 +16,14 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The player window (011 FDalbedexPlay) on a cloud course: its side views for the related courses
-    /// (CDalbedexRelevantView) and the comments (CDalbedexCommentView1), filled from the server stand-in.
+    /// The player's side views on a cloud course (011 FDalbedexPlay's CDalbedexRelevantView and
+    /// CDalbedexCommentView1), filled from the server stand-in.
     /// </summary>
     [Collection("Backend")]
-    public class PlayerServerTests : IDisposable
+    public class PlayerServerTests
     {
         readonly BackendServerFixture fixture;
         readonly string phone = "139" + Guid.NewGuid().ToString("N").Substring(0, 8);
-        readonly FDalbedexPlay play;
 
         public PlayerServerTests(BackendServerFixture fixture)
         {
@@ -36,12 +33,6 @@ namespace Tests
                 (result, error) => login.TrySetResult(result));
             Assert.True(login.Task.Wait(TimeSpan.FromSeconds(40)));
             ProjectConfig.Instance.LoginID = login.Task.Result.data.loginid;
-            play = new FDalbedexPlay();
-        }
-
-        public void Dispose()
-        {
-            play.Dispose();
         }
 
         static string Save(string name, string km)
@@ -77,23 +68,32 @@ namespace Tests
             Assert.True(done(), "timed out");
         }
 
-        T Find<T>(string name) where T : Control => (T)play.Controls.Find(name, true).Single();
+        static T Part<T>(Control view, string name) where T : Control => (T)view.Controls.Find(name, true).Single();
+
+        // The views fill themselves on the reply's thread, as FDalbedexPlay.Start(RELEVANTLUKE / COMMENT) makes
+        // them for a cloud course. They stand alone here: with no window, a control's Visible is its own, and no
+        // window handle is made (the player window itself cannot be shown here: its subtitle overlay needs the
+        // layered-window calls).
 
         [Fact]
-        public void The_related_tab_lists_the_users_other_courses_of_the_same_subject()
+        public void The_related_view_lists_the_users_other_courses_of_the_same_subject()
         {
             string main = Save("Fractions", "13");
             Save("Decimals", "13");
             Save("Poems", "02");
             Save("Percentages", "13");
-            play.Initial(Course(main, "Fractions"));
+            using (var view = new CDalbedexRelevantView())
+            {
+                Label[] labels = Enumerable.Range(1, 3).Select(n => Part<Label>(view, "label" + n)).ToArray();
+                Control third = Part<Control>(view, "cLukeRelatePic3");
+                view.Initial(Course(main, "Fractions"));
+                PumpUntil(() => !third.Visible);
+                Thread.Sleep(500); // the reply's thread hides the slots after it
 
-            DalbedexPlayCtrl.Current.SendMsgIn(EPlayShowData.RELEVANTLUKE, false);
-            PumpUntil(() => Find<Label>("label1").Text == "Percentages");
-
-            Assert.Equal("Decimals", Find<Label>("label2").Text);
-            Assert.False(Find<Label>("label3").Visible);
-            Assert.False(Find<Control>("cLukeRelatePic3").Visible);
+                Assert.Equal(new[] { "Percentages", "Decimals" }, new[] { labels[0].Text, labels[1].Text });
+                Assert.True(labels[1].Visible);
+                Assert.False(labels[2].Visible);
+            }
         }
 
         [Fact]
@@ -102,20 +102,20 @@ namespace Tests
             string main = Save("Geometry", "13");
             for (int n = 1; n <= 10; n++)
                 fixture.Server.Backend.AddComment(main, "Viewer " + n, "Comment " + n, "2026-01-09 08:00:0" + (n % 10));
-            // The player's side panel holds the view (FDalbedexPlay.Start(COMMENT) for a cloud course); the
-            // player itself cannot be shown here (its subtitle overlay needs the layered-window calls).
-            using (var window = new Form { Size = new System.Drawing.Size(400, 900) })
-            using (var view = new CDalbedexCommentView1 { Dock = DockStyle.Fill })
+            using (var view = new CDalbedexCommentView1())
             {
-                window.Controls.Add(view);
-                window.Show();
+                Control[] items = Enumerable.Range(1, 10).Select(n => Part<Control>(view, "cDalbedexCommentItem" + n)).ToArray();
+                Button page1 = Part<Button>(view, "page1"), page2 = Part<Button>(view, "page2"), pageup = Part<Button>(view, "pageup");
+                pageup.Enabled = true;
                 view.Initial(Course(main, "Geometry"));
-                Control Part(string name) => view.Controls.Find(name, true).Single();
-                PumpUntil(() => Part("cDalbedexCommentItem10").Controls.Cast<Control>().Any(c => c.Text == "Comment 10"));
+                // The pager's arrows are turned off last, once the pages are counted.
+                PumpUntil(() => !pageup.Enabled);
+                Thread.Sleep(500); // the reply's thread lays the buttons out after it
 
-                Assert.All(Enumerable.Range(1, 10), n => Assert.True(Part("cDalbedexCommentItem" + n).Visible));
-                Assert.True(Part("page1").Visible);
-                Assert.False(Part("page2").Visible);
+                Assert.All(items, item => Assert.True(item.Visible));
+                Assert.Equal("Comment 10", items[9].Controls.Cast<Control>().Single(c => c.Text.StartsWith("Comment ")).Text);
+                Assert.True(page1.Visible);
+                Assert.False(page2.Visible);
             }
         }
     }

@@ -89,12 +89,13 @@ namespace Tests
 
         static int Progress(UcSyncItem item) => Part<ProgressBar>(item, "PgbSync").Value;
 
-        static string OnServer(string name)
+        string OnServer(string name)
         {
+            // Asked off the window's thread, which keeps answering the uploads' last Invoke calls meanwhile.
             var found = new TaskCompletionSource<HOSearchMyWkxxListV2_OutParam>();
-            DalbedexHomeAPI.searchMyWkxxListV2(new HOSearchMyWkxxListV2_InParam { loginid = ProjectConfig.Instance.LoginID, wkmc = name, page = "1", rows = "10" },
-                (result, error) => found.TrySetResult(result));
-            Assert.True(found.Task.Wait(TimeSpan.FromSeconds(40)));
+            Task.Run(() => DalbedexHomeAPI.searchMyWkxxListV2(new HOSearchMyWkxxListV2_InParam { loginid = ProjectConfig.Instance.LoginID, wkmc = name, page = "1", rows = "10" },
+                (result, error) => found.TrySetResult(result)));
+            PumpUntil(() => found.Task.IsCompleted, 40);
             return found.Task.Result.rows.SingleOrDefault()?.wkmc;
         }
 
@@ -120,14 +121,21 @@ namespace Tests
             Course("20260107090000", "Decimals");
             Course("20260107100000", "Percentages");
             Assert.Equal(2, DalbedexSyncCtrl.Instance.Initial(list, "", 10));
-            var items = list.SyncItems.ToList();
+            // Each course's progress on the item that shows it when its upload ends.
+            var shown = new Dictionary<string, int>();
+            Action watch = () =>
+            {
+                foreach (UcSyncItem item in list.SyncItems)
+                    item.DeleteItemHandler += (id, boxes) => shown[id] = Progress(item);
+            };
+            watch();
             // UcSyncView shows the current page again whenever an item leaves the list.
-            list.RefreshItem += () => DalbedexSyncCtrl.Instance.Refresh(list, 1, 10);
+            list.RefreshItem += () => { DalbedexSyncCtrl.Instance.Refresh(list, 1, 10); watch(); };
 
             list.SetStartStatus();
             PumpUntil(() => list.SyncItems.Count == 0);
 
-            Assert.All(items, i => Assert.Equal(100, Progress(i)));
+            Assert.Equal(new[] { 100, 100 }, new[] { shown["20260107090000"], shown["20260107100000"] });
             Assert.Empty(UpdateDatabaseHelper.QuerySQLDataList(Sql_zd.id, ""));
             Assert.Equal(("Decimals", "Percentages"), (OnServer("Decimals"), OnServer("Percentages")));
             Assert.Empty(DalbedexCommon.UploadQueue.Instance.queue);
