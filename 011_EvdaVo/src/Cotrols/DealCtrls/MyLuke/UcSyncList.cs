@@ -57,15 +57,12 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
 
         public void SetData(List<DalbedexModel> lstLukeModels, int pageEachCount, int curPageNum)
         {
-            // Old items are stopped and let go of their courses' upload events before SyncItems is
-            // cleared, because after Clear they can no longer be reached.
+            // Old items are stopped before SyncItems is cleared, because after Clear they can no
+            // longer be reached.
             TlpContents.Controls.Clear();
             TlpContents.RowStyles.Clear();
             foreach (UcSyncItem item in SyncItems)
-            {
                 item.Stop();
-                item.Initial(null);
-            }
             SyncItems.Clear();
 
             // Null and empty lists both get the empty view. A negative page number is treated as
