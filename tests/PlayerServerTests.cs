@@ -45,16 +45,11 @@ namespace Tests
         }
 
         /// <summary>
-        /// The course as the course list makes it from a server row, with the file names the player reads.
+        /// A cloud course as the course list makes it from a server row.
         /// </summary>
         static DalbedexModel Course(string id, string name)
         {
-            return new DalbedexModel
-            {
-                isLocal = false,
-                Data = new HOSearchMyWkxxListV2_Rows_sub { id = id, wkmc = name, sfdzm = "0", zsc = "61000", gkfwList = new List<HOGkfwList_sub>() },
-                SQLData = new Dictionary<string, string> { ["spwj"] = "lk_" + id + ".mp4", ["zmwj"] = "", ["ypnrsfwk"] = "1", ["sfbhrw"] = "0" },
-            };
+            return new DalbedexModel { isLocal = false, Data = new HOSearchMyWkxxListV2_Rows_sub { id = id, wkmc = name } };
         }
 
         static void PumpUntil(Func<bool> done, int seconds = 40)
