@@ -128,7 +128,7 @@ namespace EvdaVo
                 this.cLukePlayView1.Dock = System.Windows.Forms.DockStyle.Fill;
                 this.cLukePlayView1.Location = new System.Drawing.Point(2, 2);
                 this.cLukePlayView1.Margin = new System.Windows.Forms.Padding(2);
-                this.cLukePlayView1.Name = "cLukePlayView1";
+                this.cLukePlayView1.Name = "cDalbedexPlayView1";
                 this.cLukePlayView1.Size = new System.Drawing.Size(1, 1);
                 this.cLukePlayView1.TabIndex = 1;
                 // 

@@ -9,6 +9,8 @@ namespace EvdaVo.Cotrols.PlayPage.subCtrls
     /// </summary>
     public class LabelTx : Label
     {
+        private int fittedWidth = -1;
+
         public LabelTx()
         {
             AutoSize = false;
@@ -24,12 +26,15 @@ namespace EvdaVo.Cotrols.PlayPage.subCtrls
         protected override void OnSizeChanged(EventArgs e)
         {
             base.OnSizeChanged(e);
-            FitHeight();
+            // Only a new width wraps the text anew; a height the layout gives is kept (fitting it again
+            // against the row's margin never settles).
+            if (Width != fittedWidth) FitHeight();
         }
 
         private void FitHeight()
         {
             if (Width <= 0) return;
+            fittedWidth = Width;
             int height = TextRenderer.MeasureText(Text.Length == 0 ? " " : Text, Font, new Size(Width, int.MaxValue), TextFormatFlags.WordBreak).Height + Padding.Vertical;
             if (Height != height) Height = height;
         }

@@ -112,8 +112,8 @@ namespace EvdaVo.Cotrols.PlayPage.subCtrls
             {
                 progressbutton.Left = Convert.ToInt16(e.X);
                 panel23.Size = new Size(progressbutton.Left - panel23.Location.X, panel23.Height);
-                // Pixels back to time, plus one. Width 307 with valuemax 120 and totalsize 614
-                // gives 60, then 61.
+                // Pixels back to time, rounded up. Width 307 with valuemax 120 and totalsize 614
+                // gives 60; width 308 gives 61.
                 int intT = valuemax * panel23.Width / totalsize;
                 double douT = (valuemax * panel23.Width) % totalsize;
                 if (douT > 0)
@@ -122,7 +122,7 @@ namespace EvdaVo.Cotrols.PlayPage.subCtrls
                 }
                 else
                 {
-                    nowvalue = intT + 1;
+                    nowvalue = intT;
                 }
                 MediaPlayer1.Ctlcontrols.currentPosition = nowvalue;
 
@@ -146,7 +146,7 @@ namespace EvdaVo.Cotrols.PlayPage.subCtrls
                 }
                 else
                 {
-                    nowvalue = intT + 1;
+                    nowvalue = intT;
                 }
                 MediaPlayer1.Ctlcontrols.currentPosition = nowvalue;
 
@@ -174,7 +174,7 @@ namespace EvdaVo.Cotrols.PlayPage.subCtrls
                     }
                     else
                     {
-                        nowvalue = intT + 1;
+                        nowvalue = intT;
                     }
                     MediaPlayer1.Ctlcontrols.currentPosition = nowvalue;
                     var playview = (CDalbedexPlayView1)this.Parent.Parent.Parent;
