@@ -7,13 +7,18 @@ using System.Linq;
 using System.Reflection;
 using System.Text;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
+using AlteVia;
 using AxWMPLib;
 using DalbedexCommon;
 using EvdaVo;
 using EvdaVo.Contrlers.DealContrls;
 using EvdaVo.Cotrols.PlayPage;
+using EvvoZa;
 using JalraTro;
+using QuaroVia;
+using RalviRex;
 using SytaRo;
 using WMPLib;
 using Xunit;
@@ -130,6 +135,82 @@ namespace Tests
                 Part<Button>(player, "lCls").PerformClick();
                 Assert.True(player.IsDisposed);
                 Assert.True(view.playSubtitle.IsDisposed);
+            }
+        }
+    }
+
+    /// <summary>
+    /// A related course's tile in the player (011 CDalbedexRelatePic) opens it in a new player window once the
+    /// course's detail (getWkxxById, from the server stand-in) arrives.
+    /// </summary>
+    [Collection("Backend")]
+    public class PlayerRelatedTests
+    {
+        public PlayerRelatedTests(BackendServerFixture fixture)
+        {
+            var login = new TaskCompletionSource<LOLoginByPassword_OutParam>();
+            QuaneRixAPI.loginByPassword(new LOLoginByPassword_InParam { phonenum = "139" + Guid.NewGuid().ToString("N").Substring(0, 8), password = "pw", usertype = "01", gjqh = "+86" },
+                (result, error) => login.TrySetResult(result));
+            Assert.True(login.Task.Wait(TimeSpan.FromSeconds(40)));
+            ProjectConfig.Instance.LoginID = login.Task.Result.data.loginid;
+        }
+
+        static string Save(string name, string video)
+        {
+            var saved = new TaskCompletionSource<VISaveWkxx_OutParam>();
+            DalbedexVideoEditingAPI.saveWkxx(new VISaveWkxx_InParam
+            {
+                loginid = ProjectConfig.Instance.LoginID, wkmc = name, km = "13", sfdzm = "0", gkfw = "01",
+                spwjxx = new VISpwjxx { wjid = video, zsc = "90000" }, zmwjxx = new VIZmwjxx(),
+            }, (result, error) => saved.TrySetResult(result));
+            Assert.True(saved.Task.Wait(TimeSpan.FromSeconds(40)));
+            return saved.Task.Result.data;
+        }
+
+        [Fact]
+        public void A_related_courses_tile_opens_that_course_in_a_new_player_window()
+        {
+            string main = Save("Fractions", "fractions.mp4");
+            Save("Decimals", "decimals.mp4");
+            using (var window = new Form())
+            using (var related = new CDalbedexRelevantView { Dock = DockStyle.Fill })
+            {
+                window.Controls.Add(related);
+                window.Show();
+                Control tile = related.Controls.Find("cLukeRelatePic1", true).Single();
+                related.Initial(new DalbedexModel { isLocal = false, Data = new HOSearchMyWkxxListV2_Rows_sub { id = main, wkmc = "Fractions" } });
+                var watch = Stopwatch.StartNew();
+                while (related.Controls.Find("label1", true).Single().Text != "Decimals" && watch.Elapsed.TotalSeconds < 40)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                Thread.Sleep(500); // the reply's thread fills the tiles after the labels
+
+                ((Button)tile.Controls.Find("bShow", true).Single()).PerformClick();
+                FDalbedexPlay player = null;
+                watch.Restart();
+                while ((player = Application.OpenForms.OfType<FDalbedexPlay>().FirstOrDefault(f => f.Visible)) == null && watch.Elapsed.TotalSeconds < 40)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                Assert.NotNull(player);
+                // The window manager's maximize, which Mono's X11 driver leaves to one (there is none here).
+                player.Bounds = Screen.GetWorkingArea(player);
+                try
+                {
+                    Assert.Equal("Decimals", player.Controls.Find("lblCaption", true).Single().Text);
+                    var media = (AxWindowsMediaPlayer)player.Controls.Find("MediaPlayer1", true).Single();
+                    Assert.Equal("http://" + SeverGlobal.Current["cdnVideo"] + "/decimals.mp4", media.URL);
+                    Assert.Equal(WMPLib.WMPPlayState.wmppsPlaying, media.playState);
+                }
+                finally
+                {
+                    // The window's comment view fills itself on its reply's thread: let it before closing.
+                    for (watch.Restart(); watch.ElapsedMilliseconds < 1500; Thread.Sleep(20)) Application.DoEvents();
+                    ((Button)player.Controls.Find("lCls", true).Single()).PerformClick();
+                }
             }
         }
     }

@@ -881,14 +881,16 @@ namespace EvdaVo.Contrlers.DealContrls
         /// 获取详细信息给学科工具
         /// </summary>
         /// <param name="wkid"></param>
-        /// <returns></returns>
-        public DalbedexModel GetResourceDetailedInfo(string wkid)
+        /// <param name="loaded">gets the course when the detail arrives (on the reply's thread)</param>
+        public void GetResourceDetailedInfo(string wkid, Action<DalbedexModel> loaded)
         {
             //调用接口，存在data里
             MicroCourseDetail mcd = new MicroCourseDetail();
-            mcd.LoadMicroCourseDetail(wkid);
-            HOGetWkxxById_Data data = mcd.MicroCourseDetailModel.MicroCourseDetailData;
+            mcd.LoadMicroCourseDetail(wkid, detail => loaded(ResourceDetailedInfo(detail.MicroCourseDetailData)));
+        }
 
+        DalbedexModel ResourceDetailedInfo(HOGetWkxxById_Data data)
+        {
             DalbedexModel luk = new DalbedexModel()
             {
                 id = data.id,
@@ -928,7 +930,7 @@ namespace EvdaVo.Contrlers.DealContrls
                     //学科工具
                     tjxx = data.tjxx
                 },
-                SQLData = new Dictionary<string, string> { { Sql_zd.spwj, data.spwjxx.wjid }, { Sql_zd.zmwj, data.zmwjxx.wjid } }
+                SQLData = new Dictionary<string, string> { { Sql_zd.spwj, data.spwjxx.wjid }, { Sql_zd.zmwj, data.zmwjxx.wjid }, { Sql_zd.ypnrsfwk, data.ypnrsfwk } }
             };
             return luk;
         }

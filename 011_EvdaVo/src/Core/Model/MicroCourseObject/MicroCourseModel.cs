@@ -37,15 +37,19 @@ namespace EvdaVo.Core.Model.MicroCourseObject
         {
             internal MicroCourseDetailModel MicroCourseDetailModel { get; set; } = new MicroCourseDetailModel();
             #region 加载微课详情
-            internal void LoadMicroCourseDetail(string MicroCourseID)
+            internal void LoadMicroCourseDetail(string MicroCourseID, Action<MicroCourseDetailModel> loaded = null)
             {
                 // The request is asynchronous. MicroCourseDetailData is filled in later, inside
-                // HandlerResult.
+                // HandlerResult; loaded then gets the detail on the reply's thread.
                 RalviRex.DalbedexHomeAPI.getWkxxById(new RalviRex.HOGetWkxxById_InParam()
                 {
                     loginid = SytaRo.ProjectConfig.Instance.LoginID,
                     wkid = MicroCourseID
-                }, HandlerResult);
+                }, (result, error) =>
+                {
+                    HandlerResult(result, error);
+                    if (MicroCourseDetailModel.MicroCourseDetailData != null) loaded?.Invoke(MicroCourseDetailModel);
+                });
             }
 
             #region 回调

@@ -97,11 +97,13 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls
         {
             IsShow = !IsShow;
             SureShowButton();
-            // Every click opens a new player window.
+            // Every click opens a new player window, shown when the course's detail arrives.
             FDalbedexPlay play = new FDalbedexPlay();
-            var d = EvdaVo.Contrlers.DealContrls.MicroCourseCtrl.Instance.GetResourceDetailedInfo(data.id);
-            play.Initial(d);
-            play.Show();
+            EvdaVo.Contrlers.DealContrls.MicroCourseCtrl.Instance.GetResourceDetailedInfo(data.id, d => Invoke(new Action(() =>
+            {
+                play.Initial(d);
+                play.Show();
+            })));
             // Closing the window resets IsShow, so the button shows play again.
             play.FormClosed += new FormClosedEventHandler(FDalbedexPlay_FormClosed);
         }
