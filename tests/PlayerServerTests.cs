@@ -67,8 +67,7 @@ namespace Tests
 
         // The views fill themselves on the reply's thread, as FDalbedexPlay.Start(RELEVANTLUKE / COMMENT) makes
         // them for a cloud course. They stand alone here: with no window, a control's Visible is its own, and no
-        // window handle is made (the player window itself cannot be shown here: its subtitle overlay needs the
-        // layered-window calls).
+        // window handle is made (PlayerTests shows the player window itself).
 
         [Fact]
         public void The_related_view_lists_the_users_other_courses_of_the_same_subject()
