@@ -64,6 +64,10 @@ namespace Tests
             typeof(Control).GetMethod("OnMouseClick", BindingFlags.Instance | BindingFlags.NonPublic)
                 .Invoke(control, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, 4, 0) });
 
+        // A mouse click on a button (its OnClick; PerformClick also asks CanSelect, the whole parent chain's state).
+        static void Press(Button button) =>
+            typeof(Control).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(button, new object[] { EventArgs.Empty });
+
         static T Part<T>(Control parent, string name) where T : Control => (T)parent.Controls.Find(name, true).First();
 
         [Fact]
@@ -107,12 +111,12 @@ namespace Tests
                 Assert.Equal("Fractions", view.playsubtitletemp);
 
                 // Pause, then play on.
-                Part<Button>(view, "tSBtn_play").PerformClick();
-                Assert.Equal(WMPPlayState.wmppsPaused, media.playState);
+                Press(Part<Button>(view, "tSBtn_play"));
+                Assert.True(media.playState == WMPPlayState.wmppsPaused, "still playing; the view's flag: " + view.is_playinig);
                 double paused = media.Ctlcontrols.currentPosition;
                 Pump(300);
                 Assert.Equal(paused, media.Ctlcontrols.currentPosition);
-                Part<Button>(view, "tSBtn_play").PerformClick();
+                Press(Part<Button>(view, "tSBtn_play"));
                 Assert.Equal(WMPPlayState.wmppsPlaying, media.playState);
 
                 // Seek: a click on the bar's track goes to the second under it (rounded up), a click on its played
