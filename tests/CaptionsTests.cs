@@ -151,9 +151,7 @@ namespace Tests
         readonly RecordingToolbar toolbar;
         readonly string dbFolder = Path.Combine(Path.GetTempPath(), "asrrecdb_" + Guid.NewGuid().ToString("N")) + "/";
         readonly string oldDbPath = ProjectDatabaseConfig.Instance.DatabasePath;
-        // VideoOpter runs ffmpeg.exe from the program's folder; the test host's is the SDK's.
-        readonly string hostFfmpeg = Path.Combine(Application.StartupPath, "ffmpeg.exe");
-        readonly bool ownFfmpeg;
+        readonly HostFfmpeg ffmpeg = new HostFfmpeg();
         readonly bool oldShowSubtitle = RecordCtrl.recordModal.drawModal.IsShowSubtitle;
 
         public CaptionsTests()
@@ -161,11 +159,6 @@ namespace Tests
             ProjectDatabaseConfig.Instance.DatabasePath = dbFolder;
             // What sign-in leaves: the user's subject, whose recognition key ASRHelper looks up.
             UserInfoHelper.UserInfo = new DalvaRel.USGetUserInfo_Data { sysUserConfig = new List<DalvaRel.USSysUserConfig_sub> { new DalvaRel.USSysUserConfig_sub { km = "13" } } };
-            if (!File.Exists(hostFfmpeg))
-            {
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ffmpeg.exe"), hostFfmpeg);
-                ownFfmpeg = true;
-            }
             GLobalRecord.IsPermissionVoiceRecognition = true;
             toolbar = new RecordingToolbar();
         }
@@ -177,7 +170,7 @@ namespace Tests
             GLobalRecord.IsPermissionVoiceRecognition = false;
             UserInfoHelper.UserInfo = null;
             ProjectDatabaseConfig.Instance.DatabasePath = oldDbPath;
-            if (ownFfmpeg) File.Delete(hostFfmpeg);
+            ffmpeg.Dispose();
             if (Directory.Exists(dbFolder)) Directory.Delete(dbFolder, true);
         }
 

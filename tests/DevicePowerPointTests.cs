@@ -21,8 +21,8 @@ namespace Tests
                 Directory.Delete(folder, true);
         }
 
-        /// <summary>A .pptx whose slides have the given numbers of click-started animations.</summary>
-        private string Deck(params int[] clicks)
+        /// <summary>A .pptx in the folder whose slides have the given numbers of click-started animations.</summary>
+        internal static string Deck(string folder, params int[] clicks)
         {
             Directory.CreateDirectory(folder);
             string path = Path.Combine(folder, "deck.pptx");
@@ -58,7 +58,7 @@ namespace Tests
         [InlineData(true)]
         public void SlideShowGoesToTheNextAndPreviousSlide(bool kingsoft)
         {
-            string deck = Deck(0, 2, 0);
+            string deck = Deck(folder, 0, 2, 0);
             PowerPointOperationFactory factory = kingsoft
                 ? PowerPointFactory.Instance.CreatKingsoftFactory()
                 : PowerPointFactory.Instance.CreatMicrosoftFactory();

@@ -25,30 +25,9 @@ namespace Tests
                 Directory.Delete(folder, true);
         }
 
-        /// <summary>A .pptx of the given number of slides without animations.</summary>
-        private string Deck(int slides)
-        {
-            Directory.CreateDirectory(folder);
-            string path = Path.Combine(folder, "deck.pptx");
-            using (ZipArchive zip = ZipFile.Open(path, ZipArchiveMode.Create))
-            {
-                Write(zip, "ppt/presentation.xml", "<p:presentation><p:sldSz cx=\"9144000\" cy=\"6858000\"/></p:presentation>");
-                for (int i = 1; i <= slides; i++)
-                    Write(zip, $"ppt/slides/slide{i}.xml", "<p:sld><p:timing></p:timing></p:sld>");
-            }
-            return path;
-        }
-
-        private static void Write(ZipArchive zip, string name, string text)
-        {
-            using (var writer = new StreamWriter(zip.CreateEntry(name).Open()))
-                writer.Write(text);
-        }
-
         /// <summary>
         /// PowerPointHelper.Open cannot run in the test process: it shows a modal OpenFileDialog and
-        /// activates CenterCtrl's FrmMain (WinForms windows, which load GTK 2 beside the camera tests'
-        /// GTK 3). Its task's part on the stand-in is done here as it does it: with no suite running,
+        /// activates CenterCtrl's FrmMain (which cannot be built under Mono: WPF). Its task's part on the stand-in is done here as it does it: with no suite running,
         /// the Microsoft factory opens the deck and the helper takes its slide states.
         /// </summary>
         [Fact]
@@ -60,7 +39,7 @@ namespace Tests
             command.MchAction(new MchAction() { action = E_ACTION.ANIM_NEXT });
 
             var factory = (MicrosoftPowerPointOperationFactory)PowerPointFactory.Instance.CreatMicrosoftFactory();
-            Assert.True(factory.Open(Deck(3)));
+            Assert.True(factory.Open(DevicePowerPointTests.Deck(folder, 0, 0, 0)));
             typeof(PowerPointHelper).GetProperty("CurFactory", BindingFlags.Instance | BindingFlags.NonPublic)
                 .SetValue(helper, factory);
             factory.SendSlideState += helper.ReceiveSlideState;

@@ -120,20 +120,13 @@ namespace Tests
         readonly string dbFolder = Path.Combine(Path.GetTempPath(), "wbrecdb_" + Guid.NewGuid().ToString("N")) + "/";
         readonly string phone = "138" + Guid.NewGuid().ToString("N").Substring(0, 8);
         readonly string oldDbPath = ProjectDatabaseConfig.Instance.DatabasePath;
-        // VideoOpter runs ffmpeg.exe from the program's folder; the test host's is the SDK's.
-        readonly string hostFfmpeg = Path.Combine(Application.StartupPath, "ffmpeg.exe");
-        readonly bool ownFfmpeg;
+        readonly HostFfmpeg ffmpeg = new HostFfmpeg();
 
         public WhiteboardRecordingTests()
         {
             ProjectDatabaseConfig.Instance.DatabasePath = dbFolder;
             ProjectConfig.Instance.LoginID = "L10";
             ProjectConfig.Instance.LoginPhone = phone;
-            if (!File.Exists(hostFfmpeg))
-            {
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ffmpeg.exe"), hostFfmpeg);
-                ownFfmpeg = true;
-            }
             RecordCtrl.recordModal.sourceModal.DirWorkspace = workSpace;
             host.Controls.Add(canvas);
             RecordCtrl.Current.Intial(new Dictionary<TypeILKRecorderCtrl, ILKRecorderCtrl>() { { TypeILKRecorderCtrl.CPICEDITE, canvas } });
@@ -152,7 +145,7 @@ namespace Tests
             host.Dispose();
             view.Dispose();
             ProjectDatabaseConfig.Instance.DatabasePath = oldDbPath;
-            if (ownFfmpeg) File.Delete(hostFfmpeg);
+            ffmpeg.Dispose();
             foreach (var dir in new[] { workSpace, dbFolder, Path.Combine(Application.StartupPath, phone) })
                 if (Directory.Exists(dir)) Directory.Delete(dir, true);
         }
@@ -208,30 +201,12 @@ namespace Tests
             if (Directory.Exists(folder)) Directory.Delete(folder, true);
         }
 
-        string Deck(int slides)
-        {
-            Directory.CreateDirectory(folder);
-            string path = Path.Combine(folder, "deck.pptx");
-            using (ZipArchive zip = ZipFile.Open(path, ZipArchiveMode.Create))
-            {
-                Write(zip, "ppt/presentation.xml", "<p:presentation><p:sldSz cx=\"9144000\" cy=\"6858000\"/></p:presentation>");
-                for (int i = 1; i <= slides; i++)
-                    Write(zip, $"ppt/slides/slide{i}.xml", "<p:sld><p:timing></p:timing></p:sld>");
-            }
-            return path;
-        }
-
-        static void Write(ZipArchive zip, string name, string text)
-        {
-            using (var writer = new StreamWriter(zip.CreateEntry(name).Open())) writer.Write(text);
-        }
-
         [Fact]
         public void Pen_colour_pointer_and_paper_page_actions_reach_the_show()
         {
             PowerPointHelper helper = PowerPointHelper.Instance;
             var factory = (MicrosoftPowerPointOperationFactory)PowerPointFactory.Instance.CreatMicrosoftFactory();
-            Assert.True(factory.Open(Deck(3)));
+            Assert.True(factory.Open(DevicePowerPointTests.Deck(folder, 0, 0, 0)));
             typeof(PowerPointHelper).GetProperty("CurFactory", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(helper, factory);
             try
             {

@@ -19,6 +19,30 @@ using ZenreZo.Operation;
 namespace Tests
 {
     /// <summary>
+    /// VideoOpter runs ffmpeg.exe from the program's folder; the test host's is the SDK's: the build's copy
+    /// stands there while a test needs it.
+    /// </summary>
+    sealed class HostFfmpeg : IDisposable
+    {
+        readonly string path = Path.Combine(Application.StartupPath, "ffmpeg.exe");
+        readonly bool own;
+
+        public HostFfmpeg()
+        {
+            if (!File.Exists(path))
+            {
+                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ffmpeg.exe"), path);
+                own = true;
+            }
+        }
+
+        public void Dispose()
+        {
+            if (own) File.Delete(path);
+        }
+    }
+
+    /// <summary>
     /// The micro-course job queue: MicroCourseOperation, QueueManagementCtrl and its factory, the local
     /// database's queue table, the record store and ffmpeg.
     /// </summary>
@@ -29,26 +53,19 @@ namespace Tests
         readonly string dbFolder = Path.Combine(Path.GetTempPath(), "queuedb_" + Guid.NewGuid().ToString("N")) + "/";
         readonly string phone = "137" + Guid.NewGuid().ToString("N").Substring(0, 8);
         readonly string oldDbPath = ProjectDatabaseConfig.Instance.DatabasePath;
-        // VideoOpter runs ffmpeg.exe from the program's folder; the test host's is the SDK's.
-        readonly string hostFfmpeg = Path.Combine(Application.StartupPath, "ffmpeg.exe");
-        readonly bool ownFfmpeg;
+        readonly HostFfmpeg ffmpeg = new HostFfmpeg();
 
         public StoreQueueTests()
         {
             ProjectDatabaseConfig.Instance.DatabasePath = dbFolder;
             ProjectConfig.Instance.LoginID = "L7";
             ProjectConfig.Instance.LoginPhone = phone;
-            if (!File.Exists(hostFfmpeg))
-            {
-                File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ffmpeg.exe"), hostFfmpeg);
-                ownFfmpeg = true;
-            }
         }
 
         public void Dispose()
         {
             ProjectDatabaseConfig.Instance.DatabasePath = oldDbPath;
-            if (ownFfmpeg) File.Delete(hostFfmpeg);
+            ffmpeg.Dispose();
             foreach (var dir in new[] { workSpace, dbFolder, Path.Combine(Application.StartupPath, phone) })
                 if (Directory.Exists(dir)) Directory.Delete(dir, true);
         }
