@@ -172,6 +172,7 @@ namespace Tests
             Assert.Equal("1", found.total);
             Assert.Equal(wkid, found.rows.Single().id);
             Assert.Equal("60000", found.rows[0].zsc);
+            Assert.Equal("01", found.rows[0].zyly); // recorded with the program: its "edit info" (CloudEditInfo) reads it
 
             var byId = Call<HOGetWkxxById_OutParam>(h => DalbedexHomeAPI.getWkxxById(new HOGetWkxxById_InParam { loginid = loginid, wkid = wkid }, h)).result;
             Assert.Equal("勾股定理", byId.data.wkmc);

@@ -65,6 +65,10 @@ namespace Tests
             Assert.Equal(new[] { "en", "zh" }, languages.Select(l => l.key));
             var dialling = Call<COGetLanguageByRegion_OutParam>(h => control.GetBusinessDistrictNumber("US", h)).data;
             Assert.Equal("+1", dialling.Single().value);
+
+            // A first start remembers no district (LoginControl.UpdateLanguage asks for ""): the default one answers.
+            Assert.Equal("+86", Call<COGetLanguageByRegion_OutParam>(h => control.GetBusinessDistrictNumber("", h)).data.Single().value);
+            Assert.Equal("zh", Call<COGetLanguageByRegion_OutParam>(h => control.GetUILanguage("", h)).data[0].key);
         }
 
         /// <summary>

@@ -18,6 +18,7 @@ using EvdaVo.CoreHelper.HardwareHelper;
 using EvdaVo.Global;
 using EvdaVo.MsgForms.Msgctrls;
 using EvdaVo.Contrlers;
+using EvdaVo;
 using EvvoZa.alivideo;
 using JalraTro;
 using SytaRo;
@@ -229,6 +230,31 @@ namespace Tests
                 ((ISoftwartCommand)helper).Close();
                 InsertImg.DrawType = DrawPointerType.Other;
             }
+        }
+    }
+
+    /// <summary>
+    /// Screen and PowerPoint recording record the screen under the main window: UcRecordSubView.SetScreenRect, which
+    /// StartScreen and StartPowerPoint call first (the rest of them needs WPF and PowerPoint's file dialog).
+    /// </summary>
+    [Collection("Store")]
+    public class ScreenRecordingViewTests : IDisposable
+    {
+        readonly RecordingToolbar toolbar = new RecordingToolbar();
+
+        public void Dispose() => toolbar.Dispose();
+
+        [Fact]
+        public void Below_its_toolbar_the_view_shows_the_screen_under_the_main_window()
+        {
+            FrmMain main = CenterCtrl.Instance.FrmMain;
+            RecordingToolbar.Call(toolbar.View, "SetScreenRect");
+            Assert.Equal(Screen.FromControl(main).Bounds.Size, new Size(GLobalRecord.Rect.Width, GLobalRecord.Rect.Height));
+
+            // The view's area below the toolbar takes the main window's transparency key.
+            toolbar.View.Size = new Size(400, 300);
+            Assert.Equal(main.TransparencyKey, toolbar.View.GetChildAtPoint(new Point(200, 250)).BackColor);
+            Assert.Equal(ProjectVariables.FromTranColor, main.TransparencyKey);
         }
     }
 }

@@ -1,9 +1,11 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using EvdaVo.Contrlers;
 using EvdaVo.Contrlers.DealContrls;
+using EvdaVo.CoreHelper;
 using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder;
 using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls;
 using EvdaVo.Cotrols.DealCtrls.LukeRecorder;
@@ -82,6 +84,30 @@ namespace Tests
             Press(IN_TYPE.m_Center);
             Assert.True(toolbar.Recording);
             Assert.False(PauseOverlay.Visible);
+        }
+
+        [Fact]
+        public void The_remote_reaches_the_toolbar_again_once_a_presentations_opening_ends()
+        {
+            // FrmMain.ChangeFormSytle marks the presentation loading; UcRecordSubView.StartPowerPoint waits for its opening.
+            CenterCtrl.Instance.SoftwareCmd = PowerPointHelper.Instance;
+            GLobalRecord.IsLoadPPT = true;
+            CenterCtrl.Instance.SoftwareCmd.E_OpenAfterHandler += (EventHandler)Delegate.CreateDelegate(typeof(EventHandler), toolbar.View, "SoftwareCmd_E_OpenAfterHandler");
+            try
+            {
+                Press(IN_TYPE.LongPressCenter);
+                Assert.False(RecordCom.IsRecording);
+                // PowerPointHelper.Open's task raises it with its result.
+                ((EventHandler)typeof(PowerPointHelper).GetField("E_OpenAfterHandler", BindingFlags.Instance | BindingFlags.NonPublic)
+                    .GetValue(PowerPointHelper.Instance)).Invoke(true, null);
+                Press(IN_TYPE.LongPressCenter);
+                RecordingToolbar.PumpUntil(() => toolbar.Recording, 10);
+                Assert.True(toolbar.Recording);
+            }
+            finally
+            {
+                GLobalRecord.IsLoadPPT = false;
+            }
         }
 
         [Fact]

@@ -300,6 +300,7 @@ namespace BackendServer
                 {
                     ["id"] = Guid.NewGuid().ToString("N"),
                     ["createtime"] = string.IsNullOrEmpty((string)body["cjsj"]) ? DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") : (string)body["cjsj"],
+                    ["zyly"] = "01", // the course's source: "01", recorded with the program
                     ["gkfwList"] = new JArray(),
                     ["tjxx"] = new JObject { ["dzcs"] = "0", ["gkcs"] = "0", ["plcs"] = "0", ["lsgks"] = "0" },
                 };
@@ -455,11 +456,12 @@ namespace BackendServer
         }
 
         /// <summary>
-        /// lx "01": the region's languages; "02": its dialling code.
+        /// lx "01": the region's languages; "02": its dialling code. No region: the program's default district
+        /// (SytaRo.NormalConfig.BusinessDistrict, "CN").
         /// </summary>
         Reply LanguagesOfRegion(JObject body)
         {
-            string region = (string)body["region"] ?? "";
+            string region = string.IsNullOrEmpty((string)body["region"]) ? "CN" : (string)body["region"];
             var list = new JArray();
             string[][] regionLanguages;
             string dialling;

@@ -482,6 +482,8 @@ namespace LansaRix.Controllers
             itemViewModel.ItemTypeContent = itemModel.ItemCaption.ItemTypeContent;
 
             itemViewModel.TitleContent = itemModel.ItemData.TitleContent;
+            // The title starts in the colour the row's mouse-leave handler restores.
+            itemViewModel.ItemTitleForeground = new System.Windows.Media.SolidColorBrush((System.Windows.Media.Color)System.Windows.Media.ColorConverter.ConvertFromString(this.UcMicroCourseContentViewModel.InitalTitleForeground));
             // Always joined with " - ", even when grade or subject is empty. For example, "Grade
             // 3" and "Math" give "Grade 3 - Math".
             itemViewModel.GradeSubjectContent = $"{itemModel.ItemData.GradeContent} - {itemModel.ItemData.SubjectContent}";

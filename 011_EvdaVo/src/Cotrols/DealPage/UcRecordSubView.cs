@@ -182,7 +182,6 @@ namespace EvdaVo.Cotrols.DealPage
             });
             GLobalRecord.Control = PicEdite;
             PicEdite.SizeChanged += PicEdite_SizeChanged;
-            GraphicTools.Initialization();
             WirePen(GraphicTools, PalettePreview);
             PalettePreview.initial(ref RecordCtrl.recordModal.sourceModal);
             PicEdite_SizeChanged(null, null);
@@ -195,10 +194,9 @@ namespace EvdaVo.Cotrols.DealPage
         {
             SetScreenRect();
             FrmGraphicTools = new FrmGraphicTools();
-            FrmGraphicTools.UcDrawingPalette.Initialization();
-            FrmGraphicTools.Initialization();
             WirePen(FrmGraphicTools.UcDrawingPalette, null);
             RecordHead.E_ScAndPenUndoOptHandler += FrmGraphicTools.RecieveUnDoOpt;
+            FrmGraphicTools.Show();
             FrmGraphicTools.ShowData();
         }
 
@@ -215,6 +213,7 @@ namespace EvdaVo.Cotrols.DealPage
         private void SoftwareCmd_E_OpenAfterHandler(object sender, EventArgs e)
         {
             CenterCtrl.Instance.SoftwareCmd.E_OpenAfterHandler -= SoftwareCmd_E_OpenAfterHandler;
+            GLobalRecord.IsLoadPPT = false;
             if (sender is bool opened && opened) return;
             CenterCtrl.Instance.FrmMain.BeginInvoke(new Action(() =>
                 CenterCtrl.Instance.ViewController(ViewBusinessModel.RecordMainView)));
@@ -325,10 +324,12 @@ namespace EvdaVo.Cotrols.DealPage
         }
 
         /// <summary>
-        /// 屏幕与 PowerPoint 录制的区域是主窗体所在的屏幕
+        /// 屏幕与 PowerPoint 录制的区域是主窗体所在的屏幕；工具条以下取主窗体的透明色，录到的是其下的屏幕
         /// </summary>
         private void SetScreenRect()
         {
+            PnlContent.BackColor = ProjectVariables.FromTranColor;
+            CenterCtrl.Instance.FrmMain.TransparencyKey = ProjectVariables.FromTranColor;
             Rectangle bounds = Screen.FromControl(CenterCtrl.Instance.FrmMain).Bounds;
             GLobalRecord.Rect = new RECT() { Left = bounds.Left, Top = bounds.Top, Width = bounds.Width, Height = bounds.Height };
             RecordCtrl.Current.SetRegion(bounds);

@@ -243,6 +243,9 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder
             CenterCtrl.Instance.FrmMain.LocationChanged -= FrmMain_LocationChanged;
             CenterCtrl.Instance.FrmMain.GotFocus -= FrmMain_GotFocus;
             CenterCtrl.Instance.FrmMain.VisibleChanged -= FrmMain_VisibleChanged;
+            CenterCtrl.Instance.FrmMain.FrmMainWindowState -= FrmMain_FrmMainWindowState;
+            CenterCtrl.Instance.FrmMain.Activated -= FrmMain_Activated;
+            CenterCtrl.Instance.FrmMain.Deactivate -= FrmMain_Deactivate;
             CloseSubForm();
             SwitchTouchScreen(true);
         }
