@@ -245,7 +245,7 @@ namespace EvreDor.RecorderOperation
             StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
             // File names are relative to WorkingDirectory, set to the video's folder, so the
             // subtitles filter gets a plain name without drive colons or backslashes.
-            StartInfo.Arguments = "-i \"" + Path.GetFileName(videoFile) + "\" -vf subtitles=\"" + Path.GetFileName(subtitleFile) + "\" \"" + MicroCourseFileName + "tmp.mp4\"";
+            StartInfo.Arguments = "-y -i \"" + Path.GetFileName(videoFile) + "\" -vf subtitles=\"" + Path.GetFileName(subtitleFile) + "\" \"" + MicroCourseFileName + "tmp.mp4\"";
             Process.StartInfo = StartInfo;
             Process.Start();
             // Blocks the caller until ffmpeg exits.
