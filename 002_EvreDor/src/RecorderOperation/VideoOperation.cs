@@ -80,13 +80,15 @@ namespace EvreDor.RecorderOperation
         {
             if (bit != null)
             {
+                Bitmap resized = null;
                 try
                 {
                     // Frames that differ from the opened size are resized first, since the writer
                     // was opened with that fixed size.
                     if (bit.Size != CurFrameSize)
                     {
-                        bit = DalbedexUtility.ImageOpt.ResizeBitmap(bit, CurFrameSize.Width, CurFrameSize.Height);
+                        resized = DalbedexUtility.ImageOpt.ResizeBitmap(bit, CurFrameSize.Width, CurFrameSize.Height);
+                        bit = resized;
                     }
                     // Frame index is rate times audio seconds, truncated: at 25 fps and 2.39 s of
                     // audio this is frame 59.
@@ -110,6 +112,10 @@ namespace EvreDor.RecorderOperation
 
                     }
                     ObleFen.Logger.ErrorLog("VideoRecorderOperation.CreateFrames(bit):" + eee.Message);
+                }
+                finally
+                {
+                    resized?.Dispose();
                 }
             }
         }
