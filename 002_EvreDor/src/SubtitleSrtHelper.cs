@@ -225,9 +225,9 @@ namespace EvreDor
                                         int hour2 = int.Parse(str2.Substring(17, 2));
                                         int minute2 = int.Parse(str2.Substring(20, 2));
                                         int second2 = int.Parse(str2.Substring(23, 2));
-                                        // Only two digits of the end milliseconds are read, while
-                                        // the begin time reads three.
-                                        int countered2 = int.Parse(str2.Substring(26, 2));
+                                        // Three digits of the end milliseconds are read, as
+                                        // for the begin time.
+                                        int countered2 = int.Parse(str2.Substring(26, 3));
                                         time = new AvdTime(hour2, minute2, second2, countered2);
                                         srtModel.EndTime = time.Value;
                                         srtModel.SrtString = strList.GetRange(2, strList.Count - 2);
