@@ -320,12 +320,13 @@ namespace MibeRa.Business.MicroCourse
                 MergeVideoAudioRecorder(videoPathName, aduioPathName);
 
                 // If the video is still missing while tmpAd remains, the merge wrote no output and
-                // the record is dropped. Otherwise the check repeats from the start.
+                // the record is dropped. With video and audio both there the check repeats from the
+                // start; with either missing the merge could not run and the record stays pending.
                 if (!File.Exists(videoPathName) && File.Exists(tmpVideoPathName))
                 {
                     UpdateDatabaseHelper.DeleteSQLData(dicUploadData["id"]);
                 }
-                else VerifyDocuments(loginID, loginPhone, mcID);
+                else if (File.Exists(videoPathName) && File.Exists(aduioPathName)) VerifyDocuments(loginID, loginPhone, mcID);
             }
         }
         /// <summary>
@@ -527,7 +528,7 @@ namespace MibeRa.Business.MicroCourse
             startInfo.CreateNoWindow = true;
             startInfo.RedirectStandardInput = true;
             // The video stream is copied unchanged; the audio is encoded to AAC.
-            startInfo.Arguments = "-i \"" + videoFileName + "tmpAd.mp4\" -i \"" + aduioName + "\" -c:v copy -c:a aac -strict experimental \"" + videoName + "\"";
+            startInfo.Arguments = "-y -i \"" + videoFileName + "tmpAd.mp4\" -i \"" + aduioName + "\" -c:v copy -c:a aac -strict experimental \"" + videoName + "\"";
 
             Process Process = new Process
             {
