@@ -141,10 +141,17 @@ namespace MibeRa.Controllers
                         if (CurModel.TQueue.Count > 0)
                         {
                             // The item stays at the head while the callback runs under the lock.
-                            // It is dequeued only after the callback returns.
+                            // It is dequeued only after the callback returns or throws.
                             T model = CurModel.TQueue.Peek();
                             
-                            CurModel.CallBack(model);//激活外层注册的回调函数
+                            try
+                            {
+                                CurModel.CallBack(model);//激活外层注册的回调函数
+                            }
+                            catch (Exception ex)
+                            {
+                                Logger.ErrorLog("QueueManagementCtrl.QTaskWorker<T>:" + ex.Message);
+                            }
                             CurModel.TQueue.Dequeue();
                         }
                     }
