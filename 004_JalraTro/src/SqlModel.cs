@@ -175,8 +175,7 @@ namespace JalraTro
         }
 
         /// <summary>
-        /// A missing file gives an empty list, and so does any read or parse failure, so one bad
-        /// line makes every record look absent.
+        /// A missing file gives an empty list; a read or parse failure gives null.
         /// </summary>
         public static List<Dictionary<string, string>> ReadTextFileToList(string fileName)
         {
@@ -208,13 +207,13 @@ namespace JalraTro
             {
                 myStream.Close();
                 myStream.Dispose();
-                return new List<Dictionary<string, string>>();
+                return null;
             }
         }
 
         /// <summary>
         /// Appends a new record carrying all sql_zd keys; the id is the current time to the second,
-        /// so two inserts within the same second get the same id.
+        /// moved forward past any id already stored.
         /// </summary>
         public static void insert(Dictionary<string, string> dict)
         {
@@ -223,7 +222,7 @@ namespace JalraTro
 
             string fileName = Path.Combine(Application.StartupPath, SytaRo.Config.Current.LoginID, "lukeWkxx.txt");
             List<Dictionary<string, string>> list = ReadTextFileToList(fileName);
-            if (list == null) list = new List<Dictionary<string, string>>();
+            if (list == null) return;
             Dictionary<string, string> ddict = new Dictionary<string, string>();
             string[] keys = sql_zd.getAll();
             foreach (string key in keys)
@@ -238,7 +237,10 @@ namespace JalraTro
                 }
             }
             // Overwrites any id passed in by the caller.
-            ddict[sql_zd.id] = (DateTime.Now.ToString("yyyyMMddHHmmss"));
+            DateTime idTime = DateTime.Now;
+            while (list.Any(r => r.ContainsKey(sql_zd.id) && r[sql_zd.id] == idTime.ToString("yyyyMMddHHmmss")))
+                idTime = idTime.AddSeconds(1);
+            ddict[sql_zd.id] = (idTime.ToString("yyyyMMddHHmmss"));
             list.Add(ddict);
             WriteListToTextFile(list, fileName);
         }
