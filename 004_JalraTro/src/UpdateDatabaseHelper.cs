@@ -56,9 +56,10 @@ namespace JalraTro
 
             var dicList = ReadTextFileToList(sqlDataPath);
 
+            // A file that cannot be read is left as it is, not overwritten with this one record.
             if (dicList == null)
             {
-                dicList = new List<Dictionary<string, string>>();
+                return;
             }
 
             // Each new record gets every Sql_zd field, in GetAll order. Keys not in that list are
@@ -165,9 +166,9 @@ namespace JalraTro
             var sqlDataPath = Path.Combine(Application.StartupPath, loginPhone, DalbedexWkxxFile);
             var list = ReadTextFileToList(sqlDataPath);
 
-            // ReadTextFileToList never returns null. It returns an empty list for a missing or
-            // unreadable file, so this check covers both cases.
-            if (list.Count == 0)
+            // ReadTextFileToList gives an empty list for a missing file and null for one that
+            // cannot be read or parsed; neither is written back.
+            if (list == null || list.Count == 0)
             {
                 return;
             }
@@ -218,7 +219,7 @@ namespace JalraTro
             var list = ReadTextFileToList(Path.Combine(Application.StartupPath, loginPhone, DalbedexWkxxFile));
             var returnList = new List<Dictionary<string, string>>();
 
-            if (list.Count != 0)
+            if (list != null && list.Count != 0)
             {
                 for (int i = 0; i < list.Count; i++)
                 {
@@ -272,7 +273,7 @@ namespace JalraTro
             var list = ReadTextFileToList(Path.Combine(Application.StartupPath, loginID, DalbedexWkxxFile));
             var returnList = new List<Dictionary<string, string>>();
 
-            if (list.Count != 0)
+            if (list != null && list.Count != 0)
             {
                 for (int i = 0; i < list.Count; i++)
                 {
@@ -559,8 +560,8 @@ namespace JalraTro
                 return list;
             }
 
-            // Any read error, including a malformed line, silently returns only the records parsed
-            // before that line. A later write then overwrites the file with that partial list.
+            // Any read error, including a malformed line or a locked file, gives null, so a partial
+            // list is never written back over the file.
             try
             {
                 using (FileStream fileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
@@ -578,6 +579,7 @@ namespace JalraTro
             }
             catch (Exception)
             {
+                return null;
             }
 
             return list;
