@@ -129,16 +129,18 @@ namespace JalraTro
                     if (ypFileDx != "")
                     {
 
-                        // A missing audio file counts as 0, but a missing cover or video makes
-                        // double.Parse("") throw.
+                        // A missing audio, cover, video or subtitle file counts as 0.
                         ypxx = int.Parse(ypFileDx);
                     }
-                    double spfmwj = double.Parse(lukeModel.GetFileSizeToString(this.getLocalFilePath(sql_zd.spfm)));
-                    double spwj = double.Parse(lukeModel.GetFileSizeToString(this.getLocalFilePath(sql_zd.spwj)));
+                    string spfmDx = lukeModel.GetFileSizeToString(this.getLocalFilePath(sql_zd.spfm));
+                    double spfmwj = spfmDx != "" ? double.Parse(spfmDx) : 0;
+                    string spDx = lukeModel.GetFileSizeToString(this.getLocalFilePath(sql_zd.spwj));
+                    double spwj = spDx != "" ? double.Parse(spDx) : 0;
                     if (sqlData[sql_zd.zmwj].Length > 0)
                     {
 
-                        double zmwj = double.Parse(lukeModel.GetFileSizeToString(this.getLocalFilePath(sql_zd.zmwj)));
+                        string zmDx = lukeModel.GetFileSizeToString(this.getLocalFilePath(sql_zd.zmwj));
+                        double zmwj = zmDx != "" ? double.Parse(zmDx) : 0;
                         wjzdx = (ypxx + zmwj + spfmwj + spwj);
                         zmwjpro = (double)100 / (wjzdx) * zmwj;
                     }
