@@ -203,7 +203,15 @@ namespace LansaRix.Controllers
 
             // From here on, SaveVideosPreview writes links straight to items instead of buffering
             // them.
-            this.MicroCourseContentModelLoadType = LoadType.Finish;
+            lock (this.VideosPreview)
+            {
+                this.MicroCourseContentModelLoadType = LoadType.Finish;
+                foreach (var item in this.VideosPreview)
+                {
+                    this.SetMicroCourseVideoPreviewUrl(item.Key, item.Value);
+                }
+                this.VideosPreview.Clear();
+            }
             #endregion
 
 
@@ -271,28 +279,31 @@ namespace LansaRix.Controllers
         /// <param name="videoPreviewUrl"></param>
         public void SaveVideosPreview(string microCourseID, string videoPreviewUrl)
         {
-            // Once loading has finished, this link and every buffered link are applied. The buffer
-            // is then emptied so a link is applied only once.
-            if (this.MicroCourseContentModelLoadType == LoadType.Finish)
+            lock (this.VideosPreview)
             {
-                this.SetMicroCourseVideoPreviewUrl(microCourseID, videoPreviewUrl);
-                // Buffered links are applied after the new one. If both have the same id, the
-                // buffered value is the one that stays.
-                foreach (var item in this.VideosPreview)
+                // Once loading has finished, this link and every buffered link are applied. The buffer
+                // is then emptied so a link is applied only once.
+                if (this.MicroCourseContentModelLoadType == LoadType.Finish)
                 {
-                    this.SetMicroCourseVideoPreviewUrl(item.Key, item.Value);
-                }
+                    this.SetMicroCourseVideoPreviewUrl(microCourseID, videoPreviewUrl);
+                    // Buffered links are applied after the new one. If both have the same id, the
+                    // buffered value is the one that stays.
+                    foreach (var item in this.VideosPreview)
+                    {
+                        this.SetMicroCourseVideoPreviewUrl(item.Key, item.Value);
+                    }
                 
 
-                this.VideosPreview.Clear();
-            }
-            else
-            {
-                // Only the first link for an id is kept while loading. Later links for that id are
-                // dropped until loading finishes.
-                if (!this.VideosPreview.ContainsKey(microCourseID))
+                    this.VideosPreview.Clear();
+                }
+                else
                 {
-                    this.VideosPreview.Add(microCourseID, videoPreviewUrl);
+                    // Only the first link for an id is kept while loading. Later links for that id are
+                    // dropped until loading finishes.
+                    if (!this.VideosPreview.ContainsKey(microCourseID))
+                    {
+                        this.VideosPreview.Add(microCourseID, videoPreviewUrl);
+                    }
                 }
             }
         }
