@@ -82,7 +82,9 @@ namespace LansaRix.View.Record
 
         private void TouchPad_MouseUp(object sender, MouseButtonEventArgs e)
         {
-            if (!IsTouching)
+            // A mouse-up promoted from a lifted finger arrives after TouchUp has cleared the flag,
+            // so it is recognised by its touch device instead.
+            if (!IsTouching && e.StylusDevice?.TabletDevice?.Type != TabletDeviceType.Touch)
             {
                 TouchPad.ReleaseMouseCapture();
                 Point point = e.GetPosition(TouchPad);
