@@ -51,6 +51,9 @@ namespace ZenreZo.Factory
                 case "odbc":
                     CurDatabase = new OdbcFactory();
                     break; 
+                case "sqlite":
+                    CurDatabase = new SQLiteFactory();
+                    break;
 #if ORACLE
                 case "oracle":
                     CurDatabase = new OracleFactory();
