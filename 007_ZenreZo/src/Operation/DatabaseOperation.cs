@@ -286,6 +286,8 @@ namespace ZenreZo.Operation
             }
             catch
             { 
+                myDbTrans.Rollback();
+                throw;
             }
             finally 
             {
