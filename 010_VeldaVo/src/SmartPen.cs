@@ -210,20 +210,21 @@ namespace VeldaVo
                         // Close clears the task field.
                         if (TaskGetPenPrpperty == null)
                         {
-                            TokenSource = new CancellationTokenSource();
+                            var tokenSource = new CancellationTokenSource();
+                            TokenSource = tokenSource;
                             TaskGetPenPrpperty = Task.Factory
                                 .StartNew(() =>
                                 {
                                     while (true)
                                     {
-                                        if (TokenSource.IsCancellationRequested) break;
+                                        if (tokenSource.IsCancellationRequested) break;
                                         Pen.Manager.GetPenLocalName();
                                         // The name is requested again every 2 * 60 * 1000 ms, that
                                         // is two minutes.
                                         Thread.Sleep(2 * 60 * 1000);
                                     }
 
-                                }, TokenSource.Token, TaskCreationOptions.LongRunning, TaskScheduler.Default);
+                                }, tokenSource.Token, TaskCreationOptions.LongRunning, TaskScheduler.Default);
                         }
                     }
                     break;
