@@ -151,6 +151,7 @@ namespace EvdaVo.Contrlers
             {
                 this.FrmMain.Start(BaseViews[(int)CurBusiness]);
                 Microphone.RecieveHandlerG -= Microphone_RecieveHandlerG;
+                Microphone.RecieveHandlerG -= Microphone_RecieveHandlerOut;
                 Microphone.RecieveHandlerG += Microphone_RecieveHandlerOut;
             }
 
