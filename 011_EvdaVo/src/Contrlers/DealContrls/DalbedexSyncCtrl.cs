@@ -320,9 +320,8 @@ namespace EvdaVo.Contrlers.DealContrls
             PageModal = new PageModalFix(AllNum, pagesize);
             int pcount = AllNum % pagesize == 0 ? AllNum / pagesize : AllNum / pagesize + 1;
             // Keeps the asked page when it is not -1 and not past the last page; otherwise page 1,
-            // or 0 when there is no data. A 0 asked with data stays 0 here and is raised to 1
-            // below.
-            PageModal.CurPageNum = currentPageIndex != -1 && currentPageIndex <= pcount ? currentPageIndex : (AllNum > 0 ? 1 : 0);
+            // or 0 when there is no data. A 0 asked is raised to 1 before the buttons are drawn.
+            PageModal.CurPageNum = currentPageIndex != -1 && currentPageIndex <= pcount ? (currentPageIndex == 0 ? 1 : currentPageIndex) : (AllNum > 0 ? 1 : 0);
             RenderText();
 
             if (currentPageIndex == -1)
@@ -335,15 +334,15 @@ namespace EvdaVo.Contrlers.DealContrls
             {
                 //select first page number
                 PageModal.CurPageNum = currentPageIndex == 0 ? 1 : PageModal.CurPageNum;
-                // Buttons 1 to 8 show the page numbers of the current block, so CurPageNum is used
-                // as a button index and must be 8 or less here, or the cast index goes beyond the
-                // numbered buttons.
-                for (int i = 1; i < PageModal.CurPageNum; i++)
+                // With up to 8 pages button i shows page i; with more, RenderText labels the
+                // buttons from CurPageNum up, so button 1 shows the current page.
+                int selIdx = PageModal.PageCount <= 8 ? PageModal.CurPageNum : 1;
+                for (int i = 1; i < selIdx; i++)
                 {
                     ((CPageNum)control.Controls[i]).IsSel = false;
                 }
-                ((CPageNum)control.Controls[PageModal.CurPageNum]).IsSel = true;
-                for (int i = PageModal.CurPageNum + 1; i <= 8; i++)
+                ((CPageNum)control.Controls[selIdx]).IsSel = true;
+                for (int i = selIdx + 1; i <= 8; i++)
                 {
                     ((CPageNum)control.Controls[i]).IsSel = false;
                 }
@@ -365,7 +364,7 @@ namespace EvdaVo.Contrlers.DealContrls
         {
             PageModal = new PageModalFix(AllNum, pagesize);
             int pcount = AllNum % pagesize == 0 ? AllNum / pagesize : AllNum / pagesize + 1;
-            PageModal.CurPageNum = currentPageIndex != -1 && currentPageIndex <= pcount ? currentPageIndex : (AllNum > 0 ? 1 : 0);
+            PageModal.CurPageNum = currentPageIndex != -1 && currentPageIndex <= pcount ? (currentPageIndex == 0 ? 1 : currentPageIndex) : (AllNum > 0 ? 1 : 0);
             RenderText();
 
             if (currentPageIndex == -1)
@@ -377,12 +376,13 @@ namespace EvdaVo.Contrlers.DealContrls
             else
             {
                 PageModal.CurPageNum = currentPageIndex == 0 ? 1 : PageModal.CurPageNum;
-                for (int i = 1; i < PageModal.CurPageNum; i++)
+                int selIdx = PageModal.PageCount <= 8 ? PageModal.CurPageNum : 1;
+                for (int i = 1; i < selIdx; i++)
                 {
                     ((CPageNum)control.Controls[i]).IsSel = false;
                 }
-                ((CPageNum)control.Controls[PageModal.CurPageNum]).IsSel = true;
-                for (int i = PageModal.CurPageNum + 1; i <= 8; i++)
+                ((CPageNum)control.Controls[selIdx]).IsSel = true;
+                for (int i = selIdx + 1; i <= 8; i++)
                 {
                     ((CPageNum)control.Controls[i]).IsSel = false;
                 }
@@ -745,7 +745,7 @@ namespace EvdaVo.Contrlers.DealContrls
             mod = (div + 1) * SubRegion;//跳转到下一个分页的页码为mod+1
             // The jump happens only when the page count is over the block end, so mod + 1 is at
             // most PageCount; with 8 pages, page 5 stays put.
-            if (mod <= PageCount)
+            if (mod < PageCount)
             {
                 CurPageNum = mod + 1;
                 pageChange = true;
