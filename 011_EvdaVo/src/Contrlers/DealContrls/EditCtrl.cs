@@ -875,6 +875,12 @@ namespace EvdaVo.Contrlers.DealContrls
 
             else if (editbase is CEditText)
             {
+                if (InsertImg.IsBkFrtStatus || !MouseMoveCutCtrl.IsLeftMouseUp) return;
+                var editText = editbase as CEditText;
+                RECTTEXT newBound = new RECTTEXT() { Left = (int)editText.LocIntial.X, Top = (int)editText.LocIntial.Y, Width = editText.SWidth, Height = editText.RHeight, Angle = editText.Angle };
+                // A resize of the surface only resizes the docked control; the text itself has
+                // not moved, so nothing is recorded.
+                if (newBound.Equals(editbase.BeforeBound)) return;
                 UserActionCtrl modifyClass = new UserActionCtrl(E_UserAction.MODIFY, null);
                 modifyClass.ModifyProp = MODIFYPROP.MODIFY_BOND;
                 modifyClass.PointToCtrlNames.Add(((Control)sender).Name);
@@ -886,8 +892,7 @@ namespace EvdaVo.Contrlers.DealContrls
                     editbase.drawObjModifyData.Add(editbase.BeforeBound);
                     allPageTmpData.AddAOpter(CurrentPg.PicName, modifyClass);
                 }
-                var editText = editbase as CEditText;
-                editbase.BeforeBound = new RECTTEXT() { Left = (int)editText.LocIntial.X, Top = (int)editText.LocIntial.Y, Width = editText.SWidth, Height = editText.RHeight, Angle = editText.Angle };
+                editbase.BeforeBound = newBound;
                 editbase.drawObjModifyData.Add(editbase.BeforeBound);
                 allPageTmpData.AddAOpter(CurrentPg.PicName, modifyClass);
             }
@@ -1169,9 +1174,8 @@ namespace EvdaVo.Contrlers.DealContrls
                 }
                 else
                 {
-                    // Any other tool ends listening; this still raises TextInPutHandler, whose
-                    // handler inserts text unless the eraser is active.
-                    IsWrite = false;
+                    // Any other tool ends listening without raising TextInPutHandler.
+                    iswrite = false;
                     CancleCtrl();
                 }
             }
