@@ -80,7 +80,7 @@ namespace EvdaVo.Contrlers.DealContrls
             // This keeps them reachable as ordinary steps instead of dropping them.
             if (Index != -1 && IndexMax > HisOptIndexs[Index])
             {
-                List<int> rmindex = HisOptIndexs.GetRange(Index + 1, IndexMax - HisOptIndexs[Index]);
+                List<int> rmindex = HisOptIndexs.GetRange(Index + 1, HisOptIndexs.Count - 1 - Index);
                 for (int i = rmindex.Count - 1; i >= 0; i--)
                 {
                     HisOptIndexs.Add(rmindex[i]);
@@ -137,13 +137,13 @@ namespace EvdaVo.Contrlers.DealContrls
                     UserActionCtrl frontCst = new UserActionCtrl(E_UserAction.UNDO);
                     TransformAction(frontCst, HisOptIndexs[Index], ref controlAddDel);
                     Index--;
-                    // When this undo used the first entry, the end event fires and null is
-                    // returned instead of the result.
+                    // When this undo used the first entry, the end event fires and the result is
+                    // still returned.
                     if (Index == -1)
                     {
                         //通知页面不允许回退
                         BackEndEvent?.Invoke(EditCtrl.SubCtrlNames.Count, null);
-                        return null;
+                        return controlAddDel;
                     }
                 }
                 MidEvent?.Invoke(null, null);
@@ -465,9 +465,8 @@ namespace EvdaVo.Contrlers.DealContrls
             if (AllTmpData.Keys.Contains(pageName))
             {
                 var p = AllTmpData[pageName];
-                // True when Index > 0, or when Index is negative and at least one sequence number
-                // has been used. For example, Index -1 with currentIndex 3 gives true.
-                return p.Index > 0 || (p.Index != 0 ? (p.currentIndex < 1 ? false : true) : false);
+                // True when Index >= 0, meaning at least one history entry remains to undo.
+                return p.Index >= 0;
             }
             return false;
         }
