@@ -722,12 +722,29 @@ namespace EvdaVo.Contrlers.DealContrls
                 Process process = new Process();
                 process.StartInfo = startinfo;
                 process.EnableRaisingEvents = true;
-                //启动执行转化
-                bool started = process.Start();
-                // Blocks this task until FFmpeg exits. The exit code is not read, so the rest of
-                // this task runs whether or not the merge succeeded.
-                process.WaitForExit();
+                bool merged = false;
+                try
+                {
+                    //启动执行转化
+                    bool started = process.Start();
+                    // Blocks this task until FFmpeg exits. A failed merge puts the original video
+                    // back under its name, so a later check starts the merge again.
+                    process.WaitForExit();
+                    merged = process.ExitCode == 0;
+                }
+                catch (Exception)
+                {
+                }
                 #endregion
+                if (!merged)
+                {
+                    if (File.Exists(mp4))
+                    {
+                        File.Delete(mp4);
+                    }
+                    File.Move(Path.Combine(dir, tmpNoExe + "tmpAd.mp4"), mp4);
+                    return;
+                }
                 Console.WriteLine(" ===========》 wav 和 mp4 合并成功");
                 // Runs the check again so that a recording whose three files now exist gets its
                 // database row finalized. After that, the local list is reloaded.
@@ -801,8 +818,8 @@ namespace EvdaVo.Contrlers.DealContrls
                             // The stored size is the sum of the audio, picture and video sizes,
                             // plus the zmwj video when sfyzm is "1". For example, audio 1000 +
                             // picture 50 + video 2000 gives 3050. When zmwj is set but sfyzm is
-                            // not "1", sumxx stays 0.
-                            if (filename != null && filename.Length > 0)
+                            // not "1", the zmwj video is not counted.
+                            if (filename != null && filename.Length > 0 && haszmvideo == "1")
                             {
                                 if (haszmvideo == "1")
                                 {
