@@ -251,6 +251,7 @@ namespace EvdaVo.Contrlers.DealContrls
                     // buttons.
                     int num = PageModal.PageCount - PageModal.CurPageNum + 1;
                     enableCtrl(num);
+                    control.Controls[0].Enabled = true;
                     int tleft = 33;
                     // Same centring as the short-list case above.
                     if (num == 1)
