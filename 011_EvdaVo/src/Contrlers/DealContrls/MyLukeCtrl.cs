@@ -1158,10 +1158,27 @@ namespace EvdaVo.Contrlers.DealContrls
                 Process p = new Process();
                 p.StartInfo = psi;
                 p.EnableRaisingEvents = true;
-                p.Start();
-                // This blocks only the task's worker thread. The exit code is not checked, so a
-                // failed encode is still followed by the completion scan.
-                p.WaitForExit();
+                bool merged = false;
+                try
+                {
+                    p.Start();
+                    // This blocks only the task's worker thread. A failed encode restores the
+                    // original video name and skips the completion scan.
+                    p.WaitForExit();
+                    merged = p.ExitCode == 0;
+                }
+                catch (Exception)
+                {
+                }
+                if (!merged)
+                {
+                    if (File.Exists(mp4))
+                    {
+                        File.Delete(mp4);
+                    }
+                    File.Move(Path.Combine(dir, tmpNoExe + "tmpAd.mp4"), mp4);
+                    return;
+                }
 
                 Console.WriteLine(" ===========》 wav 和 mp4 合并成功");
                 ckeckVideoCobination();
@@ -1248,10 +1265,9 @@ namespace EvdaVo.Contrlers.DealContrls
 
                             string sizeofzmwj = item[sql_zd.zmwj];
                             string sizeofsfyzmwj = item[sql_zd.sfyzm];
-                            // The total is only set when there is no attachment name, or when
-                            // there is one and its flag is "1". A name with any other flag leaves
-                            // wjdx at 0, and 0 is what gets stored.
-                            if (sizeofzmwj != null && sizeofzmwj.Length > 0)
+                            // The attachment is counted when there is an attachment name and its
+                            // flag is "1"; otherwise the total is audio, cover and video alone.
+                            if (sizeofzmwj != null && sizeofzmwj.Length > 0 && "1" == sizeofsfyzmwj)
                             {
                                 if ("1" == sizeofsfyzmwj)
                                 {
