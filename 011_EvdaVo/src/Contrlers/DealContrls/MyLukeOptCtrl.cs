@@ -64,8 +64,8 @@ namespace EvdaVo.Contrlers.DealContrls
             if (mtx.ShowDialog() == DialogResult.OK)
             {
 
-                // The delete request is asynchronous. The list refresh runs right after the
-                // request is sent and does not wait for HandlerResult.
+                // The delete request is asynchronous. The list is refreshed right after the
+                // request is sent and again in HandlerResult.
                 if (!lkID.isLocal)
                 {
 
@@ -385,6 +385,7 @@ namespace EvdaVo.Contrlers.DealContrls
         //删除的响应
         private void HandlerResult<T>(T result, Foundation.Error error) where T : AlteVia.VIDeleteWkxxById_OutParam
         {
+            MyLukeCtrl.Current.ChgShowType(LukeType.SEVER, LukeShowType.ALL);
 
 
 
@@ -413,6 +414,7 @@ namespace EvdaVo.Contrlers.DealContrls
 
         private void HandlerResultShareSchool<T>(T result, Foundation.Error error) where T : AlteVia.VIShareWkxxById_OutParam
         {
+            MyLukeCtrl.Current.ChgShowType(LukeType.SEVER, LukeShowType.ALL);
 
 
 
@@ -443,6 +445,7 @@ namespace EvdaVo.Contrlers.DealContrls
         //发布的响应
         private void HandlerResultPublish<T>(T result, Foundation.Error error) where T : AlteVia.VISaveWkFbztById_OutParam
         {
+            MyLukeCtrl.Current.ChgShowType(LukeType.SEVER, LukeShowType.ALL);
 
 
 
