@@ -5,8 +5,8 @@ using System;
 namespace EvdaVo.Contrlers.DealContrls
 {
    /// <summary>
-   /// Drives a row of ten page buttons: index 0 is next, 9 is previous, and 1 to 8 show page
-   /// numbers. The click handler is attached to every child in the constructor.
+   /// Drives a row of ten page buttons: index 0 is the back arrow, 9 the forward arrow, and 1 to 8
+   /// show page numbers. The click handler is attached to every child in the constructor.
    /// </summary>
    public class MyLukeSyncPageCtrl
     {
@@ -33,7 +33,7 @@ namespace EvdaVo.Contrlers.DealContrls
             var pagecount =  AllNum % pagesize == 0 ? AllNum / pagesize :  AllNum / pagesize+1;
             // A requested page beyond the last one falls back to page 1, or 0 when there are no
             // items.
-            pageModal.CrntnPg = currentPageIndex != -1 && currentPageIndex <= pagecount ? currentPageIndex : (AllNum > 0 ? 1 : 0);
+            pageModal.CrntnPg = currentPageIndex != -1 && currentPageIndex <= pagecount ? (currentPageIndex == 0 ? 1 : currentPageIndex) : (AllNum > 0 ? 1 : 0);
             //输入框及页码重新赋值
             RenderText();
             //加载第一页内容
@@ -78,7 +78,7 @@ namespace EvdaVo.Contrlers.DealContrls
                     success = pageModal.GetPageDown();
                     if (!success)
                     {
-                        // Reaching the end disables button 0, which this handler treats as next.
+                        // Button 0 ("<") disables itself when there is no earlier block.
                         control.Controls[0].Enabled = false;
                     }
                     break;
@@ -107,12 +107,13 @@ namespace EvdaVo.Contrlers.DealContrls
 
             if (success)
             {
-                // After moving by next or previous the number row is redrawn from the new page and
-                // the first number button is marked selected, matching the current page.
+                // After moving by next or previous the number row is redrawn and the number button
+                // showing the current page is marked selected.
                 RenderText();
-                ((CPageNum)control.Controls[1]).IsSel = true;
+                int selIndex = pageModal.Numofpg <= 8 ? pageModal.CrntnPg : 1;
+                ((CPageNum)control.Controls[selIndex]).IsSel = true;
               
-                unselect(1);
+                unselect(selIndex);
             }
 
             // The end index is clamped so GetPages does not return an empty page for a short last
@@ -178,6 +179,7 @@ namespace EvdaVo.Contrlers.DealContrls
                     // gives 7.
                     int delt = pageModal.Numofpg-pageModal.CrntnPg+1 ;
                     enableCtrl(delt);
+                    control.Controls[0].Enabled = true;
                     for(int i=delt+1;i<=8;i++)
                     {
                         control.Controls[i].Text = "";
