@@ -330,8 +330,7 @@ namespace EvdaVo.Contrlers.DealContrls
             }
         }
         /// <summary>
-        /// For online data the count of local entries with a non-null id is subtracted, clamped at
-        /// zero; with the four local entries above and 10 online matches this gives 6.
+        /// For online data the count of filtered online matches is returned as is.
         /// </summary>
         public override int GetNumQuerry(LukeType lukeType)
         {
@@ -341,7 +340,7 @@ namespace EvdaVo.Contrlers.DealContrls
 
                     return DataLocalquery.Count;
             }
-            return Math.Max(DataSeverquery.Count-selectNoId(),0);
+            return DataSeverquery.Count;
         }
 
         /// <summary>
