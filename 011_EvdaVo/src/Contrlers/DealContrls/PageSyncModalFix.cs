@@ -29,7 +29,7 @@ namespace EvdaVo.Contrlers.DealContrls
         }
         /// <summary>
         /// Moves to the first page of the next group if the next group exists. Example: page 5 goes
-        /// to 9 when Numofpg is at least 8. Page 8 counts as part of the first group, so it also
+        /// to 9 when Numofpg is at least 9. Page 8 counts as part of the first group, so it also
         /// goes to 9.
         /// </summary>
         public bool GetPageUp()
@@ -43,7 +43,7 @@ namespace EvdaVo.Contrlers.DealContrls
                 pgnm--;
             }
             i = (pgnm + 1) * SubRegion;
-            if (i <= Numofpg)
+            if (i < Numofpg)
             {
                 CrntnPg = i + 1;
                 bl = true;
