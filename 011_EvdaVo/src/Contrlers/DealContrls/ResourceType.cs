@@ -545,8 +545,8 @@ namespace EvdaVo.Contrlers.DealContrls
         public List<DalbedexCtrlBase> dalbedexImg = new List<DalbedexCtrlBase>();
         public DalbedexImg Img;
         /// <summary>
-        /// Static counter for unnamed pages: it starts at 0 in each process, so a new unnamed page
-        /// can reuse an existing file name and overwrite it.
+        /// Static counter for unnamed pages: it starts at 0 in each process, and Save skips numbers
+        /// whose page file already exists.
         /// </summary>
         private static int indexi = 0;
         public void Save()
@@ -554,6 +554,8 @@ namespace EvdaVo.Contrlers.DealContrls
             string xmlpath = string.Empty;
             if (string.IsNullOrEmpty(this.PicName))
             {
+                while (File.Exists(Path.Combine(GLobalRecord.WorkDBPath, string.Format("LPG{0}.xml", indexi))))
+                    indexi++;
                 this.PicName = indexi.ToString() ?? "";
                 indexi++;
             }
