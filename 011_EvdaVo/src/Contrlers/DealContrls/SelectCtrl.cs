@@ -89,8 +89,8 @@ namespace EvdaVo.Contrlers.DealContrls
             int part_n = height / subheight;//矩形部分数
             int dif = height - subheight * part_n;
             // The leftover pixels are spread evenly between thumbnails: 500 - 480 = 20, so 20 / 4
-            // = 5. This divides by zero when height is less than subheight.
-            int difBetUnit = dif / part_n;
+            // = 5. When height is less than subheight no thumbnail fits and the spacing is 0.
+            int difBetUnit = part_n > 0 ? dif / part_n : 0;
             result.X = part_n;
             result.Y = difBetUnit;
             return result;
