@@ -57,6 +57,7 @@ namespace EvdaVo.Contrlers
 
             FrmSub.Show();
             FrmSub.Owner = FrmMsg;
+            owner.SizeChanged -= Form_SizeChanged;
             owner.SizeChanged += Form_SizeChanged;
             FrmMsg.Location = rect.Location;
             WindowAPI.SetWindowPos(FrmSub.Handle, new IntPtr(), pt.X, pt.Y, subForm.Width, subForm.Height, 0);
@@ -68,6 +69,7 @@ namespace EvdaVo.Contrlers
         /// </summary>
         public void Close()
         {
+            if (FrmMsg.Owner != null) FrmMsg.Owner.SizeChanged -= Form_SizeChanged;
             FrmMsg.Close();
             FrmSub.Close();
         }
@@ -138,7 +140,7 @@ namespace EvdaVo.Contrlers
             try
             {
                 Form form = sender as Form;
-                SetLocation(form.ClientRectangle);
+                SetLocation(form.RectangleToScreen(form.ClientRectangle));
                 // Hides the dialog while the owner's client width is 0, for example when it is
                 // minimized.
                 if (FrmSub != null) FrmSub.Visible = form.ClientRectangle.Width == 0 ? false : true;
