@@ -470,11 +470,12 @@ namespace EvdaVo.Controllers
         /// <param name="error"></param>
         private void RefreshMclCloudHandlerResult<T>(T result, Foundation.Error error) where T : HOSearchMyWkxxListV2_OutParam
         {
-            // With no result the current list and header are left as they are, and only a console
-            // line is written.
+            // With no result the current list and header are left as they are, a console line is
+            // written and the loading overlay is switched off.
             if (result == null)
             {
                 Console.WriteLine(DatabaseHelper.Instance.GetUILanguage("Message_ServerOffline", NormalConfig.Current.UILanguage) ?? "");
+                MicroCourseControl.Instance.MicroCourseLoading(false);
                 return;
             }
 
@@ -545,6 +546,12 @@ namespace EvdaVo.Controllers
             if (result == null)
             {
                 Console.WriteLine(DatabaseHelper.Instance.GetUILanguage("Message_ServerOffline", NormalConfig.Current.UILanguage) ?? "");
+            }
+            else
+            {
+                // The reload after the delete command ran before this reply; the list is reloaded
+                // again now that the server has removed the course.
+                Instance.RefreshMcList(MicroCourseControl.Instance.McType, Instance.CurPage, Instance.PageEachCount, false);
             }
         }
         #endregion
@@ -619,8 +626,7 @@ namespace EvdaVo.Controllers
             //task of caption
             var taskItemCaption = taskInitial.ContinueWith(t =>
             {
-                // Captions are loaded once into this field and the same object is assigned to
-                // every item.
+                // Captions are loaded once into this field and each item gets its own copy.
                 if (ItemCaption == null)
                 {
                     ItemCaption = new ItemCaption();
@@ -700,7 +706,21 @@ namespace EvdaVo.Controllers
                     // waiting here fills the cache before it is handed out.
                     Task.WaitAll(taskEdit, taskEditInfo, taskEditSubtitle, taskSync, taskShare, taskDelete, taskDownload, taskSection, taskKeypoint, taskKeypoint, taskTag, taskPermission, taskMcType);
                 }
-                mcciModel.ItemCaption = ItemCaption;
+                mcciModel.ItemCaption = new ItemCaption
+                {
+                    EditCaption = ItemCaption.EditCaption,
+                    EditInfoCaption = ItemCaption.EditInfoCaption,
+                    EditSubtitleCaption = ItemCaption.EditSubtitleCaption,
+                    SyncCaption = ItemCaption.SyncCaption,
+                    ShareCaption = ItemCaption.ShareCaption,
+                    DeleteCaption = ItemCaption.DeleteCaption,
+                    DownloadCaption = ItemCaption.DownloadCaption,
+                    SectionCaption = ItemCaption.SectionCaption,
+                    KeyPointCaption = ItemCaption.KeyPointCaption,
+                    TagCaption = ItemCaption.TagCaption,
+                    PermissionCaption = ItemCaption.PermissionCaption,
+                    ItemTagCaption = ItemCaption.ItemTagCaption
+                };
 
             }, TaskScheduler.Current);
 
@@ -746,7 +766,7 @@ namespace EvdaVo.Controllers
             }, TaskScheduler.Current);
 
             //task of microcourse type
-            var taskItemType = taskInitial.ContinueWith(t =>
+            var taskItemType = taskItemCaption.ContinueWith(t =>
             {
                 // Only zyly "02" gets the green brush and update caption. Anything else, including
                 // null, is shown as recorded.
