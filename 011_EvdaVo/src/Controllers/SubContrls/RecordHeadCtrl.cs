@@ -42,6 +42,7 @@ namespace EvdaVo.Controllers.SubContrls
         {
             UcRecorderSubView = ucSubView;
             OriginalHeight = ucSubView.PicRecordHead.Height;
+            Looper.SynchronizingObject = ucSubView;
             Looper.Start();
             IsShow = false;
         }
@@ -64,8 +65,8 @@ namespace EvdaVo.Controllers.SubContrls
         private void Timer_Elapsed(object sender, ElapsedEventArgs e)
         {
 
-            // Runs on a thread-pool thread, not the UI thread, so every control access below
-            // happens off the UI thread.
+            // Marshalled to the UI thread through the timer's SynchronizingObject, so every
+            // control access below happens on the UI thread.
             if (CenterCtrl.Instance.CurBusiness == ViewBusinessModel.RecordMainView)
             {
                 CenterCtrl.Instance.FrmMain.PicTitle.Height = GLobalRecord.HeadHeight;
@@ -78,7 +79,7 @@ namespace EvdaVo.Controllers.SubContrls
                 System.Drawing.Point p = Cursor.Position;
                 // Shows the head strip only when the cursor touches the top 3 pixels, leaving the
                 // rightmost 90 pixels of the screen out.
-                if (p.Y < 3 && p.X < ProjectVariables.CurrentScreen.Bounds.Width - 90)
+                if (p.Y < ProjectVariables.CurrentScreen.Bounds.Top + 3 && p.X < ProjectVariables.CurrentScreen.Bounds.Right - 90)
                 {
                     if (UcRecorderSubView.PicRecordHead.Height != OriginalHeight)
                     {
