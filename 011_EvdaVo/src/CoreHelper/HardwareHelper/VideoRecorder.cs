@@ -118,20 +118,6 @@ namespace EvdaVo.CoreHelper.HardwareHelper
         {
             try
             {
-                // The last captured frame becomes the cover; the previous cover is disposed first
-                // so its bitmap does not linger.
-                Bitmap capBitmap = BitVideoCapture;
-                if (capBitmap != null)
-                {
-                    if (VideoCover != null)//需要手动释放掉，首先引用类型，还有取得的图片分辨率与录制的分辨率当较大的时候还是会导致内存泄漏，这里释放之后录制的视频会停顿暂停捕获导致的尼目前也没有解决该问题
-                    {
-                        VideoCover.Dispose();
-                        VideoCover = null;
-                    }
-                    VideoCover = capBitmap;
-                }
-
-
                 VideoTimer.Stop();
                 // Waits up to about 1000 loops of 5 ms (roughly 5 s) for the capture task to
                 // finish its current frame before pausing the encoder.
@@ -144,6 +130,18 @@ namespace EvdaVo.CoreHelper.HardwareHelper
                 }
                 PauseTime = 0;
                 RecorderOperation.PauseRecording();
+                // Once the encoder is paused, a copy of the last captured frame becomes the cover (the
+                // capture loop disposes its frame on the next one); the previous cover is disposed first.
+                Bitmap capBitmap = BitVideoCapture;
+                if (capBitmap != null)
+                {
+                    if (VideoCover != null)//需要手动释放掉，首先引用类型，还有取得的图片分辨率与录制的分辨率当较大的时候还是会导致内存泄漏，这里释放之后录制的视频会停顿暂停捕获导致的尼目前也没有解决该问题
+                    {
+                        VideoCover.Dispose();
+                        VideoCover = null;
+                    }
+                    VideoCover = new Bitmap(capBitmap);
+                }
                 // Waiting one interval lets any frame already under way complete before returning.
                 Thread.Sleep(Interval);
             }
