@@ -19,8 +19,8 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder
             this.MouseEnter += new EventHandler(CLabel_MouseEnter);
             this.MouseLeave += new EventHandler(CLabel_MouseLeave);
             this.BackColor = Color.Transparent;
-            // Captured once here, so a ForeColor assigned after construction is lost on the first
-            // mouse leave, which restores this value instead.
+            // Initial value; refreshed on each mouse enter so that mouse leave restores the
+            // ForeColor in effect at that time.
             backColor = ForeColor;
         }
 
@@ -31,6 +31,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder
 
         void CLabel_MouseEnter(object sender, EventArgs e)
         {
+            backColor = ForeColor;
             ForeColor = SelectColor;
         }
 
