@@ -156,10 +156,9 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder
                     {
                         if (control is CRadioButton)
                         {
-                            // Siblings are told apart by Name, so two radio buttons sharing a
-                            // Name, or both left with an empty Name, are not unchecked by each
-                            // other.
-                            if (control.Name != this.Name)
+                            // Siblings are told apart by reference, so every other radio button
+                            // in the same parent is unchecked whatever its Name.
+                            if (control != this)
                             {
                                 this.ForeColor = this.ForeColorback;
                                 ((CRadioButton)control).Checked = false;
