@@ -139,12 +139,13 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder
             // With the default size, track 120 - 17 = 103 px and range 9: x = 50 gives 1 +
             // (int)(50 * 9 / 103) = 5.
             double d = (double)m / (double)n;
-            Value = Minvalue + (int)(d*x);
+            int v = Minvalue + (int)(d*x);
 
-            // A clamp assigns Value a second time, so the event first fires with the unclamped
+            // The value is clamped before it is assigned, so the event fires with the clamped
             // value.
-            if (Value < Minvalue) Value = Minvalue;
-            else if (Value > Maxvalue) Value = Maxvalue;
+            if (v < Minvalue) v = Minvalue;
+            else if (v > Maxvalue) v = Maxvalue;
+            Value = v;
            
             movebar();
         }
