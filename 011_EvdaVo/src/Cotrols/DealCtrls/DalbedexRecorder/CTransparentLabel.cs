@@ -76,10 +76,10 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder
             {
                 if (Parent != null)
                 {
-                    // Adds the count of lines to the line index of the last character; an empty
+                    // Adds one to the line index of the last character; an empty
                     // box gives index -1 here, and the total is clamped to at least 1 below.
                     int numLines = this.text.Lines.GetUpperBound(0) + 1;
-                    int noOfLines = (text.GetLineFromCharIndex(text.TextLength - 1) + numLines);
+                    int noOfLines = (text.GetLineFromCharIndex(text.TextLength - 1) + 1);
                     // Keeps the parent at least about nine font heights wide; a 20px font gives
                     // 180px.
                     int span = (int)(10 * this.Font.Height * .9);
