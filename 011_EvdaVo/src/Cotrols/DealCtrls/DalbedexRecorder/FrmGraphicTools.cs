@@ -317,6 +317,8 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder
             // form access happen there. The form's handle has to exist first.
             this.BeginInvoke(new Action(() =>
             {
+                if (InsertImg.DrawType == DrawPointerType.DrawPointer)
+                    return;
                 Console.WriteLine(String.Format("{0:yyyy/MM/dd h:mm:ss.ffff} FrmGraphicTools.RecordCom_PenDrawEventHandler(): {1} Start", DateTime.Now, dottype));
                 // 模拟鼠标
                 MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, entPt.Point.X, entPt.Point.Y, 0);
@@ -666,9 +668,10 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder
         {
             // Likewise, only a switch back to non-through rebuilds the canvas with the alpha-1
             // fill.
-            if (this.IsThrough)
-                this.RedrawAllThrough();
+            bool wasThrough = this.IsThrough;
             this.IsThrough = false;
+            if (wasThrough)
+                this.RedrawAllThrough();
         }
 
         /// <summary>
@@ -702,10 +705,10 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder
             }
             FrmScreenDrawPalette.BitData = new Bitmap(this.Width, this.Height);
             Graphics g = Graphics.FromImage(FrmScreenDrawPalette.BitData);
-            if (InsertImg.DrawType != DrawPointerType.DrawPointer)
+            if (InsertImg.DrawType != DrawPointerType.DrawPointer && !this.IsThrough)
             {
-                // Same rule as ClearScreen: every mode except the pointer starts from a
-                // near-invisible alpha-1 fill, while pointer mode keeps alpha 0. This is what
+                // Every non-through mode except the pointer starts from a near-invisible alpha-1
+                // fill, while pointer and through modes keep alpha 0. This is what
                 // makes this the non-through redraw and RedrawAll the through one.
                 g.Clear(Color.FromArgb(1, 0, 0, 0));
             }
