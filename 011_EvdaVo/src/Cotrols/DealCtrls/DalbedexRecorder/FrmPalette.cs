@@ -604,6 +604,9 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder
                     tblaout.ColumnCount = 13;
                     tblaout.Controls.Clear();
                     tblaout.ColumnStyles.Clear();
+                    tblaout.RowStyles.Clear();
+                    tblaout.RowCount = 1;
+                    tblaout.RowStyles.Add(new RowStyle(SizeType.Percent, 100));
                     tblaout.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 30));
                     tblaout.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 60));
                     tblaout.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 135));
@@ -812,10 +815,10 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder
                     else
                     {
                         ShowFont();
-                        // Text mode turns the slider value into a font size by adding 9, so the
-                        // slider's range of 1 to 40 gives sizes 10 to 49. For example, a slider
-                        // value of 5 gives a 14-point font.
-                        var s = (int)sender + 9;
+                        // Text mode stores the font size itself as the thickness, so the value is
+                        // used as the font size directly. For example, a value of 14 gives a
+                        // 14-point font.
+                        var s = (int)sender;
                         Lframe.Text = "字高：";
                         var font = new Font("微软雅黑", s);
                         ChangeWidthEvent?.Invoke(font);
