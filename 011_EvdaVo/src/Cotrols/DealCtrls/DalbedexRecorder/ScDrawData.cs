@@ -120,6 +120,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder
                     }
                 }else
                 {
+                    if (ImgData.DataErasesX == null) return false;
                     unsafe
                     {
                         fixed (short* pdatx = ImgData.DataErasesX)
@@ -270,11 +271,11 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder
             // last history slot first.
             Index = Math.Min(HisOptIndexs.Count - 1, Index);
             // When undone steps lie beyond Index, they are appended again in reverse order, so the
-            // undo and its later redo stay replayable in the history. For example, with Index 2,
-            // HisOptIndexs[2] 4 and IndexMax 6, slots 3 and 4 are copied and added as 4 then 3.
+            // undo and its later redo stay replayable in the history. For example, with Index 2
+            // and 5 slots, slots 3 and 4 are copied and added as 4 then 3.
             if (Index!=-1&& IndexMax> HisOptIndexs[Index])
             {
-                List<int> tmpindex = HisOptIndexs.GetRange(Index + 1, IndexMax - HisOptIndexs[Index]);
+                List<int> tmpindex = HisOptIndexs.GetRange(Index + 1, HisOptIndexs.Count - 1 - Index);
                 for (int i = tmpindex.Count -  1; i >= 0; i-- )
                 {
                     HisOptIndexs.Add(tmpindex[i]);
@@ -319,12 +320,12 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder
                     UserActionObj userAction = new UserActionObj(E_UserAction.UNDO, null);
                     TransformAction(userAction, HisOptIndexs[Index], out controlAddDel);
                     Index--;
-                    // When this step reaches the start, the end event fires and null is returned
-                    // instead of the change just applied.
+                    // When this step reaches the start, the end event fires and the change just
+                    // applied is returned.
                     if (Index == -1)
                     {
                         BackEndEvent?.Invoke(RecordCom.DrawNewDatas.Count, null);                        
-                        return null;
+                        return controlAddDel;
                     }
                 }
                 MidEvent?.Invoke(null, null);               
@@ -369,6 +370,10 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder
         {
             UserActions.Clear();
             HisOptIndexs.Clear();
+            lastAction = null;
+            Index = -1;
+            IndexMax = -1;
+            isFirst = true;
         }
 
         private void BreakOpt()
