@@ -127,7 +127,8 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
                         // for the remembered simpleback, and it is cleared once it has been used.
                         if (this.ischangedble)
                         {
-                            this.SimpleText = this.simpleback;
+                            if (this.simpleback != "")
+                                this.SimpleText = this.simpleback;
                             this.ischangedble = false;
                         }
                         else
