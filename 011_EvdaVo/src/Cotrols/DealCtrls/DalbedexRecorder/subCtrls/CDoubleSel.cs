@@ -65,7 +65,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
 					{
 						// For PowerPoint recording, the subtitle bar spans the current screen, 60
 						// px above its bottom edge.
-						MsgForms.FrmSubtitle.Instance.Location = new Point(0, ProjectVariables.CurrentScreen.Bounds.Height - 60);
+						MsgForms.FrmSubtitle.Instance.Location = new Point(ProjectVariables.CurrentScreen.Bounds.X, ProjectVariables.CurrentScreen.Bounds.Bottom - 60);
 						MsgForms.FrmSubtitle.Instance.Width = ProjectVariables.CurrentScreen.Bounds.Width;
 					}
 				}
