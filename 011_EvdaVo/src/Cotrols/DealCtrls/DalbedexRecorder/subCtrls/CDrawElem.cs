@@ -122,7 +122,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
                 {
                     // Each pen or marker segment is drawn straight onto the control for instant
                     // feedback; the whole path is rendered again when the stroke finishes.
-                    Graphics g = this.CreateGraphics();
+                    using (Graphics g = this.CreateGraphics())
                     using (Pen pen = new Pen(dobj.PenColor, dobj.PenWidth))
                     {
                         pen.StartCap = pen.EndCap = LineCap.Round;
@@ -136,9 +136,11 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
                     this.Invalidate();
                     if (dobj.EndPointList.Count > 1)
                     {
-                        Graphics g = this.CreateGraphics();
-                        dobj.EndPointList[1] = lastPoint;
-                        RecordCom.DrawElement(g, dobj);
+                        using (Graphics g = this.CreateGraphics())
+                        {
+                            dobj.EndPointList[1] = lastPoint;
+                            RecordCom.DrawElement(g, dobj);
+                        }
                     }
                 }
             }));
@@ -167,7 +169,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
                Rectangle rect = GetRegion(dobj.EndPointList);
 
                ///设置客户区的背景图片
-               if (rect.Width > 0)
+               if (rect.Width > 0 || rect.Height > 0)
                {
                    // Padding keeps thick strokes from being clipped. With MarkerWidth 10 and
                    // PenWidth 4, offset is 12: the origin moves 6 left and up, and each side grows
@@ -197,7 +199,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
                    m_grap.Dispose();
                }
                // FinishDrawHandler receives rect, in parent coordinates, as its sender so the
-               // caller can place the control. A zero-width region produces no bitmap.
+               // caller can place the control. A region with zero width and zero height produces no bitmap.
                Location = new Point(0, 0);
                Size = new Size(rect.Width, rect.Height);
                if (FinishDrawHandler != null)
