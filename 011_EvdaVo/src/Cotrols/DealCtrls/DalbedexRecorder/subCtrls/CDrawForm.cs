@@ -451,7 +451,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
         private void DrawConElement() {
             // This draws straight to the window outside the paint cycle. The point saved below is
             // what lets later repaints redraw the stroke.
-            Graphics g = this.CreateGraphics();
+            using (Graphics g = this.CreateGraphics())
             using (Pen pen = new Pen(dobj.PenColor, dobj.PenWidth))
             {
                 pen.StartCap = LineCap.Round;
