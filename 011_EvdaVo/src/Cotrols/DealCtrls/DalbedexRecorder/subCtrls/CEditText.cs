@@ -268,7 +268,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
         protected override void OnLoad(EventArgs e)
         {
             // Creates the drag handler before the base load runs.
-            topMouseMoveCtrl = new MouseMoveDragCtrl(this);
+            InstalMouseEnvet();
             base.OnLoad(e);
             selectRegion.Loc = LocIntial;
             SetAngle(Angle);
