@@ -72,7 +72,8 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
 			try
 			{
 				// An unreadable file is ignored, and the tile keeps its previous image.
-				Inital(num, ImageOpt.ReadImgFile(path));
+				using (var loaded = ImageOpt.ReadImgFile(path))
+					Inital(num, loaded);
 			}
 			catch { }
 		}
@@ -87,7 +88,11 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
 		public void ModifyImg(Bitmap bit)
 		{
 			// The corner radius is a twentieth of the width; a 1600 px wide image gives 80.
-			Imgback = (Bitmap)ImageOpt.CreateCornerImg(bit, bit.Width / 20).Clone();
+			var corner = ImageOpt.CreateCornerImg(bit, bit.Width / 20);
+			Image old = Imgback;
+			Imgback = (Bitmap)corner.Clone();
+			corner.Dispose();
+			old?.Dispose();
 			Invalidate();
 		}
 
