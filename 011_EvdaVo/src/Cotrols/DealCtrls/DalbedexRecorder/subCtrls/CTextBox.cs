@@ -207,7 +207,6 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
 			isSel = true;
 			GLobalRecord.Font = Font;
 			Invalidate();
-			Focus();
 			// A parameterless Region is infinite, so any earlier clip is removed before the
 			// control grows to the parent's size.
 			Region = new System.Drawing.Region();
@@ -219,6 +218,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
 			bdel.Visible = true;
 			this.Visible = true;
 			BringToFront();
+			Focus();
 		}
 
 		/// <summary>
@@ -731,6 +731,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
 						ptstart = second.MousePos;
 						SelectionStart = second.SelectionIndex;
 						SelectedText = "";
+						SelectionLength = 0;
 						ishow = true;
 						Invalidate();
 					}
@@ -889,12 +890,14 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
 			SelP[1] = data;
 			Invalidate();
 
-			Graphics g = CreateGraphics();
-			if (IsAngleText)
-				selectRegion.setStyle(g, true);
-			selectRegion.tranAngle(g);
-			selRec = selectRegion.DrawSelectRegion(SelP[0],
-				SelP[1], SelectedText, Font, ForeColor, g);
+			using (Graphics g = CreateGraphics())
+			{
+				if (IsAngleText)
+					selectRegion.setStyle(g, true);
+				selectRegion.tranAngle(g);
+				selRec = selectRegion.DrawSelectRegion(SelP[0],
+					SelP[1], SelectedText, Font, ForeColor, g);
+			}
 		}
 
 		#endregion
