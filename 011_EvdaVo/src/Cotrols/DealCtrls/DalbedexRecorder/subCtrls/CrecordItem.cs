@@ -41,6 +41,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
 			// otherwise count as leaving the tile.
 			Timer.Interval = 50;
 			Timer.Tick += Timer_Tick;
+			Disposed += (s, e) => { Timer.Stop(); Timer.Dispose(); };
 
 			RegisterClickEvent();
 
