@@ -260,6 +260,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
 
                 this.EntObj.EntityPointCollector.Add(entPt);
                 dc.Dispose();
+                g.Dispose();
             }
             else
             {
