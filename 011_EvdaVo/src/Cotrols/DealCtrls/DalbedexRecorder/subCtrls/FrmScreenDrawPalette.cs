@@ -71,6 +71,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
             // GDI object still selected into a DC cannot be deleted.
             if (HBitmap != IntPtr.Zero) WindowAPI.SelectObject(MemDc, OldBits);
             if (HBitmap != IntPtr.Zero) WindowAPI.DeleteObject(HBitmap);
+            HBitmap = IntPtr.Zero;
             Application.DoEvents();
         }
 
@@ -109,6 +110,7 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls
             if (this.Handle != IntPtr.Zero) WindowAPI.UpdateLayeredWindowIndirect(this.Handle, ref info);
             if (HBitmap != IntPtr.Zero) WindowAPI.SelectObject(MemDc, OldBits);
             if (HBitmap != IntPtr.Zero) WindowAPI.DeleteObject(HBitmap);
+            HBitmap = IntPtr.Zero;
             // The bitmap passed in is disposed here, so the caller must not use it afterwards.
             bit.Dispose();
         }
