@@ -660,7 +660,7 @@ namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder
             // the cursor within 40 px of the screen bottom.
             if ((RecordCom.IsRecording) && RecordCom.Type == RecordType.ScreenRecording)
             {
-                if (Cursor.Position.Y > ProjectVariables.CurrentScreen.Bounds.Height - 40)
+                if (Cursor.Position.Y > ProjectVariables.CurrentScreen.Bounds.Bottom - 40)
                 {
                     ShowHead();
                     System.Threading.Thread.Sleep(500);
@@ -722,7 +722,7 @@ namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder
                 try
                 {
                     // When StartRecording returns false, the lambda returns here. The button stays
-                    // in its start state, the timer is not started and isCanClickSt is not reset.
+                    // in its start state, the timer is not started and the click guard is released.
                     bool isRecord = VideoRecorderHelper.StartRecording(GlobalMicroCourseVideo.MyDalbedexDir, GetLanguage());
                     if (isRecord)
                     {
@@ -740,7 +740,13 @@ namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder
                         lTime.Text = GetRecordTime();
                     }
                     else
+                    {
+                        this.isStart = false;
+                        RecordCom.IsRecording = false;
+                        CdsSubtitle.Enabled = true;
+                        this.isCanClickSt = true;
                         return;
+                    }
                 }
                 catch (Exception ex)
                 {
@@ -1932,12 +1938,17 @@ namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder
             this.isDirOutPPTOrScrn = false;
 
             minute = 0;
-            // PowerPoint recording needs a slide window handle. Without one nothing else in this
-            // method runs.
+            // PowerPoint recording needs a slide window handle. Without one the click guard and
+            // recording flag are released and nothing else in this method runs.
             if (RecordCtrl.Current.Type == RecordType.PowerPointRecording)
             {
                 if (GLobalRecord.PowerPointSlideHandle == IntPtr.Zero)
+                {
+                    RecordCom.IsRecording = false;
+                    CdsSubtitle.Enabled = true;
+                    this.isCanClickSt = true;
                     return;
+                }
             }
             try
             {
@@ -2048,7 +2059,7 @@ namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder
             // 100 px from its bottom. Otherwise it is placed from the current screen's bounds.
             FrmPause.Location = RecordCom.Type == RecordType.DrawingPaletteRecording ?
                 new Point(CenterCtrl.Instance.FrmMain.Location.X + CenterCtrl.Instance.FrmMain.Width - 250, CenterCtrl.Instance.FrmMain.Location.Y + CenterCtrl.Instance.FrmMain.Height - 100)
-                : new Point(ProjectVariables.CurrentScreen.Bounds.Width - 250, ProjectVariables.CurrentScreen.Bounds.Height - 160);
+                : new Point(ProjectVariables.CurrentScreen.Bounds.Right - 250, ProjectVariables.CurrentScreen.Bounds.Bottom - 160);
         }
         private void QuitRecord()
         {
@@ -2091,18 +2102,21 @@ namespace EvdaVo.Cotrols.DealCtrls.LukeRecorder
                 }
                 else
                 {
-                    // Example: count 3725 gives sec 5, minute 2, hour 1, shown as "01:02:05".
-                    // Minutes wrap at 60 and hours at 24, so the text never exceeds "23:59:59".
-                    sec = count % 60;
-                    this.minute = count / 60 % 60;
-                    hour = count / 60 / 60 % 24;
+                    // count rises once a timer tick (300 ms), so it is turned into seconds first.
+                    // Example: count 12417 is 3725 s, which gives sec 5, minute 2, hour 1, shown as
+                    // "01:02:05". Minutes wrap at 60 and hours at 24, so the text never exceeds "23:59:59".
+                    int total = (int)(count * timer.Interval / 1000);
+                    sec = total % 60;
+                    this.minute = total / 60 % 60;
+                    hour = total / 60 / 60 % 24;
                 }
             }
             catch
             {
-                sec = count % 60;
-                this.minute = count / 60 % 60;
-                hour = count / 60 / 60 % 24;
+                int total = (int)(count * timer.Interval / 1000);
+                sec = total % 60;
+                this.minute = total / 60 % 60;
+                hour = total / 60 / 60 % 24;
             }
             return $"{hour:00}:{minute:00}:{sec:00}";
         }
