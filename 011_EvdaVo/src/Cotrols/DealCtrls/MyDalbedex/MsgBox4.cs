@@ -33,7 +33,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex
         {
             timer = new System.Timers.Timer(interval);
             // Disabling first makes it fire once; System.Timers.Timer otherwise repeats.
-            timer.Elapsed += (s, e) => { timer.Enabled = false; action();};
+            timer.Elapsed += (s, e) => { ((System.Timers.Timer)s).Enabled = false; action();};
             timer.Enabled = true;
         }
         private void LblOK_Click(object sender, EventArgs e)
