@@ -21,6 +21,11 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex
         private int AllNum { get; set; } = 0;
 
         /// <summary>
+        /// 本地页是否显示提示
+        /// </summary>
+        private bool ShowInfo { get; set; } = false;
+
+        /// <summary>
         /// 构造微课窗口头部控件
         /// </summary>
         public UcMicroCourseHead()
@@ -93,9 +98,8 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex
                 {
                     MicroCourseCtrl.Instance.ChgShowType(MicroCourseFileType.LOCAL, MicroCourseDisplayType.DRAFT);
                 }
-                // Coming back to the local tab re-shows the warning whenever the total count is
-                // non-zero.
-                if (AllNum != 0)
+                // Coming back to the local tab restores the warning state last set for it.
+                if (ShowInfo)
                     LblInfo.Visible = true;
             }));
         }
@@ -189,7 +193,8 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex
             }
             // Here the warning follows the total count. SetMicroCourseCount uses the unsynced
             // count instead.
-            LblInfo.Visible = (allnum==0)?false: true;
+            ShowInfo = (allnum==0)?false: true;
+            LblInfo.Visible = ShowInfo;
 
         }
 
@@ -207,7 +212,8 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex
             {
                 AllNum = count;
                 LblMicroCourseCount.Text = string.Format("{0}:{1}", DatabaseHelper.Instance.GetUILanguage("UcMicroCourseHead_MicroCourseesCount", NormalConfig.Current.UILanguage), AllNum);
-                LblInfo.Visible = (locUnSyncNmu == 0) ? false : true;
+                ShowInfo = (locUnSyncNmu == 0) ? false : true;
+                LblInfo.Visible = ShowInfo;
             }
         }
         /// <summary>
