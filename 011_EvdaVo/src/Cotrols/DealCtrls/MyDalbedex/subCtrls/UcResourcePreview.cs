@@ -18,8 +18,8 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls
         bool isShow = false;
 
         /// <summary>
-        /// Shared by every tile and by CDalbedexRelatePic, since all of them build the same
-        /// startup-folder path.
+        /// Each tile gets its own file in the startup folder, so concurrent downloads do not
+        /// collide; it is deleted once the image is read.
         /// </summary>
         private string Tmpfile { get; set; } = string.Empty;
 
@@ -40,7 +40,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls
         {
             InitializeComponent();
             this.SizeChanged += new EventHandler(CPicMvPrew_SizeChanged);
-            Tmpfile = Path.Combine(Application.StartupPath, "tmp.png");
+            Tmpfile = Path.Combine(Application.StartupPath, "tmp_" + Guid.NewGuid().ToString("N") + ".png");
             // The leading spaces keep the text clear of the size icon drawn at the label's
             // bottom-left.
             LblFileSize.Text = "   " + DatabaseHelper.Instance.GetUILanguage("UcResourcePreview_FileSize", NormalConfig.Current.UILanguage);
@@ -63,6 +63,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls
                         // This runs on a pool thread, so the image is handed back through Invoke,
                         // and failures here never reach the catch below.
                         var img = new AliFIleUpLoadHelper().DownloadImg(AliData.GetDownload(string.IsNullOrEmpty(data.Data.wkfm) ? "wkdefault1.png" : data.Data.wkfm, Tmpfile));
+                        File.Delete(Tmpfile);
                         this.Invoke(new Action(() => { BackgroundImage = img; }));
                     };
                     // Returns at once, so the fallback below sees the image as it was before the
@@ -217,7 +218,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyDalbedex.subCtrls
             if (this.BackgroundImage == null)
                 this.BackgroundImage = Properties.Resources.NoSee;
             // Uses SQLData["zsc"], not Data.zsc; a null value gives 0.
-            LblTag.Text = MathUtl.GetPlayTime(Convert.ToInt32(data.SQLData["zsc"]));
+            LblTag.Text = string.IsNullOrEmpty(data.SQLData["zsc"]) ? "0" : MathUtl.GetPlayTime(Convert.ToInt32(data.SQLData["zsc"]));
             SetLocation();
             ChangeBtnPlayBackgroundImage();
             // These options only hide labels and never make them visible again.
