@@ -66,7 +66,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
                 this.Invoke(new Action(() => { cLukeOptMenuBase1.SetUploading(); }));
                 Task t = new Task(() =>
                 {
-                    cLukeInfos1.setUploadStatus(UploadStatus.uploading, 0);
+                    this.Invoke(new Action(() => { cLukeInfos1.setUploadStatus(UploadStatus.uploading, 0); }));
                     data.upload();
 
                 });
