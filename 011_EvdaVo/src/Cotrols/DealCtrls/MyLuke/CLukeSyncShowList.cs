@@ -63,7 +63,13 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
         /// </summary>
         public void SetData(List<lukeModel> myWkBases, int pagesize, int pageindex)
         {
+            Control[] oldControls = new Control[this.Controls.Count];
+            this.Controls.CopyTo(oldControls, 0);
             this.Controls.Clear();
+            foreach (Control oldControl in oldControls)
+            {
+                oldControl.Dispose();
+            }
             cLukeItems.Clear();
 
             TableLayoutPanel tpl = new TableLayoutPanel();
