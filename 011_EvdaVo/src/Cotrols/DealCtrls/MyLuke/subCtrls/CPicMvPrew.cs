@@ -23,6 +23,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls
         public void initial(JalraTro.lukeModel data, PicOption opt)
         {
             cLukeTypeLabel1.initial(data.sqlData["gkfw"]);
+            loadVersion++;
             try
             {
                 // The previous cover is disposed before it is replaced.
@@ -87,9 +88,12 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls
                 // below are still filled.
                 this.BackgroundImage = Resources.NoSee;
             }
-            // This runs outside the try, so a "zsc" value that Convert.ToInt64 rejects reaches the
-            // caller.
-            ltime.Text = MathUtl.ShowTimeMi(Convert.ToInt64( data.sqlData["zsc"]));
+            // This runs outside the try, so a non-empty "zsc" value that Convert.ToInt64 rejects
+            // reaches the caller.
+            if (data.sqlData["zsc"] == "")
+                ltime.Text = "0";
+            else
+                ltime.Text = MathUtl.ShowTimeMi(Convert.ToInt64( data.sqlData["zsc"]));
             chglocation();
             SureShowButton();
             setVisible(opt);
@@ -123,6 +127,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls
             bShow.Visible = true;
             cLukeTypeLabel1.Visible = true;
             cLukeTypeLabel1.initial(data.data.gkfw);
+            int ver = ++loadVersion;
             try
             {
                 if (!data.isLocal)
@@ -141,12 +146,17 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls
                     Action act = new Action(() =>
                     {
                         EvvoZa.alivideo.AliFIleUpLoadHelper temp = new EvvoZa.alivideo.AliFIleUpLoadHelper();
-                        // Every cloud download targets the same tmpfile path, so tiles loading at
-                        // the same time share one file.
-                        Image tempimage = temp.DownloadImg(EvvoZa.alivideo.AliData.GetDownload(wkfmtemp, tmpfile));
+                        // Each cloud download targets its own file, so tiles loading at the same
+                        // time do not share one.
+                        string dlfile = System.IO.Path.Combine(Application.StartupPath, "tmp" + Guid.NewGuid().ToString("N") + ".png");
+                        Image tempimage = temp.DownloadImg(EvvoZa.alivideo.AliData.GetDownload(wkfmtemp, dlfile));
+                        try { System.IO.File.Delete(dlfile); } catch { }
                         this.Invoke(new Action(() =>
                         {
-                            this.BackgroundImage = tempimage;
+                            if (ver == loadVersion)
+                                this.BackgroundImage = tempimage;
+                            else if (tempimage != null)
+                                tempimage.Dispose();
                         }));
                     });
                     act.BeginInvoke(null, null);
@@ -288,6 +298,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke.subCtrls
 
 
         string tmpfile = "";
+        int loadVersion = 0;
         /// <summary>
         /// With the default 139x86 size and margin 5: the type label goes to (81,5), the size label
         /// to (10,69), the time label to (100,69), and the button to (56,29), the center.
