@@ -278,6 +278,7 @@ namespace EvdaVo.Cotrols.DealPage
             {
                 components.Dispose();
             }
+            if (disposing) MibeRa.Business.MicroCourse.MicroCourseOperation.Instance.VideoSynthesisFinish -= RefreshItem;
             base.Dispose(disposing);
         }
 
