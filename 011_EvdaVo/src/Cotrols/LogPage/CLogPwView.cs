@@ -86,6 +86,7 @@ namespace EvdaVo.Cotrols.LogPage
             lMsgPw.DataBindings.Add("Text", cLogPwViewCtrl.logInModal, "PasswordErr", false, DataSourceUpdateMode.OnPropertyChanged);
             LoginCtrl.Current.fLogin.DataBindings.Add("DialogResult", cLogPwViewCtrl.logInModal, "Dialog", false, DataSourceUpdateMode.OnPropertyChanged);
 
+            bSure.Click -= new System.EventHandler(this.BSure_Click);
             bSure.Click += new System.EventHandler(this.BSure_Click);
         }
 
@@ -338,13 +339,13 @@ namespace EvdaVo.Cotrols.LogPage
                         this.smImage.Image = ImageOpt.ReadImgFile(imageUrl);
                         this.smImage.Image = ImageOpt.ReadImgPreFile(this.smImage.Image, 250, 250, false);
                         lastImageUrl = imageUrl;
-                    }));
 
-                    timer = new Timer();
-                    timer.Tick += new EventHandler(this.timeQRHandler);
-                    timer.Interval = 1000;//执行一次的时间间隔
-                    timer.Enabled = true;//启用timer
-                    timer.Start();
+                        timer = new Timer();
+                        timer.Tick += new EventHandler(this.timeQRHandler);
+                        timer.Interval = 1000;//执行一次的时间间隔
+                        timer.Enabled = true;//启用timer
+                        timer.Start();
+                    }));
                 }
             }
             else
@@ -391,9 +392,12 @@ namespace EvdaVo.Cotrols.LogPage
                     djs = 0;
                     this.yzmBtn.Text = "发送验证码";
                     this.yzmBtn.Enabled = true;
-                    this.timer.Stop();
-                    this.timer.Dispose();
-                    this.timer = null;
+                    if (this.timer != null)
+                    {
+                        this.timer.Stop();
+                        this.timer.Dispose();
+                        this.timer = null;
+                    }
                 }));
             }
         }
