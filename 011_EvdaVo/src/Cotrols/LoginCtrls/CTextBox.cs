@@ -262,10 +262,10 @@ namespace EvdaVo.Cotrols.LoginCtrls
                 {
                     string str = Clipboard.GetText().Trim();
                     int nIndex = showRealText();
-                    // noDataLen is the number of slots after the caret, minus one. With 4 groups
-                    // (16 slots) and the caret at data index 5, it is 16-1-5 = 10, so the last
-                    // slot is never filled by a paste.
-                    int noDataLen = nums * normalLen - 1 - nIndex;
+                    // noDataLen is the number of slots from the caret to the end. With 4 groups
+                    // (16 slots) and the caret at data index 5, it is 16-5 = 11, so a paste can
+                    // fill up to the last slot.
+                    int noDataLen = nums * normalLen - nIndex;
                     if (noDataLen > 0)
                     {
                         if (str.Length >= noDataLen)
@@ -409,7 +409,7 @@ namespace EvdaVo.Cotrols.LoginCtrls
             // A caret at the end of the text moves back onto the last slot.
             if (indexi == this.Text.Length)
             {
-                this.SelectionStart = indexi - 1;
+                this.SelectionStart = Math.Max(0, indexi - 1);
             }
             else
             {
