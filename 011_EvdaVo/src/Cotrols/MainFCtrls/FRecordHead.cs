@@ -84,8 +84,8 @@ namespace EvdaVo.Cotrols.MainFCtrls
         protected override void WndProc(ref Message m)
         {
             // WM_ERASEBKGND 的值为0x14, 该消息表示控件的底色。
-            // WM_PAINT 的值为0x000F, 该消息表示控件的Paint底色。
-            if (m.Msg == 0x14 || m.Msg == 0x000F)
+            // WM_PAINT (0x000F) goes on to base.WndProc, which validates the region.
+            if (m.Msg == 0x14)
             {
                 return;
             }
@@ -184,7 +184,7 @@ namespace EvdaVo.Cotrols.MainFCtrls
                 // Each click starts a new 3 second timer that hides the panel.
                 this.SetTimeout(3 * 1000, () =>
                 {
-                    p.Visible = false;
+                    p.BeginInvoke(new Action(() => { p.Visible = false; }));
                 });
             }
         }
