@@ -239,7 +239,7 @@ namespace EvdaVo.Cotrols.PlayCtrls.subCtrls
             {
                 // While streaming, seeking stops 80 time units short of the buffered end. Width
                 // 775, Alltime 800 and DownloadTime 400 cap x at 310.
-                int maxostion = GetPostion(DownloadTime - 80);
+                int maxostion = Math.Max(0, GetPostion(DownloadTime - 80));
                 if (x > maxostion)
                 {
                     x = maxostion;
