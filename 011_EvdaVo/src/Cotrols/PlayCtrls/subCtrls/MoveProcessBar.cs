@@ -100,7 +100,7 @@ namespace EvdaVo.Cotrols.PlayCtrls.subCtrls
                 // 600, DownloadTime 380, Width 300 gives a limit of x = 150.
                 if (x > x30)
                 {
-                    x = x30;
+                    x = Math.Max(0, x30);
                 }
             }
             ChgLocation(x);//改变位置
