@@ -1003,7 +1003,8 @@ namespace EvdaVo.Cotrols.PlayPage
             // pool thread, not the UI thread.
             SetTimeout(3000, () =>
             {
-                panel11.Visible = false;
+                if (IsHandleCreated && !IsDisposed)
+                    BeginInvoke(new Action(() => { panel11.Visible = false; }));
             });
         }
 
