@@ -274,8 +274,10 @@ namespace EvdaVo.Cotrols.PlayPage.subCtrls
         {
             panel22.Invalidate();
 
-            Graphics g = panel23.CreateGraphics();
-            drawImg(g);
+            using (Graphics g = panel23.CreateGraphics())
+            {
+                drawImg(g);
+            }
         }
         private void drawImg(Graphics g)
         {
