@@ -267,7 +267,7 @@ namespace EvdaVo
                             Refresh();
                         }
                     }
-                    else if (m.WParam.ToInt32() == SC_MINIMIZE)
+                    else if (m.WParam.ToInt64() == SC_MINIMIZE)
                     {
                         if (CenterCtrl.Instance.CurBusiness == ViewBusinessModel.RecordSubView)
                             if (Contrlers.DealContrls.RecordCtrl.Current.Type == Cotrols.DealCtrls.DalbedexRecorder.RecordType.ScreenRecording)
@@ -281,7 +281,7 @@ namespace EvdaVo
                                 return;
                             }
                     }
-                    else if (m.WParam.ToInt32() == SC_NOMAL)
+                    else if (m.WParam.ToInt64() == SC_NOMAL)
                     {
 
 
