@@ -8,6 +8,8 @@ namespace EvdaVo.LukeHelper
     public class SpeechRecgHelper
     {
         private ISpeechRecgWords speechRecg;
+        private int sampleRate = 16000;
+        private int channel = 1;
         /// <summary>
         /// The helper subscribes to the recogniser for its whole lifetime and never unsubscribes.
         /// </summary>
@@ -18,13 +20,15 @@ namespace EvdaVo.LukeHelper
         }
         public void SpeechTranscriberInitial(ELANG elang, bool isTime = true, int sampleRate = 16000, int channel = 1)
         {
+            this.sampleRate = sampleRate;
+            this.channel = channel;
             speechRecg.SpeechTranscriberInitial(elang, sampleRate, channel, isTime);
         }
         public void SpeechTranscriberRecognizer(SoundFramePack data, int status)
         {
-            // Frames are always sent as 16000 Hz mono, whatever values were given to
+            // Frames are sent with the sample rate and channel count given to
             // SpeechTranscriberInitial.
-            speechRecg.SpeechTranscriberRecognizer(data, status, ELANG.LK_ELANG_NULL, 16000, 1);
+            speechRecg.SpeechTranscriberRecognizer(data, status, ELANG.LK_ELANG_NULL, sampleRate, channel);
         }
         public void RecogClose()
         {
