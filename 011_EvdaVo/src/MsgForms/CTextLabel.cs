@@ -48,6 +48,7 @@ namespace EvdaVo.MsgForms {
                 g.DrawPath(Pens.Black, gp);
                 g.FillPath(Brushes.White, gp);
             }
+            g.Dispose();
         }
 
         /// <summary>
