@@ -58,7 +58,7 @@ namespace EvdaVo.MsgForms
                         case E_LANSHOWSTYLE.DOUBLE_LAN:
                             LblSubtitle.Height = 20;
                             LblTranslateSubtitle.Height = 20;
-                            if (IsSubtitleShow) LblTranslateSubtitle.Visible = true;
+                            if (!IsSubtitleShow) LblTranslateSubtitle.Visible = true;
                             break;
                     }
                 }
