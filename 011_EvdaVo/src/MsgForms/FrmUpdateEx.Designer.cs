@@ -19,8 +19,8 @@ namespace EvdaVo.MsgForms
         protected override void OnLoad(EventArgs e)
         {
             base.OnLoad(e);
-            Location = new Point((EvdaVo.Global.ProjectVariables.CurrentScreen.Bounds.Width - this.Width) / 2, 
-                (EvdaVo.Global.ProjectVariables.CurrentScreen.Bounds.Height - this.Height) / 2);
+            Location = new Point(EvdaVo.Global.ProjectVariables.CurrentScreen.Bounds.Left + (EvdaVo.Global.ProjectVariables.CurrentScreen.Bounds.Width - this.Width) / 2, 
+                EvdaVo.Global.ProjectVariables.CurrentScreen.Bounds.Top + (EvdaVo.Global.ProjectVariables.CurrentScreen.Bounds.Height - this.Height) / 2);
         }
         private void InitializeComponent()
         {
