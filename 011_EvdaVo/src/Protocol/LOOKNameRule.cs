@@ -275,7 +275,11 @@ namespace EvdaVo.Protocol
                             {
                                 subRegion = sumlen;
                             }
-                            textBox.SelectionLength = subRegion;
+                            else
+                            {
+                                subRegion += RuleLeni;
+                            }
+                            textBox.SelectionLength = subRegion - textBox.SelectionStart;
                         }
                     }
                     break;
@@ -283,6 +287,8 @@ namespace EvdaVo.Protocol
         }
         private void TextBox_KeyPress(object sender, KeyPressEventArgs e)
         {
+            if (!char.IsControl(e.KeyChar) && KudgeRuleDel())
+                RemoveSelectedRules();
             switch (e.KeyChar)
             {
                 case '[':
@@ -362,9 +368,11 @@ namespace EvdaVo.Protocol
             {
                 if (textBox.SelectionLength == 0)
                 {
-                    // With no selection, a placeholder just left of the cursor is selected as a
-                    // whole and its rule is dropped, so the key deletes the entire block.
-                    if (JudgeIsRuleL(textBox.SelectionStart))
+                    // With no selection, a placeholder the key would remove from (left of the cursor
+                    // for Back, right for Delete) is selected as a whole and its rule is dropped, so
+                    // the key deletes the entire block.
+                    int keypos = e.KeyCode == Keys.Delete ? textBox.SelectionStart + 1 : textBox.SelectionStart;
+                    if (keypos <= textBox.Text.Length && JudgeIsRuleL(keypos))
                     {
                         SelectBlock();
                         /*删除rule列表中*/
@@ -446,14 +454,24 @@ namespace EvdaVo.Protocol
             }
             return kudge;
         }
+        private void RemoveSelectedRules()
+        {
+            int delflags = textBox.SelectedText.Count(c => c == '[');
+            removeNormalIndexs();
+            int delindex = getDelIndexPosition(textBox.SelectionStart);
+            for (int i = 0; i < delflags; i++)
+            {
+                WknameRule.RemoveAt(delindex);
+            }
+        }
         /// <summary>
-        /// Finds the next '[' anywhere to the right of the cursor, not only the one next to it.
+        /// Finds a '[' directly to the right of the cursor.
         /// </summary>
         private bool JudgeIsRuleR()
         {
             int startindex = textBox.SelectionStart - 1;
             bool state = false;
-            for (int i = startindex + 1; i < textBox.Text.Length; i++)
+            for (int i = startindex + 1; i < textBox.Text.Length && i <= startindex + 1; i++)
             {
                 if (textBox.Text[i] == '[')
                 {
