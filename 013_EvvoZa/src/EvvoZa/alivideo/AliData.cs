@@ -51,7 +51,7 @@ namespace EvvoZa.alivideo
         }
 
         private List<string> BucketNames { get; set; } = new List<string> { "wkzz-doc", "wkzz-video", "wkzz-other" };
-        private List<string> Urls { get; set; } = new List<string> { "http://oss-cn-beijing.aliyuncs.com/", "http://oss-cn-beijing.aliyuncs.com/", "http://oss-cn-beijing.aliyuncs.com/" };
+        private List<string> Urls { get; set; } = new List<string> { "https://oss-cn-beijing.aliyuncs.com/", "https://oss-cn-beijing.aliyuncs.com/", "https://oss-cn-beijing.aliyuncs.com/" };
         public string BucketName { get; private set; } = "<wkzztest-video>";
         public string ObjectName { get; set; } = "<yourObjectName>";
         public string LocalFilename { get; set; } = "<yourLocalFilename>";
