@@ -375,9 +375,9 @@ namespace Foundation
                 {
                     Console.WriteLine(exp.Message);
                     IsCallBackRight = -1;
-                    // This failure path passes a null error with an empty body, unlike the busy
-                    // path, which passes an Error.
-                    handler(String.Empty, null);
+                    // This failure path passes an Error with an empty body, like the busy
+                    // path.
+                    handler(String.Empty, new Error());
                 }
                 finally
                 {
