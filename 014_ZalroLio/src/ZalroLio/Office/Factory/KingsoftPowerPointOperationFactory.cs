@@ -74,9 +74,10 @@ namespace ZalroLio.Office.Factory
             }
             catch (Exception ex)
             {
-                // When the application constructor itself throws, ObjApp is null here and this
-                // call throws from inside the catch.
-                ObjApp.Quit();
+                // When the application constructor itself throws, ObjApp is null here.
+                if (ObjApp != null)
+                    ObjApp.Quit();
+                ObjApp = null;
                 Logger.SoftwareInfoLog(ex.Message);
             }
         }
@@ -122,6 +123,7 @@ namespace ZalroLio.Office.Factory
 
             ObjPresSet.Close();
             ObjApp.Quit();
+            ObjApp = null;
         }
 
         /// <summary>
