@@ -62,8 +62,8 @@ namespace ZalroLio.Office.Factory
         public void Open2007(string filePath)
         {
 
-            // A second call is ignored while an application is already held; ObjApp is never reset
-            // here, so this object can open only once.
+            // A second call is ignored while an application is already held; ObjApp is cleared
+            // when opening fails here, and by Close.
             if (ObjApp != null)
                 return;
             try
@@ -81,9 +81,13 @@ namespace ZalroLio.Office.Factory
             }
             catch (Exception ex)
             {
-                // If the application constructor itself threw, ObjApp is still null and this call
-                // throws a NullReferenceException out of the catch.
-                ObjApp.Quit();
+                // If the application constructor itself threw, ObjApp is still null and there is
+                // nothing to quit.
+                if (ObjApp != null)
+                {
+                    ObjApp.Quit();
+                    ObjApp = null;
+                }
                 Logger.SoftwareInfoLog(ex.Message);
             }
         }
@@ -136,6 +140,7 @@ namespace ZalroLio.Office.Factory
             // whole show.
             ObjPresSet.Close();
             ObjApp.Quit();
+            ObjApp = null;
         }
 
         /// <summary>
