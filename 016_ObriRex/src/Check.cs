@@ -58,11 +58,18 @@ namespace ObriRex
                 }
                 else if (checkDot.type == DotType.PEN_MOVE && dot.type == DotType.PEN_DOWN)
                 {
-                    Dot updot = checkDot;
+                    Dot updot = new Dot(checkDot);
                     updot.type = DotType.PEN_UP;
                     updot.count = checkDot.count + 1;    // 强制上落笔点的时间标志+1
                     srcDots.Add(updot);
-                    effectDots.Add(updot);
+                    if (srcDots.Count <= 5)
+                    {
+                        effectDots = judgeless(effectDots, ref srcDots);
+                    }
+                    else
+                    {
+                        effectDots = judgeend(effectDots, ref srcDots);
+                    }
                     srcDots.Clear();
                     srcDots.Add(dot);
                     return effectDots;
@@ -1396,7 +1403,7 @@ namespace ObriRex
 
             float fy = (y2 - y1) * (y3 - y4) * (x3 - x1) - y3 * (y2 - y1) * (x3 - x4) + y1 * (x2 - x1) * (y3 - y4);
 
-            float y = ((y2 - y1) * (y3 - y4) - (y2 - y1) * (x3 - x4));
+            float y = ((x2 - x1) * (y3 - y4) - (y2 - y1) * (x3 - x4));
 
             return fy / y;
         }
