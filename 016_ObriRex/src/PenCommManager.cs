@@ -31,6 +31,7 @@ namespace ObriRex
             get;
         }
         public StreamWriter gsw { get; set; }
+        private readonly object saveLock = new object();
 
         private bool LastConnect = false;
 
@@ -551,7 +552,7 @@ namespace ObriRex
 			                    // fixed offsets rather than LEN_POS.
 			                    int is_swapped = (pReceiveBuffer[5] >> 7) & 0x01;
 			                    if(is_swapped == 1)
-				                     Element_Code_Data = (pReceiveBuffer[11] & 0x3F) << 8 | pReceiveBuffer[12] | pReceiveBuffer[13] << 24 | pReceiveBuffer[14] << 16 | pReceiveBuffer[15] << 8 | pReceiveBuffer[16];
+				                     Element_Code_Data = (long)((pReceiveBuffer[11] & 0x3F) << 8 | pReceiveBuffer[12]) << 32 | (long)pReceiveBuffer[13] << 24 | (long)pReceiveBuffer[14] << 16 | (long)pReceiveBuffer[15] << 8 | pReceiveBuffer[16];
 			                    else if(is_swapped == 0)
                                      Element_Code_Data = (pReceiveBuffer[13] & 0x0F) << 24 | pReceiveBuffer[14] << 16 | pReceiveBuffer[15] << 8 | pReceiveBuffer[16];
 
@@ -642,7 +643,7 @@ namespace ObriRex
                                             strContent = strContent + strValue;
                                         }
                                     }
-                                    gsw.WriteLine(strContent);  
+                                    lock (saveLock) { if (gbFileOpen) gsw.WriteLine(strContent); }
                                 }
                                 // Mode 1 is for real-time dots, and mode 2 below is for offline
                                 // dots.
@@ -685,7 +686,7 @@ namespace ObriRex
                                             strContent = strContent + strValue;
                                         }
                                     }
-                                    gsw.WriteLine(strContent);  
+                                    lock (saveLock) { if (gbFileOpen) gsw.WriteLine(strContent); }
                                 }
                                 
                                 PreSplitData(CompareData, 2);
@@ -773,8 +774,11 @@ namespace ObriRex
             {
                  // Closing flushes the buffered lines; until then, recorded packets may not be on
                  // disk.
-                 gsw.Close();
-                 gbFileOpen = false;
+                 lock (saveLock)
+                 {
+                     gbFileOpen = false;
+                     gsw.Close();
+                 }
             }
         }
 
