@@ -205,8 +205,8 @@ namespace EvdaVo.LukeHelper
                         long wjdx = 0;
                         string zmwj = obj["zmwj"];
                         string sfyzm = obj["sfyzm"];
-                        // When zmwj is set but sfyzm is not "1", wjdx stays 0.
-                        if (zmwj != null && zmwj.Length > 0)
+                        // When zmwj is set but sfyzm is not "1", the zmwj file is not counted.
+                        if (zmwj != null && zmwj.Length > 0 && "1" == sfyzm)
                         {
                             if ("1" == sfyzm)
                             {
