@@ -585,7 +585,7 @@ return hour.ToString() + ":" + minute.ToString() + ":" + second.ToString();
                 psi.CreateNoWindow = true;
                 psi.RedirectStandardInput = true;
             psi.WindowStyle = ProcessWindowStyle.Hidden;
-                string ArgStr = string.Format("-i \"{0}\" -vf subtitles={1} \"{2}\"", vdFileName, subtileFileName, tmpNoExe + "tmp.mp4");
+                string ArgStr = string.Format("-y -i \"{0}\" -vf subtitles={1} \"{2}\"", vdFileName, subtileFileName, tmpNoExe + "tmp.mp4");
             psi.Arguments = ArgStr;
                 Process p = new Process();
                 p.StartInfo = psi;
