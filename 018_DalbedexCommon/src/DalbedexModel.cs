@@ -69,8 +69,10 @@ namespace DalbedexCommon
             {
                 string ypFileDx = GetFileSizeToString(LocalFilePath(SQLData[Sql_zd.ypwj]));
                 double ypxx = ypFileDx != "" ? double.Parse(ypFileDx) : 0;
-                double spfmwj = double.Parse(GetFileSizeToString(LocalFilePath(SQLData[Sql_zd.spfm])));
-                double spwj = double.Parse(GetFileSizeToString(LocalFilePath(SQLData[Sql_zd.spwj])));
+                string spfmDx = GetFileSizeToString(LocalFilePath(SQLData[Sql_zd.spfm]));
+                double spfmwj = spfmDx != "" ? double.Parse(spfmDx) : 0;
+                string spDx = GetFileSizeToString(LocalFilePath(SQLData[Sql_zd.spwj]));
+                double spwj = spDx != "" ? double.Parse(spDx) : 0;
                 double zmwj = 0;
                 if (SQLData[Sql_zd.zmwj].Length > 0)
                 {
