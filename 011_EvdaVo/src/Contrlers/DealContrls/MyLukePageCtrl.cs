@@ -224,6 +224,7 @@ namespace EvdaVo.Contrlers.DealContrls
                     int delt = pageModal.Numofpg - pageModal.CrntnPg+1;
                     //设置有效的
                     enableCtrl(delt);
+                    control.Controls[0].Enabled = true;
 
                     //执行位置的偏移
                     int begin = 33;
