@@ -163,7 +163,7 @@ namespace EvdaVo.Cotrols.DealCtrls.MyLuke
                     // The upload runs on a worker task so the UI thread is not blocked while it
                     // runs.
                     Task t = new Task(() => {
-                        UcInfo.SetUploadStatus(UploadStatus.uploading, 0);
+                        this.Invoke(new Action(() => { UcInfo.SetUploadStatus(UploadStatus.uploading, 0); }));
                         CurLukeModel.Upload();
                     });
                     t.Start();
