@@ -359,7 +359,7 @@ namespace EvdaVo.Cotrols.LogCtrls
             //光标移动时进行判断
             if (indexi == this.Text.Length)
             {
-                this.SelectionStart = indexi - 1;
+                this.SelectionStart = Math.Max(0, indexi - 1);
             }
             else if (indexi == 0 && this.Text.Length == 1)
             {
