@@ -168,9 +168,9 @@ namespace EvdaVo.Cotrols.DealCtrls
         {
             try
             {
-                // WM_ERASEBKGND (0x0014) and WM_PAINT (0x000F) are both dropped, so this control's
-                // own painting never passes through base.WndProc.
-                if (m.Msg == 0x0014 || m.Msg == 0x000F) // 禁掉清除背景消息 
+                // WM_ERASEBKGND (0x0014) is dropped; WM_PAINT goes on to base.WndProc, which
+                // validates the region.
+                if (m.Msg == 0x0014) // 禁掉清除背景消息 
                 {
                     return;
                 }
