@@ -367,7 +367,7 @@ namespace EvdaVo
             {
                 this.Refresh();
             }
-            else if (m.WParam.ToInt32() == SC_MINIMIZE)
+            else if (m.WParam.ToInt64() == SC_MINIMIZE)
             {
                 if (this.e_LUKE == E_LUKE.LUKERECORDMSG)
                 {
@@ -389,7 +389,7 @@ namespace EvdaVo
 
                 }
             }
-            else if (m.WParam.ToInt32() == SC_NOMAL)
+            else if (m.WParam.ToInt64() == SC_NOMAL)
             {
                 if (this.e_LUKE == E_LUKE.LUKERECORDMSG)
                 {
