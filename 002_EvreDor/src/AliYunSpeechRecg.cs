@@ -62,7 +62,7 @@ namespace EvreDor
         public void SpeechTranscriberInitial(ELANG elang, int sampleRate = 16000, int channel = 1, bool isTime = true)
         {
             manager = new DataManager();
-            RegDataFormat format = new RegDataFormat(elang, sampleRate);
+            RegDataFormat format = new RegDataFormat(elang, sampleRate) { channel = channel };
             manager.Reslt = reslt;
             if (isTime)
             {
