@@ -174,8 +174,10 @@ namespace EvdaVo.Contrlers
             IsMicRecClose = false;
             this.msgBase = msgBase;
             msgf = new MsgFormBase() { Owner = owner};
-            // The resize handlers are added again on every call and never removed, so repeated
-            // calls stack up copies of them.
+            // The resize handlers are taken off before they are added, so repeated calls keep
+            // one copy of them.
+            owner.SizeChanged -= Form_SizeChanged;
+            owner.LocationChanged -= Form_SizeChanged;
             owner.SizeChanged += Form_SizeChanged;//父窗体修改时同步修改
             owner.LocationChanged += Form_SizeChanged;//父窗体修改时同步修改
             msgf.Intial(msgBase);
@@ -212,6 +214,8 @@ namespace EvdaVo.Contrlers
             GC.Collect();
             this.msgBase = msgBase;
             msgf = new MsgFormBase() { Owner = owner };
+            owner.SizeChanged -= Form_SizeChanged;
+            owner.LocationChanged -= Form_SizeChanged;
             owner.SizeChanged += Form_SizeChanged;//父窗体修改时同步修改
             owner.LocationChanged += Form_SizeChanged;//父窗体修改时同步修改
             
