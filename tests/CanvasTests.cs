@@ -129,13 +129,31 @@ namespace Tests
             Assert.False(EditCtrl.SubCtrlNames["1"].IsExist);
             Assert.False(canvas.Controls.ContainsKey("1"));
             Assert.True(EditCtrl.SubCtrlNames["0"].IsExist);
+            Assert.True(CanGoBack());
+
+            // Back again reaches the oldest step: the first element goes too, and back is then off.
+            RecordCtrl.Current.BackEraseImg();
+            RecordCtrl.Current.SendMsg(UserAction.GoBack);
+            Assert.False(EditCtrl.SubCtrlNames["0"].IsExist);
+            Assert.False(canvas.Controls.ContainsKey("0"));
+            Assert.False(CanGoBack());
 
             // Its forward button (BUp_Click).
+            RecordCtrl.Current.BackEraseImg();
+            RecordCtrl.Current.SendMsg(UserAction.GoUp);
             RecordCtrl.Current.BackEraseImg();
             RecordCtrl.Current.SendMsg(UserAction.GoUp);
             Assert.True(EditCtrl.SubCtrlNames["1"].IsExist);
             Assert.True(canvas.Controls.ContainsKey("1"));
         }
+
+        /// <summary>
+        /// The back button's state as EditCtrl.ShowPage hands it to the toolbar, for the page on the canvas (unnamed
+        /// here, so its steps are kept under "0", as AllPageTmpData.AddAOpter does).
+        /// </summary>
+        bool CanGoBack() =>
+            ((AllPageTmpData)typeof(EditCtrl).GetField("allPageTmpData", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))
+                .GetBackStatus(canvas.EditCtrl.CurrentPg.PicName == "" ? "0" : canvas.EditCtrl.CurrentPg.PicName);
 
         /// <summary>
         /// The eraser tool as UcGraphicTools chooses it, then one of FrmEraser's modes.

@@ -27,6 +27,15 @@ namespace Tests
             Assert.True(pages.GetPageUp());
             Assert.Equal(9, pages.CurPageNum);
 
+            // Exactly eight pages: there is no next block, so page 5 stays (no page 9 of 8).
+            PageModalFix eight = new PageModalFix(24, 3);
+            eight.CurPageNum = 5;
+            Assert.False(eight.GetPageUp());
+            Assert.Equal(5, eight.CurPageNum);
+            PageSyncModalFix syncEight = new PageSyncModalFix(24, 3) { CrntnPg = 5 };
+            Assert.False(syncEight.GetPageUp());
+            Assert.Equal(5, syncEight.CrntnPg);
+
             PageModalFix none = new PageModalFix(0, 3);
             Assert.Equal((0, 0), (none.PageCount, none.CurPageNum));
         }
