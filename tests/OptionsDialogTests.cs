@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using EvdaVo;
 using EvdaVo.Contrlers;
@@ -10,6 +12,7 @@ using EvdaVo.Cotrols.MainFCtrls;
 using EvdaVo.MsgForms;
 using EvdaVo.MsgForms.Msgctrls;
 using EvdaVo.MsgForms.subctrols;
+using EvdaVo.Protocol;
 using MibeRa.CoreHelper;
 using SytaRo;
 using Xunit;
@@ -167,6 +170,37 @@ namespace Tests
 
             Assert.NotNull(MsgCtrl.Current.msgf);
             Assert.False(File.Exists(RecordConfig.Current.ConfigPath));
+        }
+
+        /// <summary>
+        /// A key pressed in the course-name box, as the box raises it to the rule's KeyDown handler (before the
+        /// box's own action on the key).
+        /// </summary>
+        static void Press(TextBox box, Keys key, int at)
+        {
+            box.Select(at, 0);
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { new KeyEventArgs(key) });
+        }
+
+        [Fact]
+        public void In_the_course_name_delete_before_a_placeholder_takes_it_whole_and_right_arrow_moves_past_plain_text()
+        {
+            // "ab[时间]cd", as the recording page builds the box from the stored rule.
+            using (TextBox name = new TextBox())
+            {
+                var rules = new List<int> { (int)ENUMWKMC.TEXT, (int)ENUMWKMC.TIME0, (int)ENUMWKMC.TEXT };
+                new LOOKNameRule(name, rules, new List<string> { "ab", "cd" });
+                Assert.Equal("ab[时间]cd", name.Text);
+
+                // Right arrow in "ab" leaves the placeholder further on alone, for the box to move one character.
+                Press(name, Keys.Right, 0);
+                Assert.Equal((0, 0), (name.SelectionStart, name.SelectionLength));
+
+                // Delete just before the placeholder selects it whole for the key and drops its rule.
+                Press(name, Keys.Delete, 2);
+                Assert.Equal("[时间]", name.SelectedText);
+                Assert.Empty(rules);
+            }
         }
     }
 }

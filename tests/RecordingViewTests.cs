@@ -105,6 +105,34 @@ namespace Tests
             Color ink = RecordCtrl.recordModal.drawModal.CurDrawSource[DrawPointerType.DrawRectangle].Color;
             Assert.Equal(ink.ToArgb(), ((Bitmap)canvas.Image).GetPixel(100, 120).ToArgb());
         }
+
+        [Fact]
+        public void An_unnamed_page_saved_in_a_new_run_leaves_the_page_files_already_there()
+        {
+            // The page database from an earlier run holds page 0; this run's counter of unnamed pages starts at 0.
+            string oldDB = GLobalRecord.WorkDBPath, oldPic = GLobalRecord.WorkPicPath;
+            FieldInfo counter = typeof(DalbedexSourePage).GetField("indexi", BindingFlags.Static | BindingFlags.NonPublic);
+            object oldCounter = counter.GetValue(null);
+            GLobalRecord.WorkDBPath = GLobalRecord.WorkPicPath = dir;
+            counter.SetValue(null, 0);
+            try
+            {
+                string earlier = Path.Combine(dir, "LPG0.xml");
+                File.WriteAllText(earlier, "earlier page");
+                var page = new DalbedexSourePage();
+                page.Save();
+
+                Assert.Equal("earlier page", File.ReadAllText(earlier));
+                Assert.NotEqual("0", page.PicName);
+                Assert.True(File.Exists(Path.Combine(dir, "LPG" + page.PicName + ".xml")));
+            }
+            finally
+            {
+                GLobalRecord.WorkDBPath = oldDB;
+                GLobalRecord.WorkPicPath = oldPic;
+                counter.SetValue(null, oldCounter);
+            }
+        }
     }
 
     /// <summary>

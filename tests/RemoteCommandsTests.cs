@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
@@ -173,6 +174,32 @@ namespace Tests
             Assert.Equal((3, 1), (pages.PageContentCount, pages.SelectIndex));
             Pen(E_PEN_ACTION.PageUp, DotAction.Up);
             Assert.Equal((3, 0), (pages.PageContentCount, pages.SelectIndex));
+        }
+
+        [Fact]
+        public void The_palette_shown_for_the_text_tool_gives_the_stored_font_size()
+        {
+            // The text tool's thickness is its font size (the palette's size box stores it so).
+            var text = RecordCtrl.recordModal.drawModal.CurDrawSource[DrawPointerType.DrawText];
+            int oldSize = text.Thickness;
+            DrawPointerType oldTool = InsertImg.DrawType;
+            InsertImg.DrawType = DrawPointerType.DrawText;
+            text.Thickness = 14;
+            Font font = null;
+            palette.ChangeWidthEvent += f => font = f;
+            try
+            {
+                palette.Show();
+                Application.DoEvents();
+                Assert.NotNull(font);
+                Assert.Equal(14f, font.Size);
+            }
+            finally
+            {
+                palette.Hide();
+                text.Thickness = oldSize;
+                InsertImg.DrawType = oldTool;
+            }
         }
     }
 }
