@@ -99,6 +99,18 @@ namespace Tests
         }
 
         [Fact]
+        public void AnSrtFileReadAndSavedAgainKeepsItsTimes()
+        {
+            Directory.CreateDirectory(workSpace);
+            string srt = Path.Combine(workSpace, "course.srt");
+            File.WriteAllText(srt, "1\n00:00:01,000 --> 00:00:02,500\nHello\n\n");
+            var helper = new SubtitleSrtHelper(srt);
+            helper.ReadFileSt();
+            helper.SaveFileSt();
+            Assert.Equal(new[] { "1", "00:00:01,000 --> 00:00:02,500", "Hello", "" }, File.ReadAllLines(srt));
+        }
+
+        [Fact]
         public void RecognisedSentencesLandInTheSubtitleFileAndATranslationUpdatesOne()
         {
             var asr = new AliYunASR();

@@ -5,13 +5,17 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using EvreDor.RecorderOperation;
 using FenriVan.MicroCourse;
+using FenriVan.QueueStruct;
 using JalraTro;
 using MibeRa.Business.MicroCourse;
+using MibeRa.Controllers;
 using MibeRa.CoreHelper.SoftwareHelper;
+using MibeRa.Factory.QueueFactory;
 using SytaRo;
 using Xunit;
 using ZenreZo.Operation;
@@ -94,6 +98,21 @@ namespace Tests
         }
 
         /// <summary>
+        /// The queue its worker reads, started as the program starts it when no test has yet (LoadQueue
+        /// starts one more worker each call).
+        /// </summary>
+        static QueueModel<MicroCourseQueueModel> RunningQueue()
+        {
+            const BindingFlags Private = BindingFlags.Instance | BindingFlags.NonPublic;
+            QueueTaskModel<MicroCourseQueueModel> Started() =>
+                ((Dictionary<QueueType, QueueBasicFactory>)typeof(QueueManagementCtrl).GetProperty("LstQueue", Private).GetValue(QueueManagementCtrl.Instance))
+                .TryGetValue(QueueType.MicroCourse, out var factory)
+                    ? (QueueTaskModel<MicroCourseQueueModel>)typeof(MicroCourseQueueFactory).GetProperty("TaskModel", Private).GetValue(factory) : null;
+            if (Started() == null) MicroCourseOperation.Instance.LoadQueue();
+            return Started().QModel;
+        }
+
+        /// <summary>
         /// The merged course: one mp4 with the video and the audio, its copy, its cover, its total size
         /// and length, and no longer pending.
         /// </summary>
@@ -173,6 +192,50 @@ namespace Tests
             Assert.Equal(1, storedJobs);
             AssertMerged(Record(pending[Sql_zd.id]));
             WaitFor(() => DatabaseHelper.Instance.GetMicroCourseOperationQueue().Rows.Count == 0);
+        }
+
+        [Fact]
+        public void AMergeJobWhoseAudioIsMissingEndsAndTheCourseStaysPending()
+        {
+            RunningQueue();
+            string dir = Path.Combine(workSpace, phone, "20260102080000000");
+            Directory.CreateDirectory(dir);
+            string name = "lk_C0_L7_20260102080000000";
+            File.WriteAllText(Path.Combine(dir, name + ".mp4"), "video");
+            UpdateDatabaseHelper.InsertSQLData(new Dictionary<string, string>
+            {
+                [Sql_zd.id] = "20260102080000", [Sql_zd.wkmc] = "No audio", [Sql_zd.ml] = dir, [Sql_zd.IniDir] = workSpace,
+                [Sql_zd.spwj] = name + ".mp4", [Sql_zd.ypwj] = name + ".wav", [Sql_zd.sphczt] = "1", [Sql_zd.cjsj] = "2026-01-02 08:00:00",
+            });
+            // Queued and stored as a saved recording's merge is; the stored job goes once it has run.
+            MicroCourseOperation.Instance.VideoSynthesis("L7", phone, "20260102080000", true);
+            WaitFor(() => DatabaseHelper.Instance.GetMicroCourseOperationQueue().Rows.Count == 0, 10);
+            Assert.Equal("1", Record("20260102080000")[Sql_zd.sphczt]);
+            Assert.True(File.Exists(Path.Combine(dir, name + ".mp4")));
+        }
+
+        [Fact]
+        public void AJobWhoseCallbackThrowsIsDroppedAndTheNextOneStillRuns()
+        {
+            var queue = RunningQueue();
+            var ran = new List<string>();
+            // Beside MicroCourseOperation's callback, which passes jobs with no operation by.
+            Action<MicroCourseQueueModel> callback = job =>
+            {
+                if (job.McID == "throws") throw new InvalidOperationException(job.McID);
+                lock (ran) ran.Add(job.McID);
+            };
+            queue.SendCommand += callback;
+            try
+            {
+                foreach (string id in new[] { "throws", "next" })
+                    QueueManagementCtrl.Instance.Operation(QueueType.MicroCourse, QueueOperationType.AddItem, new MicroCourseQueueModel { LoginID = "L7", LoginPhone = phone, McID = id });
+                WaitFor(() => { lock (ran) return ran.Contains("next"); }, 10);
+            }
+            finally
+            {
+                queue.SendCommand -= callback;
+            }
         }
 
         void Record(int frames)

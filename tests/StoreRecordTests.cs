@@ -87,6 +87,24 @@ namespace Tests
         }
 
         [Fact]
+        public void AFileWithALineThatDoesNotParseIsLeftAsItIs()
+        {
+            UpdateDatabaseHelper.InsertSQLData(Course("20260501080000", "First", "2026-05-01 08:00:00", ""));
+            UpdateDatabaseHelper.InsertSQLData(Course("20260601080000", "Second", "2026-06-01 08:00:00", ""));
+            string file = Path.Combine(Application.StartupPath, phone, "dalbedexWkxx.txt");
+            string[] lines = File.ReadAllLines(file);
+            // A field without '✡' between its key and value does not parse; a record follows it.
+            File.WriteAllLines(file, new[] { lines[0], "damaged", lines[1] });
+            string stored = File.ReadAllText(file);
+
+            UpdateDatabaseHelper.InsertSQLData(Course("20260701080000", "Third", "2026-07-01 08:00:00", ""));
+            UpdateDatabaseHelper.UpdateSQLData("20260501080000", new Dictionary<string, string> { [Sql_zd.wkmc] = "Renamed" });
+            UpdateDatabaseHelper.DeleteSQLData("20260501080000");
+            Assert.NotNull(UpdateDatabaseHelper.QuerySQLDataList(Sql_zd.id, ""));
+            Assert.Equal(stored, File.ReadAllText(file));
+        }
+
+        [Fact]
         public void RecordTextWithTheSeparatorsOfChildValuesRoundTrips()
         {
             var chapter = new Dictionary<string, string> { ["id"] = "c1", ["title"] = "Chapter 1" };
