@@ -265,5 +265,39 @@ namespace Tests
             Dictionary<string, string> course = Assert.Single(UpdateDatabaseHelper.QuerySQLDataList(Sql_zd.id, ""));
             Assert.Equal("0", course[Sql_zd.sfyzm]);
         }
+
+        [Fact]
+        public void A_start_that_cannot_open_the_course_leaves_the_start_button_and_caption_switch_usable()
+        {
+            UcRecordHead head = toolbar.Head;
+            Func<bool> clickable = () => RecordingToolbar.Field<bool>(head, "isCanClickSt");
+            // PowerPoint mode before a show has given its slide window.
+            IntPtr oldSlide = GLobalRecord.PowerPointSlideHandle;
+            GLobalRecord.PowerPointSlideHandle = IntPtr.Zero;
+            head.SetRecordType(SubViewModel_Record.PowerPointRecording);
+            RecordingToolbar.Call(head, "BtnRecording_Click", null, null);
+            head.SetRecordType(SubViewModel_Record.DrawingPaletteRecording);
+            GLobalRecord.PowerPointSlideHandle = oldSlide;
+            Assert.True(clickable());
+            Assert.False(RecordCom.IsRecording);
+            Assert.True(UcRecordHead.CdsSubtitle.Enabled);
+
+            // The course folder is a file: the recorder cannot open its files (StartRecord's attempt runs posted).
+            string file = Path.Combine(toolbar.WorkSpace, "courses");
+            File.WriteAllText(file, "");
+            GlobalMicroCourseVideo.MyDalbedexDir = file;
+            RecordingToolbar.Call(head, "BtnRecording_Click", null, null);
+            RecordingToolbar.PumpUntil(clickable, 5);
+            Assert.True(clickable());
+            Assert.False(RecordCom.IsRecording);
+            Assert.False(RecordingToolbar.Field<bool>(head, "isStart"));
+            Assert.True(UcRecordHead.CdsSubtitle.Enabled);
+
+            // With the folder usable again the next click records.
+            GlobalMicroCourseVideo.MyDalbedexDir = toolbar.WorkSpace;
+            RecordingToolbar.Call(head, "BtnRecording_Click", null, null);
+            RecordingToolbar.PumpUntil(() => toolbar.Recording, 10);
+            Assert.True(toolbar.Recording);
+        }
 }
 }

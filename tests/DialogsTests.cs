@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
+using EvdaVo.Cotrols.DealCtrls.DalbedexRecorder.subCtrls;
 using EvdaVo.Cotrols.DealCtrls.MyDalbedex;
 using EvreDor;
 using MibeRa.CoreHelper.SoftwareHelper;
@@ -11,9 +12,9 @@ using Xunit;
 namespace Tests
 {
     /// <summary>
-    /// The lesson lists' message boxes (MsgBox, MsgBox2, MsgBox3) and what the options dialog, the user menu
-    /// and the lesson lists rest on: the teaching-language list, the recording config's listeners across a
-    /// reload, the seeded UI texts.
+    /// The lesson lists' message boxes (MsgBox, MsgBox2, MsgBox3, MsgBox4) and what the options dialog, the user
+    /// menu and the lesson lists rest on: the teaching-language list and the toolbar's language box (CCommbinSel),
+    /// the recording config's listeners across a reload, the seeded UI texts.
     /// </summary>
     /// <remarks>In the Backend collection: the recording config and the login id are process-wide, and the
     /// server tests read them too.</remarks>
@@ -110,6 +111,62 @@ namespace Tests
             var clock = System.Diagnostics.Stopwatch.StartNew();
             Answer(new MsgBox3("MicroCourse_Sync_Content", "MicroCourse_Sync"), null);
             Assert.InRange(clock.ElapsedMilliseconds, 2900, 10000);
+        }
+
+        [Fact]
+        public void TwoMergingNoticesShownHalfASecondApartBothCloseByThemselves()
+        {
+            MsgBox4 first = new MsgBox4(), second = null;
+            try
+            {
+                first.Show();
+                var clock = System.Diagnostics.Stopwatch.StartNew();
+                while (clock.ElapsedMilliseconds < 500)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                second = new MsgBox4();
+                second.Show();
+                // Each closes 3 s after it was made.
+                while (!(first.IsDisposed && second.IsDisposed) && clock.ElapsedMilliseconds < 6000)
+                {
+                    Application.DoEvents();
+                    System.Threading.Thread.Sleep(10);
+                }
+                Assert.True(first.IsDisposed);
+                Assert.True(second.IsDisposed);
+            }
+            finally
+            {
+                first.Dispose();
+                second?.Dispose();
+            }
+        }
+
+        [Fact]
+        public void TheTeachingLanguageBoxShowsEnglishWhenTheStyleTurnsFromTwoLanguagesToOne()
+        {
+            E_LANSHOWSTYLE oldStyle = ProjectConfig.Instance.LanShowStyle;
+            string oldLanguage = RecordConfig.Current.language;
+            try
+            {
+                using (var box = new CCommbinSel())
+                {
+                    ProjectConfig.Instance.LanShowStyle = E_LANSHOWSTYLE.DOUBLE_LAN;
+                    box.CheckedbyStr("En");
+                    Assert.Equal("English-中文", box.LblLanguage.Text);
+                    ProjectConfig.Instance.LanShowStyle = E_LANSHOWSTYLE.SINGLE_LAN;
+                    box.CheckedbyStr("En");
+                    Assert.Equal("En", box.SimpleText);
+                    Assert.Equal("English", box.LblLanguage.Text);
+                }
+            }
+            finally
+            {
+                ProjectConfig.Instance.LanShowStyle = oldStyle;
+                RecordConfig.Current.language = oldLanguage; // the box's constructor sets "Ch"
+            }
         }
     }
 }
