@@ -19,7 +19,7 @@ int32_t PostThreadMessage(int32_t idThread, uint32_t Msg, intptr_t wParam, intpt
 /* WindowAPI.FindWindow (Unicode; ShowTask at the UI thread's exit looks for the taskbar): no such window. */
 intptr_t FindWindowW(const void *lpClassName, const void *lpWindowName) { return 0; }
 
-/* The recording screens (issue 10). Layered overlays (FrmScreenDrawPalette, FullScrnContForm): the screen's
+/* The recording screens. Layered overlays (FrmScreenDrawPalette, FullScrnContForm): the screen's
    device context is a stand-in handle and the layered update reports success; Mono's WinForms draws the
    forms itself. */
 intptr_t GetDC(intptr_t hWnd) { return 1; }
