@@ -121,6 +121,7 @@ namespace Tests
         {
             Drag(canvas, DrawPointerType.DrawRectangle, new Point(100, 100), new Point(200, 140));
             Drag(canvas, DrawPointerType.DrawRectangle, new Point(400, 300), new Point(500, 400));
+            Assert.False(CanGoForward());
 
             // The toolbar's back button (UcRecordHead.Bback_Click) on the whiteboard. (The page image is then
             // drawn again on the main window's thread, EditCtrl.Refresh; there is no main window here.)
@@ -137,6 +138,7 @@ namespace Tests
             Assert.False(EditCtrl.SubCtrlNames["0"].IsExist);
             Assert.False(canvas.Controls.ContainsKey("0"));
             Assert.False(CanGoBack());
+            Assert.True(CanGoForward());
 
             // Its forward button (BUp_Click).
             RecordCtrl.Current.BackEraseImg();
@@ -154,6 +156,10 @@ namespace Tests
         bool CanGoBack() =>
             ((AllPageTmpData)typeof(EditCtrl).GetField("allPageTmpData", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))
                 .GetBackStatus(canvas.EditCtrl.CurrentPg.PicName == "" ? "0" : canvas.EditCtrl.CurrentPg.PicName);
+
+        bool CanGoForward() =>
+            ((AllPageTmpData)typeof(EditCtrl).GetField("allPageTmpData", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))
+                .GetFrontStatus(canvas.EditCtrl.CurrentPg.PicName == "" ? "0" : canvas.EditCtrl.CurrentPg.PicName);
 
         /// <summary>
         /// The eraser tool as UcGraphicTools chooses it, then one of FrmEraser's modes.

@@ -141,5 +141,22 @@ namespace Tests
                 Assert.True(view.playSubtitle.IsDisposed);
             }
         }
+
+        [Fact]
+        public void The_subtitle_tab_of_a_cloud_course_without_a_subtitle_file_shows_the_no_subtitle_notice()
+        {
+            using (var player = new FDalbedexPlay())
+            {
+                // A cloud course holds only the server's row (Data), as MicroCourseCtrl builds it from the list reply.
+                typeof(FDalbedexPlay).GetField("model", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(player, new DalbedexModel
+                {
+                    isLocal = false,
+                    Data = new HOSearchMyWkxxListV2_Rows_sub { id = "1", wkmc = "Fractions", sfdzm = "1", rwyy = "", zmwjid = "" }
+                });
+                player.Start(0, false);
+                Assert.IsType<UcVideoFrameSubtitleWarning>(
+                    typeof(FDalbedexPlay).GetField("cLukePalyItemBaseView1", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(player));
+            }
+        }
     }
 }

@@ -107,6 +107,19 @@ namespace Tests
         }
 
         [Fact]
+        public void When_the_strip_grows_to_hold_every_page_it_shows_them_all()
+        {
+            for (int n = 0; n < 3; n++)
+                Call(preview, "PAdd_Click", null, null);
+            host.ClientSize = new Size(1000, 260);
+            Application.DoEvents();
+            host.ClientSize = new Size(1000, 700);
+            Application.DoEvents();
+
+            Assert.Equal(new[] { 0, 1, 2 }, Field<Panel>(preview, "pCenter").Controls.OfType<CPicShow>().Select(t => (int)t.Tag).OrderBy(i => i));
+        }
+
+        [Fact]
         public void An_unnamed_page_saved_in_a_new_run_leaves_the_page_files_already_there()
         {
             // The page database from an earlier run holds page 0; this run's counter of unnamed pages starts at 0.

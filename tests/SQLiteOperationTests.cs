@@ -31,5 +31,18 @@ namespace Tests
             Assert.NotNull(bad.Tables["Error"]);
             File.Delete(path);
         }
+
+        [Fact]
+        public void AReaderClosedByItsCallerLeavesTheConnectionFreeForTheNextStatement()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "zenrezo_" + Guid.NewGuid().ToString("N") + ".db");
+            var db = new DatabaseOperation();
+            Assert.True(db.CreateDbServer(ZenreZo.DatabaseStruct.DbServers.SQLite, "Data Source=" + path));
+            db.ExecuteSQL("CREATE TABLE t (k TEXT)");
+            using (IDataReader reader = db.ReturnDataReader("SELECT COUNT(*) FROM t"))
+                Assert.True(reader.Read());
+            Assert.Equal(1, db.ExecuteSQL("INSERT INTO t VALUES ('a')"));
+            File.Delete(path);
+        }
     }
 }

@@ -133,13 +133,13 @@ namespace EvdaVo
                             }
                             else
                             {
-                                if (model.SQLData["zmwj"] == "")
+                                if (string.IsNullOrEmpty(model.Data.zmwjid))
                                 {
                                     cLukePalyItemBaseView1 = new UcVideoFrameSubtitleWarning();
                                 }
                                 else
                                 {
-                                    if (model.SQLData["ypnrsfwk"] == "1")
+                                    if (model.Data.ypnrsfwk == "1")
                                     {													
 													cLukePalyItemBaseView1 = new UcVideoFrameSubtitleWarning();
                                     }

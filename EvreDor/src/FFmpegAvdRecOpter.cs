@@ -221,11 +221,12 @@ namespace EvreDor
         {
             if (bitmap != null)
             {
+                Bitmap resized = null;
                 try
                 {
                     #region 是否强制拉伸视频
                     if (bitmap.Size != size)
-                        bitmap = ImageOpt.Resize(bitmap, size.Width, size.Height);
+                        bitmap = resized = ImageOpt.Resize(bitmap, size.Width, size.Height);
                     #endregion
                     #region 非视频线程不会累加视频帧
                     // The frame index comes from recorded audio time, not from how many frames
@@ -251,6 +252,11 @@ namespace EvreDor
                             MessageBox.Show("视频未创建成功，请重新开始录制！");
                         }
                     Logger.SystemInfoLog(e.Message + "Here!");
+                }
+                finally
+                {
+                    // The caller disposes the frame it passed; the stretched copy made here is ours.
+                    resized?.Dispose();
                 }
             }
         }
@@ -412,10 +418,10 @@ namespace EvreDor
                         {
                             int Precnt = Config.IsMergeIng.Count;
                             Config.IsMergeIng.Add(1);
-                            MergeAvFile(tmpname, SoundName);
                             // Precnt is the position this merge added, because the lock keeps
-                            // others from adding in between.
-                            Config.IsMergeIng.RemoveAt(Precnt);
+                            // others from adding in between; a failed merge takes it out too.
+                            try { MergeAvFile(tmpname, SoundName); }
+                            finally { Config.IsMergeIng.RemoveAt(Precnt); }
                         }
                     }
                     catch (Exception ex)
@@ -558,8 +564,8 @@ return hour.ToString() + ":" + minute.ToString() + ":" + second.ToString();
             // ffmpeg -i with no output writes the stream details, "Duration:" among them, to
             // standard error.
             StreamReader stdout = p.StandardError;
-            p.WaitForExit();
             string outStr = stdout.ReadToEnd();
+            p.WaitForExit();
             // Returns hh:mm:ss, the eight characters after "Duration: ", with fractions of a
             // second dropped.
             return outStr.Substring(outStr.IndexOf("Duration: ") + "Duration: ".Length, "00:00:00".Length);

@@ -106,7 +106,8 @@ namespace VeldaVo
             // MatDst* is.
             Camera.InitVideoCapture(320, 240, !string.IsNullOrEmpty(videoName) ? Camera.GetDeviceIndex(videoName) : 0);
             CurDeviceIndex = Camera.DeviceIndex;
-            if(GetDeviceList.Count != 0)
+            // A name no longer in the list gives index -1, which names no device.
+            if(GetDeviceList.Count != 0 && CurDeviceIndex != -1)
             {
                 CurDeviceName = Camera.GetDeviceName(CurDeviceIndex);
             }

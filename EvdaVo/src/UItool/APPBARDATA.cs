@@ -14,11 +14,11 @@ namespace EvdaVo.UItool
         /// <summary>
         /// 窗口句柄
         /// </summary>
-        public int hwnd;
+        public IntPtr hwnd;
         public Int32 uCallbackMessage;
         public Int32 uEdge;
         public RECT rc;
-        public Int32 lParam; // message specific
+        public IntPtr lParam; // message specific
     };
 
     [StructLayout(LayoutKind.Sequential, Pack = 1)]

@@ -106,7 +106,7 @@ namespace ZenreZo.Factory
 
         internal override IDbTransaction CreateTransaction(IDbConnection myDbConnection) { return myDbConnection.BeginTransaction(); }
 
-        internal override IDataReader CreateDataReader(IDbCommand myDbCommand) { return myDbCommand.ExecuteReader(); }
+        internal override IDataReader CreateDataReader(IDbCommand myDbCommand) { return myDbCommand.ExecuteReader(CommandBehavior.CloseConnection); }
 
         internal override object GetOutputValue(IDbCommand concreteDbCommand, string OutputName) { return (concreteDbCommand as OdbcCommand).Parameters[OutputName].Value; }
     }
@@ -126,7 +126,7 @@ namespace ZenreZo.Factory
 
         internal override IDbTransaction CreateTransaction(IDbConnection myDbConnection) { return myDbConnection.BeginTransaction(); }
 
-        internal override IDataReader CreateDataReader(IDbCommand myDbCommand) { return myDbCommand.ExecuteReader(); }
+        internal override IDataReader CreateDataReader(IDbCommand myDbCommand) { return myDbCommand.ExecuteReader(CommandBehavior.CloseConnection); }
 
         internal override object GetOutputValue(IDbCommand concreteDbCommand, string OutputName) { return (concreteDbCommand as OleDbCommand).Parameters[OutputName].Value; }
 
@@ -150,7 +150,7 @@ namespace ZenreZo.Factory
 
         internal override IDbTransaction CreateTransaction(IDbConnection myDbConnection) { return myDbConnection.BeginTransaction(); }
 
-        internal override IDataReader CreateDataReader(IDbCommand myDbCommand) { return myDbCommand.ExecuteReader(); }
+        internal override IDataReader CreateDataReader(IDbCommand myDbCommand) { return myDbCommand.ExecuteReader(CommandBehavior.CloseConnection); }
 
         internal override object GetOutputValue(IDbCommand concreteDbCommand, string OutputName) { return (concreteDbCommand as Oracle.ManagedDataAccess.Client.OracleCommand).Parameters[OutputName].Value; }
     }
@@ -171,7 +171,7 @@ namespace ZenreZo.Factory
 
         internal override IDbTransaction CreateTransaction(IDbConnection myDbConnection) { return myDbConnection.BeginTransaction(); }
 
-        internal override IDataReader CreateDataReader(IDbCommand myDbCommand) { return myDbCommand.ExecuteReader(); }
+        internal override IDataReader CreateDataReader(IDbCommand myDbCommand) { return myDbCommand.ExecuteReader(CommandBehavior.CloseConnection); }
 
         internal override object GetOutputValue(IDbCommand concreteDbCommand, string OutputName) { return (concreteDbCommand as SqlCommand).Parameters[OutputName].Value; }
     }
@@ -194,7 +194,7 @@ namespace ZenreZo.Factory
 
         internal override IDbTransaction CreateTransaction(IDbConnection myDbConnection) { return myDbConnection.BeginTransaction(); }
 
-        internal override IDataReader CreateDataReader(IDbCommand myDbCommand) { return myDbCommand.ExecuteReader(); }
+        internal override IDataReader CreateDataReader(IDbCommand myDbCommand) { return myDbCommand.ExecuteReader(CommandBehavior.CloseConnection); }
 
         internal override object GetOutputValue(IDbCommand concreteDbCommand, string OutputName) { return (concreteDbCommand as System.Data.SQLite.SQLiteCommand).Parameters[OutputName].Value; }
 

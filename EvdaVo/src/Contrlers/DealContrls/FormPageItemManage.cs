@@ -40,7 +40,7 @@ namespace EvdaVo.Contrlers.DealContrls
         /// <summary>
         /// 用户的历史的操作序号
         /// </summary>
-        private List<int> HisOptIndexs = new List<int>();
+        internal List<int> HisOptIndexs = new List<int>();
         /// <summary>
         /// 回退按钮状态改变事件，控件个数，0表示开始，1表示中间可回退，2表示结束
         /// </summary>
@@ -480,9 +480,8 @@ namespace EvdaVo.Contrlers.DealContrls
             if (AllTmpData.Keys.Contains(pageName))
             {
                 var p = AllTmpData[pageName];
-                // Redo is off when nothing is recorded (Index -1) or when Index has reached
-                // IndexMax.
-                return p.Index == -1 ? false : p.Index == p.IndexMax ? false : true;
+                // Redo is on, as in FrontAOpter, while Index lies before the last history entry.
+                return p.IndexMax == -1 ? false : p.Index < p.HisOptIndexs.Count - 1;
             }
             return false;
         }

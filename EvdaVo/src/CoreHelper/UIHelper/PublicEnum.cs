@@ -26,13 +26,13 @@ namespace EvdaVo.CoreHelper.UIHelper
         /// </summary>
         public int cbSize;
         /// <summary>
-        /// The handle is declared as a 32-bit int.
+        /// The handle and lParam are pointer-sized, as in the native layout.
         /// </summary>
-        public int hwnd;
+        public IntPtr hwnd;
         public int uCallbackMessage;
         public int uEdge;
         public RECT rc;
-        public int lParam;
+        public IntPtr lParam;
     }
 
     /// <summary>

@@ -287,6 +287,8 @@ namespace EvdaVo.Cotrols.DealCtrls
                         }
                     }
                 }
+                // With no thumbnail selected yet there is no page to open.
+                if (Curshow == null) return;
                 FormTimerHander fh = new FormTimerHander();
                 fh.StartHandler(new EventHandler(DoFreshWorkCl), Curshow, 1);
             }));
@@ -403,6 +405,8 @@ namespace EvdaVo.Cotrols.DealCtrls
                 cpicChPg1.AddNewPg(selectctrl);
                 pCenter.ResumeLayout(true);
 
+                // A page deleted before the selection moves the selected page down one index.
+                if (ckIndex < curSelectIndex) curSelectIndex--;
                 // If the selection was at or past the last page, it moves to the new last page. If
                 // that index falls just before this screen's start, the view flips back one
                 // screen.

@@ -840,7 +840,8 @@ namespace EvdaVo.Cotrols.DealCtrls
 				// Example with pagesize 8, count 20 and selection 15: remain is 4, which is below
 				// 7, so the window shows 9..15, ending at the selection.
 				int remain = selectctrl.pageModal.PageContentCount - 1 - curSelectIndex;
-				if (remain >= pagesize - 1)
+				// With nothing selected yet (-1) the window starts at page 0, as below.
+				if (remain >= pagesize - 1 && curSelectIndex >= 0)
 				{
 					//选择当前页然后当前每页数量大于或等于总数，默认从0开始
 					pCenter.Controls.Clear();
@@ -883,7 +884,7 @@ namespace EvdaVo.Cotrols.DealCtrls
 			}
 			else
 			{
-				if (selectctrl.pageModal.PageContentCount > 8)
+				if (selectctrl.pageModal.PageContentCount > 0)
 				{
 					pCenter.Controls.Clear();
 					for (int m = 0; m < selectctrl.pageModal.PageContentCount - 1; m++)

@@ -324,8 +324,9 @@ namespace EvdaVo.Cotrols.LogPage
         {
             // On success, result.data is embedded in the scan URL and kept in qrStr for polling.
             // The image is scaled to 250x250 to match smImage, and polling starts once a second.
-            // On failure or a null result, a new code is requested straight away. If the rendered
-            // file does not exist, no image is shown and no polling starts.
+            // On failure or a null result, a new code is requested a second later while the QR
+            // login is still shown. If the rendered file does not exist, no image is shown and no
+            // polling starts.
             if (result != null && result.isSuccess.ToLower().Equals("true"))
             {
                 UItool.RenderQrCode RenderQrCode = new UItool.RenderQrCode();
@@ -348,10 +349,11 @@ namespace EvdaVo.Cotrols.LogPage
                     }));
                 }
             }
-            else
+            else if (2 == loginType)
             {
                 new Action(() =>
                 {
+                    System.Threading.Thread.Sleep(1000);
                     getQrCode();
                 }).BeginInvoke(null, null);
             }

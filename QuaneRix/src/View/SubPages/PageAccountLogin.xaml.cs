@@ -169,6 +169,7 @@ namespace QuaneRix.View.SubPages
         private void LblLogin_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)
         {
             //＿判断是否已经存在此用户名＿
+            LoginControl.Instance.CurLoginUserModel.IsExistUser = false;
             foreach (var item in this.loginViewModel.UserNameItems)
             {
                 if (item.UserName.Equals(this.loginViewModel.CurUserNameInfoItem.UserName))

@@ -323,11 +323,12 @@ namespace QuaneRix.View.SubPages
         {
             #region ＿判断是否已经存在此用户名＿＿
             //＿判断是否已经存在此用户名＿
+            // Each attempt asks again, so a new number after a stored one is added, not updated.
+            LoginControl.Instance.CurLoginUserModel.IsExistUser = false;
             foreach (var item in this.loginViewModel.UserNameItems)
             {
                 if (item.UserName.Equals(this.loginViewModel.CurUserNameInfoItem.UserName))
                 {
-                    // Set only to true, never cleared, so it remains true for later attempts.
                     LoginControl.Instance.CurLoginUserModel.IsExistUser = true;
                     break;
                 }

@@ -229,15 +229,15 @@ namespace EvdaVo.Cotrols.DealCtrls.DalbedexRecorder
                 this.CPicEdite.SizeChanged -= CPicEdite_SizeChanged;
                 this.CPicEdite.SelectFont -= FrmPalette.ShowTextData;
                 this.CPicEdite.MouseClick -= CPicEdite_MouseClick;
-                SCPageTmpData.BackEndEvent = null;
-                SCPageTmpData.ForwordEndEvent = null;
-                SCPageTmpData.MidEvent = null;
-            }
-            else
-            {
                 PageTmpData.BackEndEvent = null;
                 PageTmpData.ForwordEndEvent = null;
                 PageTmpData.MidEvent = null;
+            }
+            else
+            {
+                SCPageTmpData.BackEndEvent = null;
+                SCPageTmpData.ForwordEndEvent = null;
+                SCPageTmpData.MidEvent = null;
                 TopMouseMove?.UnRegister();
             }
             CenterCtrl.Instance.FrmMain.LocationChanged -= FrmMain_LocationChanged;
