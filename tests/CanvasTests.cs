@@ -150,16 +150,16 @@ namespace Tests
         }
 
         /// <summary>
-        /// The back button's state as EditCtrl.ShowPage hands it to the toolbar, for the page on the canvas (unnamed
+        /// The back and forward buttons' states as EditCtrl.ShowPage hands them to the toolbar, for the page on the canvas (unnamed
         /// here, so its steps are kept under "0", as AllPageTmpData.AddAOpter does).
         /// </summary>
-        bool CanGoBack() =>
-            ((AllPageTmpData)typeof(EditCtrl).GetField("allPageTmpData", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))
-                .GetBackStatus(canvas.EditCtrl.CurrentPg.PicName == "" ? "0" : canvas.EditCtrl.CurrentPg.PicName);
+        bool CanGoBack() => Steps.GetBackStatus(StepsPage);
+        bool CanGoForward() => Steps.GetFrontStatus(StepsPage);
 
-        bool CanGoForward() =>
-            ((AllPageTmpData)typeof(EditCtrl).GetField("allPageTmpData", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null))
-                .GetFrontStatus(canvas.EditCtrl.CurrentPg.PicName == "" ? "0" : canvas.EditCtrl.CurrentPg.PicName);
+        static AllPageTmpData Steps =>
+            (AllPageTmpData)typeof(EditCtrl).GetField("allPageTmpData", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+
+        string StepsPage => canvas.EditCtrl.CurrentPg.PicName == "" ? "0" : canvas.EditCtrl.CurrentPg.PicName;
 
         /// <summary>
         /// The eraser tool as UcGraphicTools chooses it, then one of FrmEraser's modes.

@@ -481,7 +481,7 @@ namespace EvdaVo.Contrlers.DealContrls
             {
                 var p = AllTmpData[pageName];
                 // Redo is on, as in FrontAOpter, while Index lies before the last history entry.
-                return p.IndexMax == -1 ? false : p.Index < p.HisOptIndexs.Count - 1;
+                return p.IndexMax != -1 && p.Index < p.HisOptIndexs.Count - 1;
             }
             return false;
         }
