@@ -552,9 +552,9 @@ namespace EvdaVo.Cotrols.DealCtrls
             int cot = pCenter.Controls.Count;
             Point pt; int pagesize;
             InitialData(height, out pt, out pagesize);
-            // Rebuilt only when the panel holds fewer controls than the new Pagesize; otherwise
+            // Rebuilt when the panel holds more or fewer controls than the new Pagesize; otherwise
             // the existing thumbnails are kept.
-            if (cot < selectctrl.pageModal.PageEachCount)
+            if (cot != selectctrl.pageModal.PageEachCount)
             {
                 pCenter.Controls.Clear();
                 drawOnePage(selectctrl.pageModal.CurPageNum, pt, pagesize);
